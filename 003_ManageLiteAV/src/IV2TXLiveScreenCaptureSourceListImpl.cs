@@ -1,0 +1,42 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace ManageLiteAV
+{
+    /// <summary>
+    /// Holds a native source-list pointer that is set after construction through
+    /// setScreenCaptureSourceList.
+    /// </summary>
+    class IV2TXLiveScreenCaptureSourceListImpl : IV2TXLiveScreenCaptureSourceList, IDisposable
+    {
+        unsafe liteav.IV2TXLiveScreenCaptureSourceList* m_screenCaptureSourceList;
+
+        unsafe void COM() { }
+
+        public unsafe void setScreenCaptureSourceList(liteav.IV2TXLiveScreenCaptureSourceList* pointer)
+        {
+            m_screenCaptureSourceList = pointer;
+        }
+
+        /// <summary>
+        /// Dispose runs the COM method, whose body here is empty. The stored pointer is neither
+        /// released nor cleared.
+        /// </summary>
+        protected virtual void Dispose(
+        [MarshalAs(UnmanagedType.U1)]
+               bool A_0)//bool disposing
+        {
+            if (A_0)
+            {
+                COM();
+            }
+        }
+
+        //快界面主动释放的接口
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+    }
+}
