@@ -13,6 +13,8 @@ using System.Windows.Forms;
 using BRIROVIA.Kernel;
 using CefSharp;
 using CefSharp.WinForms;
+using CefSharp.Handler;
+using Cookie = CefSharp.Cookie;
 namespace BRIROVIA.JALVIRA
 {
     public class Frm_CefSharpBrowser : Form
@@ -393,7 +395,7 @@ namespace BRIROVIA.JALVIRA
             using (WebClient client = new WebClient())
             {
                 Uri uriHost = new Uri(mStrBaseUrl);
-                string faviconUrl = uriHost.Scheme + "://" + uriHost.Host + "/favicon.ico";
+                string faviconUrl = uriHost.GetLeftPart(UriPartial.Authority) + "/favicon.ico";
                 client.DownloadDataCompleted += DownloadDataCallback;
                 Uri uri = new Uri(faviconUrl);
                 client.DownloadDataAsync(uri);

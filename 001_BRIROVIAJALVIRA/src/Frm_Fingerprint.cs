@@ -1,10 +1,8 @@
 using System;
 using System.Drawing;
 using System.IO;
-using BRIROVIA.Kernel.DataProcessing;
 using libzkfpcsharp;
 using DevExpress.XtraEditors;
-using BRIROVIA.JALVIRA.Interface.DataInterface;
 using BRIROVIA.JALVIRA.HardwareFactory;
 using System.Windows.Forms;
 using BRIROVIA.Kernel;

@@ -356,7 +356,7 @@ namespace BRIROVIA.JALVIRA
             this.lb_title = new Label();
             sp_main.SuspendLayout();
             sidePanel1.SuspendLayout();
-            (this.pb_close).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pb_close)).BeginInit();
             this.SuspendLayout();
             //
             // sp_main
@@ -523,7 +523,7 @@ namespace BRIROVIA.JALVIRA
             sp_main.ResumeLayout(false);
             sp_main.PerformLayout();
             sidePanel1.ResumeLayout(false);
-            (this.pb_close).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pb_close)).EndInit();
             this.ResumeLayout(false);
         }
 

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using ManageLiteAV;
 using BRIROVIA.JALVIRA.Properties;
-using BRIROVIA.Kernel.BLL;
 
 namespace BRIROVIA.JALVIRA.TRTC
 {

@@ -8,7 +8,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using BRIROVIA.JALVIRA.UI.CONTROL;
 using BRIROVIA.JALVIRA.UI;
-using BRIROVIA.JALVIRA.UI.FORM;
 using BRIROVIA.JALVIRA.Properties;
 
 namespace BRIROVIA.JALVIRA.UI

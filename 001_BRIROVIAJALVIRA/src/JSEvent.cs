@@ -1,0 +1,76 @@
+using System;
+using System.Windows.Forms;
+using BRIROVIA.Entity;
+using BRIROVIA.JALVIRA.UI;
+using Newtonsoft.Json;
+
+namespace BRIROVIA.JALVIRA
+{
+    /// <summary>
+    /// 网页调用的接口对象，注册为 briroviaPcObj。网页在浏览器线程调用，这里转到主窗口的界面线程
+    /// </summary>
+    public class JSEvent
+    {
+        private static Form MainForm
+        {
+            get { return (Form)GlobalSettings.frmMain ?? GlobalSettings.frmMainEx; }
+        }
+
+        private static object runOnUi(Func<object> func)
+        {
+            Form main = MainForm;
+            return main != null && main.InvokeRequired ? main.Invoke(func) : func();
+        }
+
+        /// <summary>
+        /// 采集指纹，type：1注册 2校验。返回 "模板,图像"（Base64），未采集时为空
+        /// </summary>
+        public string getFingerprint(int type)
+        {
+            return (string)runOnUi(() =>
+            {
+                Frm_Fingerprint frm = new Frm_Fingerprint();
+                frm.iTypeFlag = type;
+                frm.ShowDialog(MainForm);
+                return GlobalSettings.FingerprintData;
+            });
+        }
+
+        /// <summary>
+        /// 推送消息，json 为 [{msgTitle, msgCreateDate, msgContent}]：加入消息列表，在屏幕右下角显示
+        /// </summary>
+        public void pushMessage(string json)
+        {
+            runOnUi(() =>
+            {
+                GlobalSettings.gPushMessageList.AddRange(JsonConvert.DeserializeObject<PushMessage[]>(json));
+                if (GlobalSettings.frmMessagePrompt == null)
+                {
+                    GlobalSettings.frmMessagePrompt = new Frm_MessagePrompt();
+                    GlobalSettings.frmMessagePrompt.Show();
+                }
+                else
+                {
+                    GlobalSettings.frmMessagePrompt.reloadPushMessage();
+                }
+                return null;
+            });
+        }
+
+        /// <summary>
+        /// 批量下载，json 为 [{url, fileName}]
+        /// </summary>
+        public void batchDownload(string json)
+        {
+            runOnUi(() => { ((Frm_MainEx)MainForm).BatchDownload(json); return null; });
+        }
+
+        /// <summary>
+        /// 下载并运行安装程序
+        /// </summary>
+        public void upgradeSetUp()
+        {
+            runOnUi(() => { ((Frm_MainEx)MainForm).UpgradeSetUp(); return null; });
+        }
+    }
+}
