@@ -353,8 +353,8 @@ namespace BRIROVIA.JALVIRA
                     {
                         // The folder the user picked is remembered before any dated subfolder is
                         // added, so the stored setting never includes the date.
-                        string _tmpFileSaveFolder = saveFileDialog1.FileName.Substring(0, saveFileDialog1.FileName.LastIndexOf("\\"));
-                        RegistryHelper.SaveAppSetting("6FileSavePath", _tmpFileSaveFolder);
+                        string _tmpFileSaveFolder = System.IO.Path.GetDirectoryName(saveFileDialog1.FileName);
+                        RegistryHelper.SaveAppSetting("FileSavePath", _tmpFileSaveFolder);
 
                         //是否存入日期目录
                         string saveFileFolder = "";

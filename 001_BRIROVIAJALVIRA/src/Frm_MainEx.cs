@@ -57,14 +57,16 @@ namespace BRIROVIA.JALVIRA
 
             FlowLayoutPanel sp_nav = new FlowLayoutPanel();
             sp_nav.Dock = DockStyle.Left;
-            sp_nav.Width = 150;
+            sp_nav.AutoSize = true;
+            sp_nav.WrapContents = false;
             sp_nav.Controls.Add(newButton("后退", Resources.后退, (s, e) => { if (curBrowser != null) curBrowser.goBack(); }));
             sp_nav.Controls.Add(newButton("前进", Resources.前进, (s, e) => { if (curBrowser != null) curBrowser.goForward(); }));
             sp_nav.Controls.Add(newButton("刷新", Resources.刷新, (s, e) => { if (curBrowser != null) curBrowser.reload(); }));
 
             FlowLayoutPanel sp_sys = new FlowLayoutPanel();
             sp_sys.Dock = DockStyle.Right;
-            sp_sys.Width = 300;
+            sp_sys.AutoSize = true;
+            sp_sys.WrapContents = false;
             sp_sys.FlowDirection = FlowDirection.RightToLeft;
             sp_sys.Controls.Add(newButton("关闭", Resources.ic_关闭, (s, e) => ExitWindow()));
             btn_max = newButton("最大化", Resources.ic_最大化, btn_max_Click);
@@ -86,7 +88,7 @@ namespace BRIROVIA.JALVIRA
             this.Controls.Add(this.sp_title);
 
             this.FormBorderStyle = FormBorderStyle.None;
-            this.ClientSize = new Size(1280, 800);
+            this.ClientSize = new Size(1280, 720);
             this.MinimumSize = new Size(800, 500);
             this.Icon = Resources.logo_white;
             this.StartPosition = FormStartPosition.CenterScreen;

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using BRIROVIA.Entity;
 using BRIROVIA.JALVIRA.UI;
+using BRIROVIA.Kernel;
 using Newtonsoft.Json;
 
 namespace BRIROVIA.JALVIRA
@@ -37,13 +38,17 @@ namespace BRIROVIA.JALVIRA
         }
 
         /// <summary>
-        /// 推送消息，json 为 [{msgTitle, msgCreateDate, msgContent}]：加入消息列表，在屏幕右下角显示
+        /// 推送消息，json 为 [{msgTitle, msgCreateDate, msgContent}]：加入消息列表，在屏幕右下角显示，开启声音提醒时响铃
         /// </summary>
         public void pushMessage(string json)
         {
             runOnUi(() =>
             {
                 GlobalSettings.gPushMessageList.AddRange(JsonConvert.DeserializeObject<PushMessage[]>(json));
+                if (ConfigHelper.GetAppSetting("IsPushMessageSoundOn").Equals("1"))
+                {
+                    System.Media.SystemSounds.Asterisk.Play();
+                }
                 if (GlobalSettings.frmMessagePrompt == null)
                 {
                     GlobalSettings.frmMessagePrompt = new Frm_MessagePrompt();

@@ -44,7 +44,7 @@ namespace CefSharp
         string Url { get; }
         bool IsMain { get; }
         Task<string> GetSourceAsync();
-        // No JavaScript engine here: the script is recorded in ChromiumWebBrowser.ExecutedScripts.
+        // No JavaScript engine here: the script is ignored.
         void ExecuteJavaScriptAsync(string code, string scriptUrl = "about:blank", int startLine = 1);
     }
 
@@ -67,10 +67,6 @@ namespace CefSharp
         JavascriptBindingSettings Settings { get; }
         IJavascriptNameConverter NameConverter { get; set; }
         void Register(string name, object objectToBind, bool isAsync = false, BindingOptions options = null);
-        bool IsBound(string name);
-        // Stand-in extra: the registered objects by name, so a test can call them
-        // (a page link "javascript:name.Method('a', 1)" calls them too).
-        IDictionary<string, object> Objects { get; }
     }
 
     public interface IKeyboardHandler
@@ -198,9 +194,9 @@ namespace CefSharp
     {
         public JavascriptBindingSettings Settings { get; } = new JavascriptBindingSettings();
         public IJavascriptNameConverter NameConverter { get; set; }
-        public IDictionary<string, object> Objects { get; } = new Dictionary<string, object>();
+        // The registered objects by name: a page link "javascript:name.Method('a', 1)" calls them.
+        internal readonly Dictionary<string, object> Objects = new Dictionary<string, object>();
         public void Register(string name, object objectToBind, bool isAsync = false, BindingOptions options = null) => Objects.Add(name, objectToBind);
-        public bool IsBound(string name) => Objects.ContainsKey(name);
     }
 
     public static class Cef

@@ -128,7 +128,10 @@ static class Program
                 {
                     if (top == "files" || top == "download")
                         c.Response.AddHeader("Content-Disposition", "attachment; filename=" + Uri.EscapeDataString(Path.GetFileName(file)));
-                    Send(c, 200, Mime(file), File.ReadAllBytes(file));
+                    var body = File.ReadAllBytes(file);
+                    // Pages name this server's own address as {server}.
+                    if (file.EndsWith(".html")) body = Encoding.UTF8.GetBytes(Encoding.UTF8.GetString(body).Replace("{server}", "http://" + c.Request.Url.Authority));
+                    Send(c, 200, Mime(file), body);
                 }
                 else Send(c, 404, "text/html; charset=utf-8", Encoding.UTF8.GetBytes("<h1>404 Not Found</h1>"));
                 return;
