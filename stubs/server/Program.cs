@@ -162,7 +162,8 @@ static class Program
 
     static void Captcha(HttpListenerContext c, string id)
     {
-        const string cs = "ABCDEFGHJKLMNPQRSTUVWXYZ23456789";
+        // Digits only: the client's captcha boxes accept nothing else (mask \d{0,6}).
+        const string cs = "0123456789";
         var t = new string(Enumerable.Range(0, 4).Select(_ => cs[Rnd.Next(cs.Length)]).ToArray());
         Captchas[id] = t;
         Console.WriteLine("captcha " + id + ": " + t);
