@@ -228,6 +228,7 @@ namespace BRIROVIA.JALVIRA
             this.te_phone.Properties.ShowNullValuePromptWhenFocused = true;
             this.te_phone.Size = new System.Drawing.Size(286, 32);
             this.te_phone.TabIndex = 49;
+            this.te_phone.EditValueChanged += new System.EventHandler(this.te_phone_EditValueChanged);
             // 
             // cb_phone
             // 

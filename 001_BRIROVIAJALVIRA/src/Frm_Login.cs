@@ -759,13 +759,17 @@ namespace BRIROVIA.JALVIRA
                                 GlobalSettings.login_user_name = RegistryHelper.GetAppSetting("loginUserName");
                                 ConfigHelper.SaveAppSetting("HomeUrl", home_url);
 
-                                // DialogResult is set before Close, so the caller sees OK.
-                                this.DialogResult = DialogResult.OK;
+                                // DialogResult is set before Close, so the caller sees OK. Both run
+                                // on the UI thread: closing from this callback thread hangs.
+                                this.BeginInvoke(new MethodInvoker(delegate
+                                {
+                                    this.DialogResult = DialogResult.OK;
 
-                                loadingTimer.Stop();
-                                loadingTimer.Dispose();
+                                    loadingTimer.Stop();
+                                    loadingTimer.Dispose();
 
-                                this.Close();
+                                    this.Close();
+                                }));
                             }
                             else
                             {
