@@ -64,7 +64,7 @@ namespace BRIROVIA.JALVIRA
 
             FlowLayoutPanel sp_sys = new FlowLayoutPanel();
             sp_sys.Dock = DockStyle.Right;
-            sp_sys.Width = 300;
+            sp_sys.Width = 500;
             sp_sys.FlowDirection = FlowDirection.RightToLeft;
             sp_sys.Controls.Add(newButton("关闭", Resources.ic_关闭, (s, e) => ExitWindow()));
             btn_max = newButton("最大化", Resources.ic_最大化, btn_max_Click);
