@@ -608,7 +608,6 @@ namespace BRIROVIA.JALVIRA
                 Frm_Fingerprint frm = new Frm_Fingerprint();
                 frm.iTypeFlag = 1;
                 frm.ShowDialog();
-                GlobalSettings.FingerprintData = "123456";
                 //保存数据，将加密的字符串保存在本地文件中，如果文件中存在指纹数据，则覆盖
                 if (!string.IsNullOrEmpty(GlobalSettings.FingerprintData))
                 {
