@@ -25,6 +25,10 @@ namespace BRIROVIA.Tests
             string dir = AppDomain.CurrentDomain.BaseDirectory;
             DataDir = Path.Combine(Path.GetTempPath(), "brirovia-server-" + Guid.NewGuid().ToString("N"));
             CopyDir(Path.Combine(dir, "data"), DataDir);
+            // The test host has no ClientUpdateStatus.ini beside it (local version 0): offer version 0
+            // unless a test offers more.
+            string version = Path.Combine(DataDir, "version.json");
+            File.WriteAllText(version, File.ReadAllText(version).Replace("\"231\"", "\"0\""));
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
