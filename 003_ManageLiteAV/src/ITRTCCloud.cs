@@ -177,6 +177,129 @@ namespace ManageLiteAV
         }
 
         /// <summary>
+        /// The shared instance wraps the native shared cloud.
+        /// </summary>
+        private ITRTCCloud() : this(false)
+        {
+        }
+
+        /// <summary>
+        /// Wraps the native shared cloud, or a new native sub cloud of it. One native callback table
+        /// leads every native callback to its handler below, and one more leads the log to onLog.
+        /// </summary>
+        private unsafe ITRTCCloud(bool isSubCloud)
+        {
+            is_sub_cloud = isSubCloud;
+            liteav.ITRTCCloud* main = Module1.getTRTCShareInstance();
+            m_impl = (IntPtr)(isSubCloud ? main->createSubCloud() : main);
+            m_callbacks = new List<ITRTCCloudCallback>();
+            m_videoRenderCallbacks = new Dictionary<string, ITRTCVideoRenderCallback>();
+            m_video_frame_cache = new Dictionary<string, TRTCVideoFrame>();
+            m_audio_frame_cache = new Dictionary<string, TRTCAudioFrame>();
+            m_audioEffectManager = new ITXAudioEffectManager();
+            m_deviceManager = new ITXDeviceManager(impl->getDeviceManager());
+
+            liteav.ITRTCCloudCallback* cb = (liteav.ITRTCCloudCallback*)Commondefine.z_am_new((uint)sizeof(liteav.ITRTCCloudCallback));
+            *cb = default(liteav.ITRTCCloudCallback);
+            cb->onError = fp(m_errorDelegate = onError);
+            cb->onWarning = fp(m_warningDelegate = onWarning);
+            cb->onEnterRoom = fp(m_enterRoomDelegate = onEnterRoom);
+            cb->onExitRoom = fp(m_exitRoomDelegate = onExitRoom);
+            cb->onSwitchRole = fp(m_switchRoleDelegate = onSwitchRole);
+            cb->onSwitchRoom = fp(m_switchRoomDelegate = onSwitchRoom);
+            cb->onConnectOtherRoom = fp(m_connectOtherRoomDelegate = onConnectOtherRoom);
+            cb->onDisconnectOtherRoom = fp(m_disconnectOtherRoomDelegate = onDisconnectOtherRoom);
+            cb->onUserEnter = fp(m_userEnterDelegate = onUserEnter);
+            cb->onUserExit = fp(m_userExitDelegate = onUserExit);
+            cb->onRemoteUserEnterRoom = fp(m_remoteUserEnterRoomDelegate = onRemoteUserEnterRoom);
+            cb->onRemoteUserLeaveRoom = fp(m_remoteUserLeaveRoomDelegate = onRemoteUserLeaveRoom);
+            cb->onUserVideoAvailable = fp(m_userVideoAvailableDelegate = onUserVideoAvailable);
+            cb->onUserSubStreamAvailable = fp(m_userSubStreamAvailableDelegate = onUserSubStreamAvailable);
+            cb->onUserAudioAvailable = fp(m_userAudioAvailableDelegate = onUserAudioAvailable);
+            cb->onUserVoiceVolume = fp(m_userVoiceVolumeDelegate = onUserVoiceVolume);
+            cb->onStatistics = fp(m_statisticsDelegate = onStatistics);
+            cb->onFirstVideoFrame = fp(m_firstVideoFrameDelegate = onFirstVideoFrame);
+            cb->onFirstAudioFrame = fp(m_firstAudioFrameDelegate = onFirstAudioFrame);
+            cb->onSendFirstLocalVideoFrame = fp(m_sendFirstLocalVideoFrameDelegate = onSendFirstLocalVideoFrame);
+            cb->onSendFirstLocalAudioFrame = fp(m_sendFirstLocalAudioFrameDelegate = onSendFirstLocalAudioFrame);
+            cb->onPlayBGMBegin = fp(m_playBGMBeginDelegate = onPlayBGMBegin);
+            cb->onPlayBGMProgress = fp(m_playBGMProgressDelegate = onPlayBGMProgress);
+            cb->onPlayBGMComplete = fp(m_playBGMCompleteDelegate = onPlayBGMComplete);
+            cb->onConnectionLost = fp(m_connectionLostDelegate = onConnectionLost);
+            cb->onTryToReconnect = fp(m_tryToReconnectDelegate = onTryToReconnect);
+            cb->onConnectionRecovery = fp(m_connectionRecoveryDelegate = onConnectionRecovery);
+            cb->onSpeedTest = fp(m_speedTestDelegate = onSpeedTest);
+            cb->onSpeedTestResult = fp(m_speedTestResultDelegate = onSpeedTestResult);
+            cb->onCameraDidReady = fp(m_cameraDidReadyDelegate = onCameraDidReady);
+            cb->onMicDidReady = fp(m_micDidReadyDelegate = onMicDidReady);
+            cb->onDeviceChange = fp(m_deviceChangeDelegate = onDeviceChange);
+            cb->onTestMicVolume = fp(m_testMicVolumeDelegate = onTestMicVolume);
+            cb->onTestSpeakerVolume = fp(m_testSpeakerVolumeDelegate = onTestSpeakerVolume);
+            cb->onAudioDeviceCaptureVolumeChanged = fp(m_audioDeviceCaptureVolumeChangedDelegate = onAudioDeviceCaptureVolumeChanged);
+            cb->onAudioDevicePlayoutVolumeChanged = fp(m_audioDevicePlayoutVolumeChangedDelegate = onAudioDevicePlayoutVolumeChanged);
+            cb->onRecvCustomCmdMsg = fp(m_recvCustomCmdMsgDelegate = onRecvCustomCmdMsg);
+            cb->onMissCustomCmdMsg = fp(m_missCustomCmdMsgDelegate = onMissCustomCmdMsg);
+            cb->onRecvSEIMsg = fp(m_recvSEIMsgDelegate = onRecvSEIMsg);
+            cb->onStartPublishing = fp(m_startPublishingDelegate = onStartPublishing);
+            cb->onStopPublishing = fp(m_stopPublishingDelegate = onStopPublishing);
+            cb->onStartPublishCDNStream = fp(m_startPublishCDNStreamDelegate = onStartPublishCDNStream);
+            cb->onStopPublishCDNStream = fp(m_stopPublishCDNStreamDelegate = onStopPublishCDNStream);
+            cb->onSetMixTranscodingConfig = fp(m_setMixTranscodingConfigDelegate = onSetMixTranscodingConfig);
+            cb->onStartPublishMediaStream = fp(m_startPublishMediaStreamDelegate = onStartPublishMediaStream);
+            cb->onUpdatePublishMediaStream = fp(m_updatePublishMediaStreamDelegate = onUpdatePublishMediaStream);
+            cb->onStopPublishMediaStream = fp(m_stopPublishMediaStreamDelegate = onStopPublishMediaStream);
+            cb->onCdnStreamStateChanged = fp(m_cdnStreamStateChangedDelegate = onCdnStreamStateChanged);
+            cb->onAudioEffectFinished = fp(m_audioEffectFinishedDelegate = onAudioEffectFinished);
+            cb->onScreenCaptureCovered = fp(m_screenCaptureCoveredDelegate = onScreenCaptureCovered);
+            cb->onScreenCaptureStarted = fp(m_screenCaptureStartedDelegate = onScreenCaptureStarted);
+            cb->onScreenCapturePaused = fp(m_screenCapturePausedDelegate = onScreenCapturePaused);
+            cb->onScreenCaptureResumed = fp(m_screenCaptureResumedDelegate = onScreenCaptureResumed);
+            cb->onScreenCaptureStoped = fp(m_screenCaptureStopedDelegate = onScreenCaptureStoped);
+            cb->onSnapshotComplete = fp(m_snapshotCompleteDelegate = onSnapshotComplete);
+            cb->onLocalRecordBegin = fp(m_localRecordBeginDelegate = onLocalRecordBegin);
+            cb->onLocalRecording = fp(m_localRecordingDelegate = onLocalRecording);
+            cb->onLocalRecordComplete = fp(m_localRecordCompleteDelegate = onLocalRecordComplete);
+            cb->onRemoteVideoStatusUpdated = fp(m_remoteVideoStatusUpdatedDelegate = onRemoteVideoStatusUpdated);
+            m_callbackImpl = (IntPtr)cb;
+            impl->addCallback(cb);
+
+            liteav.ITRTCLogCallback* log = (liteav.ITRTCLogCallback*)Commondefine.z_am_new((uint)sizeof(liteav.ITRTCLogCallback));
+            log->onLog = fp(m_logDeleagte = onLog);
+            m_logCallbackImpl = (IntPtr)log;
+        }
+
+        private unsafe liteav.ITRTCCloud* impl => (liteav.ITRTCCloud*)m_impl;
+
+        private static IntPtr fp(Delegate handler)
+        {
+            return Marshal.GetFunctionPointerForDelegate(handler);
+        }
+
+        /// <summary>
+        /// Destroys the native cloud (or sub cloud), which stops its callbacks, then frees the
+        /// callback tables. The handler delegates stay referenced by this instance until then.
+        /// </summary>
+        private unsafe void bbb()
+        {
+            if (m_impl == IntPtr.Zero)
+            {
+                return;
+            }
+            if (is_sub_cloud)
+            {
+                Module1.getTRTCShareInstance()->destroySubCloud(impl);
+            }
+            else
+            {
+                Module1.destroyTRTCShareInstance();
+            }
+            m_impl = IntPtr.Zero;
+            Commondefine.z_am_delete((void*)m_callbackImpl);
+            Commondefine.z_am_delete((void*)m_logCallbackImpl);
+            m_callbackImpl = m_logCallbackImpl = IntPtr.Zero;
+        }
+
+        /// <summary>
         /// Uses double-checked locking. The outer check skips the lock once the instance exists,
         /// and the inner check stops two threads that both saw null from creating two instances.
         /// </summary>
@@ -261,6 +384,151 @@ namespace ManageLiteAV
         [Obsolete(@"use selectScreenCaptureTarget(TRTCScreenCaptureSourceInfo,RECT,TRTCScreenCaptureProperty) instead")]
         public void selectScreenCaptureTarget(ref TRTCScreenCaptureSourceInfo source, ref RECT captureRect,[MarshalAs(UnmanagedType.U1)] bool captureMouse,[MarshalAs(UnmanagedType.U1)] bool highlightWindow)
         {
+        }
+
+        public string getSDKVersion()
+        {
+            unsafe { return CUtil.StrFunc.ptr2str(impl->getSDKVersion()); }
+        }
+
+        public void addCallback(ITRTCCloudCallback callback)
+        {
+            lock (m_cb_locker)
+            {
+                if (m_callbacks != null && !m_callbacks.Contains(callback))
+                {
+                    m_callbacks.Add(callback);
+                }
+            }
+        }
+
+        public void removeCallback(ITRTCCloudCallback callback)
+        {
+            lock (m_cb_locker)
+            {
+                if (m_callbacks != null)
+                {
+                    m_callbacks.Remove(callback);
+                }
+            }
+        }
+
+        public unsafe void setLogCallback(ITRTCLogCallback callback)
+        {
+            m_logCallback = callback;
+            impl->setLogCallback(callback != null ? (liteav.ITRTCLogCallback*)m_logCallbackImpl : null);
+        }
+
+        public unsafe void setConsoleEnabled([MarshalAs(UnmanagedType.U1)] bool enabled) { impl->setConsoleEnabled(enabled); }
+        public unsafe void setLogLevel(TRTCLogLevel level) { impl->setLogLevel((liteav.TRTCLogLevel)level); }
+
+        public unsafe void enterRoom(ref TRTCParams @params, TRTCAppScene scene)
+        {
+            liteav.TRTCParams param;
+            impl->enterRoom(cliToCpp(ref @params, &param), (liteav.TRTCAppScene)scene);
+            releaseCpp(&param);
+        }
+
+        public unsafe void exitRoom() { impl->exitRoom(); }
+
+        public unsafe void setVideoEncoderParam(ref TRTCVideoEncParam param)
+        {
+            liteav.TRTCVideoEncParam native;
+            impl->setVideoEncoderParam(cliToCpp(ref param, &native));
+        }
+
+        public unsafe void setNetworkQosParam(ref TRTCNetworkQosParam param)
+        {
+            liteav.TRTCNetworkQosParam native;
+            native.preference = (liteav.TRTCVideoQosPreference)param.preference;
+            native.controlMode = (liteav.TRTCQosControlMode)param.controlMode;
+            impl->setNetworkQosParam(&native);
+        }
+
+        public unsafe void enableSmallVideoStream([MarshalAs(UnmanagedType.U1)] bool enable, ref TRTCVideoEncParam smallVideoEncParam)
+        {
+            liteav.TRTCVideoEncParam native;
+            impl->enableSmallVideoStream(enable, cliToCpp(ref smallVideoEncParam, &native));
+        }
+
+        public unsafe void setLocalViewFillMode(TRTCVideoFillMode mode) { impl->setLocalViewFillMode((liteav.TRTCVideoFillMode)mode); }
+        public unsafe void setLocalViewMirror([MarshalAs(UnmanagedType.U1)] bool mirror) { impl->setLocalViewMirror(mirror); }
+        public unsafe void setLocalViewRotation(TRTCVideoRotation rotation) { impl->setLocalViewRotation((liteav.TRTCVideoRotation)rotation); }
+        public unsafe void setVideoEncoderMirror([MarshalAs(UnmanagedType.U1)] bool mirror) { impl->setVideoEncoderMirror(mirror); }
+        public unsafe void setBeautyStyle(TRTCBeautyStyle style, uint beauty, uint white, uint ruddiness) { impl->setBeautyStyle((liteav.TRTCBeautyStyle)style, beauty, white, ruddiness); }
+        public unsafe void setPriorRemoteVideoStreamType(TRTCVideoStreamType type) { impl->setPriorRemoteVideoStreamType((liteav.TRTCVideoStreamType)type); }
+        public unsafe void startLocalAudio() { impl->startLocalAudio(); }
+        public unsafe void stopLocalAudio() { impl->stopLocalAudio(); }
+        public unsafe void startLocalPreview(IntPtr rendHwnd) { impl->startLocalPreview(rendHwnd); }
+        public unsafe void stopLocalPreview() { impl->stopLocalPreview(); }
+        public unsafe void muteLocalAudio([MarshalAs(UnmanagedType.U1)] bool mute) { impl->muteLocalAudio(mute); }
+        public unsafe void muteLocalVideo([MarshalAs(UnmanagedType.U1)] bool mute) { impl->muteLocalVideo(mute); }
+        public unsafe void stopAllRemoteView() { impl->stopAllRemoteView(); }
+
+        public unsafe void startRemoteView(string userId, IntPtr rendHwnd)
+        {
+            sbyte* id = CUtil.StrFunc.str2ptr(userId);
+            impl->startRemoteView(id, rendHwnd);
+            Commondefine.z_am_delete_array(id);
+        }
+
+        public unsafe void stopRemoteView(string userId)
+        {
+            sbyte* id = CUtil.StrFunc.str2ptr(userId);
+            impl->stopRemoteView(id);
+            Commondefine.z_am_delete_array(id);
+        }
+
+        public unsafe void setRemoteViewFillMode(string userId, TRTCVideoFillMode mode)
+        {
+            sbyte* id = CUtil.StrFunc.str2ptr(userId);
+            impl->setRemoteViewFillMode(id, (liteav.TRTCVideoFillMode)mode);
+            Commondefine.z_am_delete_array(id);
+        }
+
+        public ITRTCDeviceCollection getCameraDevicesList() { return getDevicesList(liteav.TXMediaDeviceType.TXMediaDeviceTypeCamera); }
+        public ITRTCDeviceCollection getMicDevicesList() { return getDevicesList(liteav.TXMediaDeviceType.TXMediaDeviceTypeMic); }
+        public ITRTCDeviceCollection getSpeakerDevicesList() { return getDevicesList(liteav.TXMediaDeviceType.TXMediaDeviceTypeSpeaker); }
+        public ITRTCDeviceInfo getCurrentCameraDevice() { return getCurrentDevice(liteav.TXMediaDeviceType.TXMediaDeviceTypeCamera); }
+        public ITRTCDeviceInfo getCurrentMicDevice() { return getCurrentDevice(liteav.TXMediaDeviceType.TXMediaDeviceTypeMic); }
+        public ITRTCDeviceInfo getCurrentSpeakerDevice() { return getCurrentDevice(liteav.TXMediaDeviceType.TXMediaDeviceTypeSpeaker); }
+        public void setCurrentCameraDevice(string deviceId) { setCurrentDevice(liteav.TXMediaDeviceType.TXMediaDeviceTypeCamera, deviceId); }
+        public void setCurrentMicDevice(string micId) { setCurrentDevice(liteav.TXMediaDeviceType.TXMediaDeviceTypeMic, micId); }
+        public void setCurrentSpeakerDevice(string speakerId) { setCurrentDevice(liteav.TXMediaDeviceType.TXMediaDeviceTypeSpeaker, speakerId); }
+        public unsafe uint getCurrentMicDeviceVolume() { return impl->getDeviceManager()->getCurrentDeviceVolume(liteav.TXMediaDeviceType.TXMediaDeviceTypeMic); }
+        public unsafe uint getCurrentSpeakerVolume() { return impl->getDeviceManager()->getCurrentDeviceVolume(liteav.TXMediaDeviceType.TXMediaDeviceTypeSpeaker); }
+        public unsafe void setCurrentMicDeviceVolume(uint volume) { impl->getDeviceManager()->setCurrentDeviceVolume(liteav.TXMediaDeviceType.TXMediaDeviceTypeMic, volume); }
+        public unsafe void setCurrentSpeakerVolume(uint volume) { impl->getDeviceManager()->setCurrentDeviceVolume(liteav.TXMediaDeviceType.TXMediaDeviceTypeSpeaker, volume); }
+        public unsafe void startMicDeviceTest(uint interval) { impl->getDeviceManager()->startMicDeviceTest(interval); }
+        public unsafe void stopMicDeviceTest() { impl->getDeviceManager()->stopMicDeviceTest(); }
+        public unsafe void stopSpeakerDeviceTest() { impl->getDeviceManager()->stopSpeakerDeviceTest(); }
+
+        public unsafe void startSpeakerDeviceTest(string testAudioFilePath)
+        {
+            sbyte* path = CUtil.StrFunc.str2ptr(testAudioFilePath);
+            impl->getDeviceManager()->startSpeakerDeviceTest(path);
+            Commondefine.z_am_delete_array(path);
+        }
+
+        private unsafe ITRTCDeviceCollection getDevicesList(liteav.TXMediaDeviceType type)
+        {
+            TRTCDeviceCollectionImpl list = new TRTCDeviceCollectionImpl();
+            list.setDeviceCollection(impl->getDeviceManager()->getDevicesList(type));
+            return list;
+        }
+
+        private unsafe ITRTCDeviceInfo getCurrentDevice(liteav.TXMediaDeviceType type)
+        {
+            TRTCDeviceInfoImpl info = new TRTCDeviceInfoImpl();
+            info.setDeviceInfo(impl->getDeviceManager()->getCurrentDevice(type));
+            return info;
+        }
+
+        private unsafe void setCurrentDevice(liteav.TXMediaDeviceType type, string deviceId)
+        {
+            sbyte* id = CUtil.StrFunc.str2ptr(deviceId);
+            impl->getDeviceManager()->setCurrentDevice(type, id);
+            Commondefine.z_am_delete_array(id);
         }
 
         //////////////////////////////////////////////////////////////////////////
@@ -1669,6 +1937,40 @@ namespace ManageLiteAV
                 }
             }
             return null;
+        }
+
+        unsafe private liteav.TRTCParams* cliToCpp(ref TRTCParams _in, liteav.TRTCParams* _out)
+        {
+            // Each string becomes a native copy that releaseCpp frees after the call.
+            _out->sdkAppId = _in.sdkAppId;
+            _out->roomId = _in.roomId;
+            _out->role = (liteav.TRTCRoleType)_in.role;
+            _out->userId = CUtil.StrFunc.str2ptr(_in.userId);
+            _out->userSig = CUtil.StrFunc.str2ptr(_in.userSig);
+            _out->strRoomId = CUtil.StrFunc.str2ptr(_in.strRoomId);
+            _out->privateMapKey = CUtil.StrFunc.str2ptr(_in.privateMapKey);
+            _out->businessInfo = CUtil.StrFunc.str2ptr(_in.businessInfo);
+            return _out;
+        }
+
+        unsafe private void releaseCpp(liteav.TRTCParams* param)
+        {
+            Commondefine.z_am_delete_array(param->userId);
+            Commondefine.z_am_delete_array(param->userSig);
+            Commondefine.z_am_delete_array(param->strRoomId);
+            Commondefine.z_am_delete_array(param->privateMapKey);
+            Commondefine.z_am_delete_array(param->businessInfo);
+        }
+
+        unsafe private liteav.TRTCVideoEncParam* cliToCpp(ref TRTCVideoEncParam _in, liteav.TRTCVideoEncParam* _out)
+        {
+            _out->videoResolution = (liteav.TRTCVideoResolution)_in.videoResolution;
+            _out->resMode = (liteav.TRTCVideoResolutionMode)_in.resMode;
+            _out->videoFps = _in.videoFps;
+            _out->videoBitrate = _in.videoBitrate;
+            _out->minVideoBitrate = _in.minVideoBitrate;
+            _out->enableAdjustRes = _in.enableAdjustRes;
+            return _out;
         }
 
         unsafe private liteav.TRTCStreamEncoderParam* cliToCpp(ref TRTCStreamEncoderParam _in, liteav.TRTCStreamEncoderParam* _out)

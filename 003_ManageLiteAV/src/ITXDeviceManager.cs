@@ -33,6 +33,19 @@ namespace ManageLiteAV
         private DeviceChangedDelegate m_deviceChangeDelegate;
 
         /// <summary>
+        /// Drops the observer and the native manager, which belongs to the cloud and is not released here.
+        /// </summary>
+        private unsafe void bau()
+        {
+            lock (m_cb_locker)
+            {
+                m_callback = null;
+            }
+            m_ObserverImpl = null;
+            device_manager_ = null;
+        }
+
+        /// <summary>
         /// Copies the observer under the lock and calls it outside the lock, so a slow observer
         /// never holds m_cb_locker while it runs.
         /// </summary>

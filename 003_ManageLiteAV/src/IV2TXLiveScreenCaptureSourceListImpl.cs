@@ -18,6 +18,28 @@ namespace ManageLiteAV
             m_screenCaptureSourceList = pointer;
         }
 
+        public unsafe uint getCount() { return m_screenCaptureSourceList->getCount(); }
+
+        public unsafe V2TXLiveScreenCaptureSourceInfo getSourceInfo(uint index)
+        {
+            liteav.TRTCScreenCaptureSourceInfo info = m_screenCaptureSourceList->getSourceInfo(index);
+            V2TXLiveScreenCaptureSourceInfo source = new V2TXLiveScreenCaptureSourceInfo();
+            source.sourceId = new IntPtr(info.sourceId);
+            source.sourceName = CUtil.StrFunc.ptr2str(info.sourceName);
+            source.isMinimizeWindow = info.isMinimizeWindow;
+            source.isMainScreen = info.isMainScreen;
+            return source;
+        }
+
+        public unsafe void release()
+        {
+            if (m_screenCaptureSourceList != null)
+            {
+                m_screenCaptureSourceList->release();
+                m_screenCaptureSourceList = null;
+            }
+        }
+
         /// <summary>
         /// Dispose runs the COM method, whose body here is empty. The stored pointer is neither
         /// released nor cleared.

@@ -171,6 +171,12 @@ namespace ManageLiteAV
 	        releaseNative();
 	    }
 
+	    void releaseNative()
+	    {
+	        m_LiteAVLocalRecordCallbackImpl = null;
+	        m_LiteAVLocalRecord = null;
+	    }
+
 	    private static ITXLiteAVLocalRecord sInstance = null;
 		private static Object slocker=new Object();
 	    /// <summary>
@@ -283,6 +289,19 @@ namespace ManageLiteAV
 		private delegate void VodPlayerResumedDelegate();
 		private delegate void VodPlayerStopedDelegate(int reason);
 		private delegate void VodPlayerErrorDelegate(int error);
+
+		private ITXVodPlayer(string mediaFile, bool repeat)
+		{
+		    sbyte* file = CUtil.StrFunc.str2ptr(mediaFile);
+		    m_player = Module1.createTXVodPlayer(file, repeat);
+		    Commondefine.z_am_delete_array(file);
+		}
+
+		void releaseNative()
+		{
+		    Module1.destroyTXVodPlayer(m_player);
+		    m_player = null;
+		}
 		//public:
 		public static ITXVodPlayer createTXVodPlayer(string mediaFile,bool repeat)
 		{
@@ -638,6 +657,60 @@ namespace ManageLiteAV
 }
 namespace ManageLiteAV
 {
+	public interface ITRTCAudioFrameCallback
+	{
+	    void onCapturedRawAudioFrame(TRTCAudioFrame frame);
+	    void onPlayAudioFrame(TRTCAudioFrame frame, string userId);
+	    void onMixedPlayAudioFrame(TRTCAudioFrame frame);
+	    void onLocalProcessedAudioFrame(TRTCAudioFrame frame);
+	}
+
+	public interface V2TXLivePusherObserver
+	{
+	    void onError(int code, string msg, IntPtr extraInfo);
+	    void onWarning(int code, string msg, IntPtr extraInfo);
+	    void onCaptureFirstAudioFrame();
+	    void onCaptureFirstVideoFrame();
+	    void onMicrophoneVolumeUpdate(int volume);
+	    void onPushStatusUpdate(V2TXLivePushStatus status, string msg, IntPtr extraInfo);
+	    void onSnapshotComplete(string image, int length, int width, int height, V2TXLivePixelFormat format);
+	    void onRenderVideoFrame(V2TXLiveVideoFrame videoFrame);
+	    void onScreenCaptureStarted();
+	    void onScreenCaptureStoped(int reason);
+	}
+
+	public interface V2TXLivePlayerObserver
+	{
+	    void onError(V2TXLivePlayer player, int code, ref string msg, IntPtr extraInfo);
+	    void onWarning(V2TXLivePlayer player, int code, ref string msg, IntPtr extraInfo);
+	    void onVideoResolutionChanged(V2TXLivePlayer player, int width, int height);
+	    void onConnected(V2TXLivePlayer player, IntPtr extraInfo);
+	    void onVideoPlaying(V2TXLivePlayer player, bool firstPlay, IntPtr extraInfo);
+	    void onAudioPlaying(V2TXLivePlayer player, bool firstPlay, IntPtr extraInfo);
+	    void onVideoLoading(V2TXLivePlayer player, IntPtr extraInfo);
+	    void onAudioLoading(V2TXLivePlayer player, IntPtr extraInfo);
+	    void onPlayoutVolumeUpdate(V2TXLivePlayer player, int volume);
+	    void onSnapshotComplete(V2TXLivePlayer player, ref byte[] image, int length, int width, int height, V2TXLivePixelFormat format);
+	    void onRenderVideoFrame(V2TXLivePlayer player, ref V2TXLiveVideoFrame videoFrame);
+	    void onReceiveSeiMessage(V2TXLivePlayer player, int payloadType, ref byte[] data, uint dataSize);
+	}
+
+	public interface V2TXLivePremierObserver
+	{
+	    void onLog(V2TXLiveLogLevel level, string log);
+	    void onCaptureAudioFrame(V2TXLiveAudioFrame frame);
+	}
+
+	public class V2TXLiveScreenCaptureSourceInfo
+	{
+	    public IntPtr sourceId;
+	    public string sourceName;
+	    public bool isMinimizeWindow;
+	    public bool isMainScreen;
+	}
+}
+namespace ManageLiteAV
+{
 	public enum TRTCAppScene
 	{
 		/// <summary>
@@ -859,4 +932,36 @@ namespace ManageLiteAV
 		TRTCLocalRecordType_Video=1,
 		TRTCLocalRecordType_Both=2,
 	}
+}
+namespace ManageLiteAV
+{
+	public enum TXLiteAVError { ERR_NULL = 0, ERR_CAMERA_START_FAIL = -1301, ERR_MIC_START_FAIL = -1302, ERR_CAMERA_OCCUPY = -1303, ERR_SPEAKER_START_FAIL = -1304, ERR_ENTER_ROOM_PARAM_NULL = -3300 }
+	public enum TXLiteAVWarning { WARNING_NULL = 0 }
+	public enum TRTCVideoStreamType { TRTCVideoStreamTypeBig = 0, TRTCVideoStreamTypeSmall = 1, TRTCVideoStreamTypeSub = 2 }
+	/// <summary>
+	/// kLogLevelNone is the older name of TRTCLogLevelNone.
+	/// </summary>
+	public enum TRTCLogLevel { TRTCLogLevelVerbose = 0, TRTCLogLevelDebug, TRTCLogLevelInfo, TRTCLogLevelWarn, TRTCLogLevelError, TRTCLogLevelFatal, TRTCLogLevelNone, kLogLevelNone = TRTCLogLevelNone }
+	public enum TRTCQuality { TRTCQuality_Unknown = 0, TRTCQuality_Excellent, TRTCQuality_Good, TRTCQuality_Poor, TRTCQuality_Bad, TRTCQuality_Vbad, TRTCQuality_Down }
+	public enum TRTCVideoRotation { TRTCVideoRotation0 = 0, TRTCVideoRotation90 = 1, TRTCVideoRotation180 = 2, TRTCVideoRotation270 = 3 }
+	public enum TRTCVideoResolution { TRTCVideoResolution_320_240 = 0, TRTCVideoResolution_640_360, TRTCVideoResolution_640_480, TRTCVideoResolution_960_540, TRTCVideoResolution_1280_720, TRTCVideoResolution_1920_1080 }
+	public enum TRTCVideoResolutionMode { TRTCVideoResolutionModeLandscape = 0, TRTCVideoResolutionModePortrait = 1 }
+	public enum TRTCAVStatusChangeReason { TRTCAVStatusChangeReasonInternal = 0, TRTCAVStatusChangeReasonBufferingBegin, TRTCAVStatusChangeReasonBufferingEnd, TRTCAVStatusChangeReasonLocalStarted, TRTCAVStatusChangeReasonLocalStopped, TRTCAVStatusChangeReasonRemoteStarted, TRTCAVStatusChangeReasonRemoteStopped }
+	public enum TXMediaDeviceType { TXMediaDeviceTypeUnknown = -1, TXMediaDeviceTypeMic = 0, TXMediaDeviceTypeSpeaker = 1, TXMediaDeviceTypeCamera = 2 }
+	/// <summary>
+	/// The older name of TXMediaDeviceType.
+	/// </summary>
+	public enum TRTCDeviceType { TXMediaDeviceTypeUnknown = -1, TXMediaDeviceTypeMic = 0, TXMediaDeviceTypeSpeaker = 1, TXMediaDeviceTypeCamera = 2 }
+	public enum TXMediaDeviceState { TXMediaDeviceStateAdd = 0, TXMediaDeviceStateRemove = 1, TXMediaDeviceStateActive = 2 }
+	public enum TXLiteAVLocalRecordError { TXLiteAVLocalRecordError_Unknown = -1 }
+	public enum TXCameraCaptureMode { TXCameraResolutionStrategyAuto = 0, TXCameraResolutionStrategyPerformance, TXCameraResolutionStrategyHighQuality, TXCameraCaptureManual }
+	public enum V2TXLiveImageType { V2TXLiveImageTypeFile = 0, V2TXLiveImageTypeBGRA32, V2TXLiveImageTypeRGBA32 }
+	public enum V2TXLiveVideoResolution { V2TXLiveVideoResolution320x240 = 0, V2TXLiveVideoResolution640x360, V2TXLiveVideoResolution960x540, V2TXLiveVideoResolution1280x720, V2TXLiveVideoResolution1920x1080 }
+	public enum V2TXLiveVideoResolutionMode { V2TXLiveVideoResolutionModeLandscape = 0, V2TXLiveVideoResolutionModePortrait }
+	public enum V2TXLivePixelFormat { V2TXLivePixelFormatUnknown = 0, V2TXLivePixelFormatI420, V2TXLivePixelFormatTexture2D, V2TXLivePixelFormatBGRA32 }
+	public enum V2TXLiveBufferType { V2TXLiveBufferTypeUnknown = 0, V2TXLiveBufferTypeByteBuffer, V2TXLiveBufferTypeByteArray, V2TXLiveBufferTypeTexture }
+	public enum V2TXLiveRotation { V2TXLiveRotation0 = 0, V2TXLiveRotation90, V2TXLiveRotation180, V2TXLiveRotation270 }
+	public enum V2TXLiveLogLevel { V2TXLiveLogLevelAll = 0, V2TXLiveLogLevelDebug, V2TXLiveLogLevelInfo, V2TXLiveLogLevelWarning, V2TXLiveLogLevelError, V2TXLiveLogLevelFatal, V2TXLiveLogLevelNULL }
+	public enum V2TXLiveMode { TXLiveMode_RTMP = 0, TXLiveMode_RTC }
+	public enum V2TXLivePushStatus { V2TXLivePushStatusDisconnected = 0, V2TXLivePushStatusConnecting, V2TXLivePushStatusConnectSuccess, V2TXLivePushStatusReconnecting }
 }

@@ -8,6 +8,8 @@ namespace ManageLiteAV
 {
 	public partial class CrashDump : IDisposable
 	{
+		private unsafe void* m_oldExceptionFilter;
+
 		public unsafe CrashDump()
 		{
 			m_oldExceptionFilter = null;
@@ -219,6 +221,25 @@ namespace msclr
 		public static string _safe_true = _detail_class.dummy_struct.dummy_string;
 		public static string _safe_false = null;
 	}
+
+	/// <summary>
+	/// Holds the monitor of the given object from construction until Dispose.
+	/// </summary>
+	internal class @lock : IDisposable
+	{
+		private object m_object;
+
+		public @lock(object obj)
+		{
+			m_object = obj;
+			System.Threading.Monitor.Enter(obj);
+		}
+
+		public void Dispose()
+		{
+			System.Threading.Monitor.Exit(m_object);
+		}
+	}
 }
 
 namespace ManageLiteAV
@@ -233,6 +254,12 @@ namespace ManageLiteAV
 		private void CleanUp()
 		{
 			ReleaseProxy();
+		}
+
+		private unsafe void ReleaseProxy()
+		{
+			Module1.destroyTXNetworkProxy(this.m_network_proxy);
+			this.m_network_proxy = null;
 		}
 
 		public static ITXNetworkProxy createTXNetworkProxy()
@@ -749,6 +776,12 @@ namespace ManageLiteAV
 			this.m_player = Module1.createV2TXLivePlayer();
 		}
 
+		private unsafe void CleanUp()
+		{
+			Module1.releaseV2TXLivePlayer(this.m_player);
+			this.m_player = null;
+		}
+
 		protected virtual void Dispose(bool disposing)
 		{
 			if (disposing)
@@ -884,6 +917,12 @@ namespace ManageLiteAV
 			}
 		}
 
+		private unsafe void CleanUp()
+		{
+			Module1.destroyV2TXLivePremierShareInstance();
+			this.m_LivePremier = null;
+		}
+
 		protected virtual void Dispose(bool disposing)
 		{
 			if (disposing)
@@ -955,6 +994,15 @@ namespace ManageLiteAV
 			}
 		}
 
+		/// <summary>
+		/// Detaches from the native manager, so no music callback reaches this object afterwards.
+		/// </summary>
+		private unsafe void invalidate()
+		{
+			this.music_play_observer_impl_ = null;
+			this.audio_effect_manager_ = null;
+		}
+
 		private void onStart(int id, int errCode)
 		{
 			this.music_play_observer_callback_.onStart(id, errCode);
@@ -1013,4 +1061,125 @@ namespace ManageLiteAV
 			this.height = 360;
 		}
 	}
+}
+
+namespace ManageLiteAV
+{
+	/// <summary>
+	/// Native observer objects of the V2TX, music, device, record and VOD wrappers, held only by pointer.
+	/// </summary>
+	internal struct V2TXLivePusherObserverImpl { }
+	internal struct V2TXLivePlayerObserverImpl { }
+	internal struct V2TXLivePremierObserverImpl { }
+	internal struct TXMusicPlayObserverImpl { }
+	internal struct TXDeviceObserverImpl { }
+	internal struct ITXLiteAVLocalRecordCallbackImpl { }
+	internal struct ITXVodPlayerDataCallbackImpl { }
+	internal struct ITXVodPlayerEventCallbackImpl { }
+}
+
+namespace CUtil
+{
+	/// <summary>
+	/// Strings cross to native code as UTF-8. str2ptr allocates with z_am_new, so z_am_delete_array frees it.
+	/// </summary>
+	internal static unsafe class StrFunc
+	{
+		public static string ptr2str(sbyte* ptr)
+		{
+			if (ptr == null)
+			{
+				return null;
+			}
+			int length = 0;
+			while (ptr[length] != 0)
+			{
+				length++;
+			}
+			return System.Text.Encoding.UTF8.GetString((byte*)ptr, length);
+		}
+
+		public static sbyte* str2ptr(string str)
+		{
+			if (str == null)
+			{
+				return null;
+			}
+			byte[] bytes = System.Text.Encoding.UTF8.GetBytes(str);
+			sbyte* ptr = (sbyte*)Commondefine.z_am_new((uint)bytes.Length + 1);
+			Marshal.Copy(bytes, 0, (IntPtr)ptr, bytes.Length);
+			ptr[bytes.Length] = 0;
+			return ptr;
+		}
+	}
+}
+
+/// <summary>
+/// The native heap of the wrapper.
+/// </summary>
+internal static unsafe class Commondefine
+{
+	public static void* z_am_malloc(uint size)
+	{
+		return (void*)Marshal.AllocHGlobal(new IntPtr(size));
+	}
+
+	public static void* z_am_new(uint size)
+	{
+		return z_am_malloc(size);
+	}
+
+	public static void z_am_delete_array(void* ptr)
+	{
+		Marshal.FreeHGlobal((IntPtr)ptr);
+	}
+
+	public static void z_am_delete(void* ptr)
+	{
+		Marshal.FreeHGlobal((IntPtr)ptr);
+	}
+}
+
+/// <summary>
+/// The module's global functions: the wrapper's helpers and the exports of liteav.dll it calls.
+/// </summary>
+internal static unsafe class Module1
+{
+	public static void _Range_deallocate(sbyte* ptr)
+	{
+		Commondefine.z_am_delete_array(ptr);
+	}
+
+	public static void __ExceptionPtrCopy(std.exception_ptr* target, std.exception_ptr* source)
+	{
+		*target = *source;
+	}
+
+	public static void __ExceptionPtrDestroy(std.exception_ptr* target)
+	{
+		*target = default(std.exception_ptr);
+	}
+
+	public static string Convert_sbyteAnsiStr_to_StringAnsi(sbyte* str)
+	{
+		return Marshal.PtrToStringAnsi((IntPtr)str);
+	}
+
+	public static string agn(sbyte* str)
+	{
+		return CUtil.StrFunc.ptr2str(str);
+	}
+
+	public static liteav.ITRTCCloud* getTRTCShareInstance() { return liteav.LiteAVNative.getTRTCShareInstance(); }
+	public static void destroyTRTCShareInstance() { liteav.LiteAVNative.destroyTRTCShareInstance(); }
+	public static global::ITXNetworkProxy* createTXNetworkProxy() { return liteav.LiteAVNative.createTXNetworkProxy(); }
+	public static void destroyTXNetworkProxy(global::ITXNetworkProxy* proxy) { liteav.LiteAVNative.destroyTXNetworkProxy(proxy); }
+	public static liteav.V2TXLivePlayer* createV2TXLivePlayer() { return liteav.LiteAVNative.createV2TXLivePlayer(); }
+	public static void releaseV2TXLivePlayer(liteav.V2TXLivePlayer* player) { liteav.LiteAVNative.releaseV2TXLivePlayer(player); }
+	public static liteav.V2TXLivePusher* createV2TXLivePusher(liteav.V2TXLiveMode mode) { return liteav.LiteAVNative.createV2TXLivePusher(mode); }
+	public static void releaseV2TXLivePusher(liteav.V2TXLivePusher* pusher) { liteav.LiteAVNative.releaseV2TXLivePusher(pusher); }
+	public static liteav.V2TXLivePremier* setupV2TXLivePremier() { return liteav.LiteAVNative.getV2TXLivePremierShareInstance(); }
+	public static void destroyV2TXLivePremierShareInstance() { liteav.LiteAVNative.destroyV2TXLivePremierShareInstance(); }
+	public static global::ITXVodPlayer* createTXVodPlayer(sbyte* mediaFile, bool repeat) { return liteav.LiteAVNative.createTXVodPlayer(mediaFile, repeat); }
+	public static void destroyTXVodPlayer(global::ITXVodPlayer* player) { liteav.LiteAVNative.destroyTXVodPlayer(player); }
 }

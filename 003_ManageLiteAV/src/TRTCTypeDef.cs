@@ -767,6 +767,29 @@ public class TRTCPublishCdnUrl
             m_screenCaptureSourceList = pointer;
         }
 
+        public unsafe uint getCount() { return m_screenCaptureSourceList->getCount(); }
+
+        public unsafe TRTCScreenCaptureSourceInfo getSourceInfo(uint index)
+        {
+            liteav.TRTCScreenCaptureSourceInfo info = m_screenCaptureSourceList->getSourceInfo(index);
+            TRTCScreenCaptureSourceInfo source = new TRTCScreenCaptureSourceInfo();
+            source.type = (TRTCScreenCaptureSourceType)info.type;
+            source.sourceId = new IntPtr(info.sourceId);
+            source.sourceName = CUtil.StrFunc.ptr2str(info.sourceName);
+            source.isMinmizeWindow = info.isMinimizeWindow;
+            source.isMainScreen = info.isMainScreen;
+            return source;
+        }
+
+        public unsafe void release()
+        {
+            if (m_screenCaptureSourceList != null)
+            {
+                m_screenCaptureSourceList->release();
+                m_screenCaptureSourceList = null;
+            }
+        }
+
         protected virtual void Dispose(
         [MarshalAs(UnmanagedType.U1)]
                bool A_0)//bool disposing
@@ -794,6 +817,18 @@ public class TRTCPublishCdnUrl
 
         unsafe void COM() { }
         public unsafe void setDeviceCollection(liteav.ITXDeviceCollection* pointer) { device_collection_ = pointer; }
+        public unsafe uint getCount() { return device_collection_->getCount(); }
+        public unsafe string getDeviceName(uint index) { return CUtil.StrFunc.ptr2str(device_collection_->getDeviceName(index)); }
+        public unsafe string getDevicePID(uint index) { return CUtil.StrFunc.ptr2str(device_collection_->getDevicePID(index)); }
+
+        public unsafe void release()
+        {
+            if (device_collection_ != null)
+            {
+                device_collection_->release();
+                device_collection_ = null;
+            }
+        }
 
         protected virtual void Dispose(
         [MarshalAs(UnmanagedType.U1)]
@@ -822,6 +857,17 @@ public class TRTCPublishCdnUrl
 
         unsafe void COM() { }
         public unsafe void setDeviceInfo(liteav.ITXDeviceInfo* pointer) { device_info_ = pointer; }
+        public unsafe string getDeviceName() { return CUtil.StrFunc.ptr2str(device_info_->getDeviceName()); }
+        public unsafe string getDevicePID() { return CUtil.StrFunc.ptr2str(device_info_->getDevicePID()); }
+
+        public unsafe void release()
+        {
+            if (device_info_ != null)
+            {
+                device_info_->release();
+                device_info_ = null;
+            }
+        }
 
         protected virtual void Dispose(
         [MarshalAs(UnmanagedType.U1)]
