@@ -175,5 +175,28 @@ namespace BRIROVIA.Tests
             Assert.Same(main, tabs.Parent);
             Assert.False(GlobalSettings.reStart);
         }
+
+        [Fact]
+        public void ToolbarGoesBackAndForwardAndTheKeysToggleFullScreenAndOpenDevTools()
+        {
+            Frm_MainEx main = (Frm_MainEx)LoginAndOpenMain("zhangsan", "123456");
+            Frm_CefSharpBrowser home = Ui.Get<Frm_CefSharpBrowser>(main, "curBrowser");
+            Click(PageLink(main, "我的订单"));
+            Assert.True(Ui.WaitFor(() => home.getCurUrlAddress().Contains("orders.html") && home.CanGoBack()));
+            Button back = Find<Button>(main, b => b.Text == "后退");
+            back.PerformClick();
+            Assert.True(Ui.WaitFor(() => home.getCurUrlAddress().Contains("home.html") && home.CanGoForward()));
+            Find<Button>(main, b => b.Text == "前进").PerformClick();
+            Assert.True(Ui.WaitFor(() => home.getCurUrlAddress().Contains("orders.html")));
+
+            CefSharp.IKeyboardHandler keys = home.chromeBrowser.KeyboardHandler;
+            keys.OnKeyEvent(home.chromeBrowser, null, CefSharp.KeyType.KeyUp, (int)Keys.F11, 0, CefSharp.CefEventFlags.None, false);
+            Assert.True(Ui.WaitFor(() => !Ui.Get<Panel>(main, "sp_title").Visible));
+            keys.OnKeyEvent(home.chromeBrowser, null, CefSharp.KeyType.KeyUp, (int)Keys.F11, 0, CefSharp.CefEventFlags.None, false);
+            Assert.True(Ui.WaitFor(() => Ui.Get<Panel>(main, "sp_title").Visible));
+            int forms = Application.OpenForms.Count;
+            keys.OnKeyEvent(home.chromeBrowser, null, CefSharp.KeyType.KeyUp, (int)Keys.F12, 0, CefSharp.CefEventFlags.None, false);
+            Assert.True(Ui.WaitFor(() => Application.OpenForms.Count > forms));
+        }
     }
 }
