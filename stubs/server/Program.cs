@@ -11,6 +11,8 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Reflection;
+using System.Reflection.Emit;
 using System.Text;
 using System.Threading;
 using System.Web;
@@ -33,7 +35,7 @@ static class Program
         if (a.Length < 1 || !int.TryParse(a[0], out port)) { Console.Error.WriteLine("usage: mono BRIROVIA.Server.exe PORT [DATA_DIR]"); return 2; }
         Data = Path.GetFullPath(a.Length > 1 ? a[1] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data")).TrimEnd(Path.DirectorySeparatorChar);
         Directory.CreateDirectory(Path.Combine(Data, "images"));
-        Qr("app_qr.png", 1); Qr("weixin_qr.png", 2);
+        Qr("app_qr.png", 1); Qr("weixin_qr.png", 2); Setup();
         if (!File.Exists(Path.Combine(Data, "favicon.ico"))) File.WriteAllBytes(Path.Combine(Data, "favicon.ico"), Ico());
         var l = new HttpListener();
         l.Prefixes.Add("http://127.0.0.1:" + port + "/");
@@ -206,6 +208,24 @@ static class Program
                 }
             File.WriteAllBytes(path, Png(b));
         }
+    }
+
+    // The "installer" served at /download/setup.exe and /setup.exe, made anew at each start: a small program
+    // that prints a line and exits. It is a .NET exe, so Mono starts it (Process.Start) as Windows starts a
+    // real installer.
+    static void Setup()
+    {
+        var dir = Path.Combine(Data, "download");
+        Directory.CreateDirectory(dir);
+        var ab = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("setup"), AssemblyBuilderAccess.Save, dir);
+        var t = ab.DefineDynamicModule("setup", "setup.exe").DefineType("Setup");
+        var m = t.DefineMethod("Main", MethodAttributes.Static | MethodAttributes.Public, typeof(void), Type.EmptyTypes);
+        var il = m.GetILGenerator();
+        il.EmitWriteLine("BRIROVIA setup stand-in");
+        il.Emit(OpCodes.Ret);
+        t.CreateType();
+        ab.SetEntryPoint(m, PEFileKinds.ConsoleApplication);
+        ab.Save("setup.exe");
     }
 
     // A 16x16 32-bit icon (BMP inside ICO, which every reader takes).
