@@ -390,14 +390,6 @@ namespace BRIROVIA.JALVIRA
                 // Cleared from the RestSharp callback thread, before the reply is marshalled to
                 // the UI thread.
                 isCheckUpdate = false;
-                try
-                {
-                    checkingTimer.Stop();
-                    // The timer is disposed here, so it cannot be restarted for a later check on
-                    // this form.
-                    checkingTimer.Dispose();
-                }
-                catch { }
                 // A null response is passed on as null, which falls through to autoLogin below.
                 OnAsynCheckUpdateRet(response == null ? null : response.Content);
             });
@@ -412,6 +404,14 @@ namespace BRIROVIA.JALVIRA
                 BeginInvoke(new AsynCheckUpdateDelegate(OnAsynCheckUpdateRet), new Object[] { response });
                 return;
             }
+            try
+            {
+                checkingTimer.Stop();
+                // The timer is disposed here, so it cannot be restarted for a later check on
+                // this form.
+                checkingTimer.Dispose();
+            }
+            catch { }
             if (!string.IsNullOrEmpty(response))
             {
                 try
