@@ -453,6 +453,12 @@ namespace BRIROVIA.JALVIRA.UI
             else
             {
                 System.Windows.Forms.Application.Exit();
+                // Mono's Exit ends only the innermost message loop: a forced update, modal over the login,
+                // would leave the login's loop waiting, so the process is ended here.
+                if (this.Modal)
+                {
+                    Environment.Exit(0);
+                }
             }
         }
 
