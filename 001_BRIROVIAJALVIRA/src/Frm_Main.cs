@@ -1,4 +1,5 @@
 using BRIROVIA.Kernel;
+using BRIROVIA.JALVIRA.TRTC;
 
 namespace BRIROVIA.JALVIRA
 {
@@ -7,6 +8,8 @@ namespace BRIROVIA.JALVIRA
     /// </summary>
     public partial class Frm_Main : Frm_MainEx
     {
+        private Frm_TRTCMain frmTRTCMain;
+
         public Frm_Main()
         {
             sp_tabs.Visible = false;
@@ -24,6 +27,28 @@ namespace BRIROVIA.JALVIRA
                 }
             }
             selectPage(addPage(GlobalSettings.strHomeUrlTitle, url));
+        }
+
+        /// <summary>
+        /// 视频问诊在单独的视频窗口进行；已打开时切到该窗口
+        /// </summary>
+        public override void StartVideo(string json, string title)
+        {
+            if (frmTRTCMain == null)
+            {
+                frmTRTCMain = new Frm_TRTCMain(this);
+                frmTRTCMain.Show();
+                frmTRTCMain.EnterRoom(json, title);
+            }
+            frmTRTCMain.Activate();
+        }
+
+        /// <summary>
+        /// 视频窗口关闭（已退房）
+        /// </summary>
+        public void CloseTRTCVideo()
+        {
+            frmTRTCMain = null;
         }
     }
 }

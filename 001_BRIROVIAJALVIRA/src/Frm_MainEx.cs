@@ -5,6 +5,8 @@ using System.IO;
 using System.Windows.Forms;
 using BRIROVIA.Kernel;
 using BRIROVIA.JALVIRA.Properties;
+using BRIROVIA.JALVIRA.TRTC;
+using ManageLiteAV;
 using Newtonsoft.Json.Linq;
 
 namespace BRIROVIA.JALVIRA
@@ -12,7 +14,7 @@ namespace BRIROVIA.JALVIRA
     /// <summary>
     /// 多标签主窗口：每个跳转页面一个标签
     /// </summary>
-    public partial class Frm_MainEx : DevExpress.XtraEditors.XtraForm
+    public partial class Frm_MainEx : DevExpress.XtraEditors.XtraForm, ITRTCCloudCallback
     {
         ///窗体拖动相关变量
         private Point mouseOff;
@@ -167,6 +169,7 @@ namespace BRIROVIA.JALVIRA
             curBrowser = browser;
             browser.Visible = true;
             browser.BringToFront();
+            trtcVideoControlStateChange();
             foreach (Control tab in sp_tabs.Controls)
             {
                 tab.BackgroundImage = tab.Tag == browser ? Resources.设置Tab选中 : Resources.设置Tab未选中;
@@ -459,6 +462,399 @@ namespace BRIROVIA.JALVIRA
         }
         #endregion
 
+        #region 视频问诊
+        private ITRTCCloud mTRTCCloud;
+        private TRTCVideoControl trtcVideoControl;
+        private TRTCVideoControlBar trtcVideoControlBar;
+
+        /// <summary>
+        /// 网页发起的视频问诊：json 为 {sdkappid, roomid, userId, userSig, privateMapKey}。视频显示在页面右上角，收起时显示标题栏
+        /// </summary>
+        public virtual void StartVideo(string json, string title)
+        {
+            if (mTRTCCloud != null)
+            {
+                VideoWindowStateChange(1);
+                return;
+            }
+            TRTCParams trtcParams = new TRTCParams();
+            try
+            {
+                JObject o = JObject.Parse(json);
+                trtcParams.sdkAppId = (uint)Int32.Parse(o["sdkappid"].ToString());
+                trtcParams.roomId = (uint)Int32.Parse(o["roomid"].ToString());
+                trtcParams.userId = o["userId"].ToString();
+                trtcParams.userSig = o["userSig"].ToString();
+                trtcParams.privateMapKey = o["privateMapKey"].ToString();
+            }
+            catch (Exception)
+            {
+                return;
+            }
+            trtcParams.role = DataManager.GetInstance().roleType;
+
+            if (trtcVideoControl == null)
+            {
+                trtcVideoControl = new TRTCVideoControl();
+                trtcVideoControl.setFatherPanel(sp_pages);
+                trtcVideoControl.setFatherForm(this);
+                trtcVideoControlBar = new TRTCVideoControlBar();
+                trtcVideoControlBar.setFatherPanel(sp_pages);
+                sp_pages.Controls.Add(trtcVideoControl);
+                sp_pages.Controls.Add(trtcVideoControlBar);
+                sp_pages.Resize += (s, e) =>
+                {
+                    trtcVideoControl.resize();
+                    trtcVideoControlBar.resize();
+                };
+            }
+            trtcVideoControl.uiInit();
+            trtcVideoControlBar.uiInit(title);
+
+            mTRTCCloud = DataManager.GetInstance().trtcCloud;
+            mTRTCCloud.addCallback(this);
+            mTRTCCloud.enterRoom(ref trtcParams, DataManager.GetInstance().appScene);
+            mTRTCCloud.startLocalAudio();
+            VideoWindowStateChange(1);
+        }
+
+        /// <summary>
+        /// 退出视频问诊：停止画面与采集，退房
+        /// </summary>
+        public void UninitTRTC()
+        {
+            trtcVideoControl.uiUnInit();
+            mTRTCCloud.removeCallback(this);
+            mTRTCCloud.exitRoom();
+            mTRTCCloud = null;
+            trtcVideoControl.Visible = false;
+            trtcVideoControlBar.Visible = false;
+        }
+
+        /// <summary>
+        /// 0 收起为标题栏（通话继续），1 展开视频
+        /// </summary>
+        public void VideoWindowStateChange(int iState)
+        {
+            trtcVideoControl.Visible = iState == 1;
+            trtcVideoControlBar.Visible = iState == 0;
+            trtcVideoControl.resize();
+            trtcVideoControlBar.resize();
+        }
+
+        /// <summary>
+        /// 视频与标题栏的静音按钮保持一致：0 静音，1 解除静音
+        /// </summary>
+        public void synVoiceState(int iVoiceState)
+        {
+            trtcVideoControl.synVoiceState(iVoiceState);
+            trtcVideoControlBar.synVoiceState(iVoiceState);
+        }
+
+        /// <summary>
+        /// 视频与标题栏的摄像头按钮保持一致：0 关闭视频，1 开启视频
+        /// </summary>
+        public void synVideoState(int iVideoState)
+        {
+            trtcVideoControl.synVideoState(iVideoState);
+            trtcVideoControlBar.synVideoState(iVideoState);
+        }
+
+        /// <summary>
+        /// 视频在右上角与全屏之间切换后（以及切换页面后），视频保持在页面之上
+        /// </summary>
+        public void trtcVideoControlStateChange()
+        {
+            if (trtcVideoControl != null)
+            {
+                trtcVideoControl.BringToFront();
+                trtcVideoControlBar.BringToFront();
+            }
+        }
+
+        /// <summary>
+        /// SDK 回调在 SDK 线程，转到界面线程；已退房则不再处理
+        /// </summary>
+        private void runOnVideoUi(Action action)
+        {
+            if (this.IsHandleCreated)
+            {
+                this.BeginInvoke(new Action(() =>
+                {
+                    if (mTRTCCloud != null)
+                    {
+                        action();
+                    }
+                }));
+            }
+        }
+        #endregion
+
+        #region SDK 回调
+        public void onError(TXLiteAVError errCode, string errMsg, IntPtr arg)
+        {
+            Log.E(String.Format("errCode : {0}, errMsg : {1}, arg = {2}", errCode, errMsg, arg));
+            runOnVideoUi(() => trtcVideoControl.ShowMessage(String.Format("SDK出错[err:{0},msg:{1}]", errCode, errMsg)));
+        }
+
+        public void onEnterRoom(int result)
+        {
+            runOnVideoUi(() =>
+            {
+                if (result >= 0)
+                {
+                    //退房时静音了音视频，进房后解除
+                    mTRTCCloud.muteLocalVideo(false);
+                    mTRTCCloud.muteLocalAudio(false);
+                    trtcVideoControl.StartLocalVideo();
+                }
+                else
+                {
+                    trtcVideoControl.ShowMessage("进房失败，请重试");
+                }
+            });
+        }
+
+        public void onRemoteUserLeaveRoom(string userId, int reason)
+        {
+            runOnVideoUi(() => trtcVideoControl.onUserVideoAvailable(userId, false));
+        }
+
+        public void onUserVideoAvailable(string userId, bool available)
+        {
+            runOnVideoUi(() => trtcVideoControl.onUserVideoAvailable(userId, available));
+        }
+
+        public void onFirstVideoFrame(string userId, TRTCVideoStreamType streamType, int width, int height)
+        {
+            //本地画面的第一帧
+            if (string.IsNullOrEmpty(userId))
+            {
+                runOnVideoUi(() => trtcVideoControl.onLocalFirstVideoFrame());
+            }
+        }
+
+        public void onWarning(TXLiteAVWarning warningCode, string warningMsg, IntPtr arg)
+        {
+        }
+
+        public void onExitRoom(int reason)
+        {
+        }
+
+        public void onSwitchRole(TXLiteAVError errCode, string errMsg)
+        {
+        }
+
+        public void onSwitchRoom(TXLiteAVError errCode, string errMsg)
+        {
+        }
+
+        public void onConnectOtherRoom(string userId, TXLiteAVError errCode, string errMsg)
+        {
+        }
+
+        public void onDisconnectOtherRoom(TXLiteAVError errCode, string errMsg)
+        {
+        }
+
+        public void onRemoteUserEnterRoom(string userId)
+        {
+        }
+
+        public void onUserSubStreamAvailable(string userId, bool available)
+        {
+        }
+
+        public void onUserAudioAvailable(string userId, bool available)
+        {
+        }
+
+        public void onFirstAudioFrame(string userId)
+        {
+        }
+
+        public void onSendFirstLocalVideoFrame(TRTCVideoStreamType streamType)
+        {
+        }
+
+        public void onSendFirstLocalAudioFrame()
+        {
+        }
+
+        public void onRemoteVideoStatusUpdated(string userId, TRTCVideoStreamType streamType, TRTCAVStatusType status, TRTCAVStatusChangeReason reason, IntPtr extrainfo)
+        {
+        }
+
+        public void onNetworkQuality(TRTCQualityInfo localQuality, TRTCQualityInfo[] remoteQuality, uint remoteQualityCount)
+        {
+        }
+
+        public void onStatistics(TRTCStatistics statis)
+        {
+        }
+
+        public void onConnectionLost()
+        {
+        }
+
+        public void onTryToReconnect()
+        {
+        }
+
+        public void onConnectionRecovery()
+        {
+        }
+
+        public void onSpeedTest(TRTCSpeedTestResult currentResult, uint finishedCount, uint totalCount)
+        {
+        }
+
+        public void onSpeedTestResult(TRTCSpeedTestResult result)
+        {
+        }
+
+        public void onCameraDidReady()
+        {
+        }
+
+        public void onMicDidReady()
+        {
+        }
+
+        public void onUserVoiceVolume(TRTCVolumeInfo[] userVolumes, uint userVolumesCount, uint totalVolume)
+        {
+        }
+
+        public void onDeviceChange(string deviceId, TXMediaDeviceType type, TRTCDeviceState state)
+        {
+        }
+
+        public void onAudioDeviceCaptureVolumeChanged(uint volume, bool muted)
+        {
+        }
+
+        public void onAudioDevicePlayoutVolumeChanged(uint volume, bool muted)
+        {
+        }
+
+        public void onTestMicVolume(uint volume)
+        {
+        }
+
+        public void onTestSpeakerVolume(uint volume)
+        {
+        }
+
+        public void onRecvCustomCmdMsg(string userId, int cmdID, uint seq, byte[] msg, uint msgSize)
+        {
+        }
+
+        public void onMissCustomCmdMsg(string userId, int cmdId, int errCode, int missed)
+        {
+        }
+
+        public void onRecvSEIMsg(string userId, byte[] message, uint msgSize)
+        {
+        }
+
+        public void onStartPublishing(int errCode, string errMsg)
+        {
+        }
+
+        public void onStopPublishing(int errCode, string errMsg)
+        {
+        }
+
+        public void onStartPublishCDNStream(int errCode, string errMsg)
+        {
+        }
+
+        public void onStopPublishCDNStream(int errCode, string errMsg)
+        {
+        }
+
+        public void onSetMixTranscodingConfig(int errCode, string errMsg)
+        {
+        }
+
+        public void onStartPublishMediaStream(string taskId, int code, string message, IntPtr extraInfo)
+        {
+        }
+
+        public void onUpdatePublishMediaStream(string taskId, int code, string message, IntPtr extraInfo)
+        {
+        }
+
+        public void onStopPublishMediaStream(string taskId, int code, string message, IntPtr extraInfo)
+        {
+        }
+
+        public void onCdnStreamStateChanged(string cdnUrl, int status, int code, string msg, IntPtr extraInfo)
+        {
+        }
+
+        public void onScreenCaptureStarted()
+        {
+        }
+
+        public void onScreenCapturePaused(int reason)
+        {
+        }
+
+        public void onScreenCaptureResumed(int reason)
+        {
+        }
+
+        public void onScreenCaptureStoped(int reason)
+        {
+        }
+
+        public void onScreenCaptureCovered()
+        {
+        }
+
+        public void onLocalRecordBegin(int errCode, string storagePath)
+        {
+        }
+
+        public void onLocalRecording(int duration, string storagePath)
+        {
+        }
+
+        public void onLocalRecordComplete(int errCode, string storagePath)
+        {
+        }
+
+        public void onSnapshotComplete(string userId, TRTCVideoStreamType type, byte[] data, uint length, uint width, uint height, TRTCVideoPixelFormat format)
+        {
+        }
+
+        public void onUserEnter(string userId)
+        {
+        }
+
+        public void onUserExit(string userId, int reason)
+        {
+        }
+
+        public void onAudioEffectFinished(int effectId, int code)
+        {
+        }
+
+        public void onPlayBGMBegin(TXLiteAVError errCode)
+        {
+        }
+
+        public void onPlayBGMProgress(uint progressMS, uint durationMS)
+        {
+        }
+
+        public void onPlayBGMComplete(TXLiteAVError errCode)
+        {
+        }
+        #endregion
+
         private void btn_max_Click(object sender, EventArgs e)
         {
             bool max = this.WindowState != FormWindowState.Maximized;
@@ -469,6 +865,10 @@ namespace BRIROVIA.JALVIRA
 
         private void Frm_MainEx_FormClosed(object sender, FormClosedEventArgs e)
         {
+            if (mTRTCCloud != null)
+            {
+                UninitTRTC();
+            }
             if (GlobalSettings.frmMainEx == this)
             {
                 GlobalSettings.frmMainEx = null;

@@ -71,6 +71,14 @@ namespace BRIROVIA.JALVIRA
         }
 
         /// <summary>
+        /// 视频问诊，json 为 {sdkappid, roomid, userId, userSig, privateMapKey}，title 为视频窗口标题
+        /// </summary>
+        public void startVideo(string json, string title)
+        {
+            runOnUi(() => { ((Frm_MainEx)MainForm).StartVideo(json, title); return null; });
+        }
+
+        /// <summary>
         /// 下载并运行安装程序
         /// </summary>
         public void upgradeSetUp()

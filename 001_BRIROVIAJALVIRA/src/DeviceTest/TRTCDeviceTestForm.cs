@@ -497,7 +497,7 @@ namespace BRIROVIA.JALVIRA.DeviceTest
 
         }
 
-        public void onDeviceChange(string deviceId, TRTCDeviceType type, TRTCDeviceState state)
+        public void onDeviceChange(string deviceId, TXMediaDeviceType type, TRTCDeviceState state)
         {
 
         }
@@ -645,6 +645,71 @@ namespace BRIROVIA.JALVIRA.DeviceTest
         }
 
         public void onSwitchRole(TXLiteAVError errCode, string errMsg)
+        {
+
+        }
+
+        public void onSwitchRoom(TXLiteAVError errCode, string errMsg)
+        {
+
+        }
+
+        public void onRemoteVideoStatusUpdated(string userId, TRTCVideoStreamType streamType, TRTCAVStatusType status, TRTCAVStatusChangeReason reason, IntPtr extrainfo)
+        {
+
+        }
+
+        public void onSpeedTestResult(TRTCSpeedTestResult result)
+        {
+
+        }
+
+        public void onAudioDeviceCaptureVolumeChanged(uint volume, bool muted)
+        {
+
+        }
+
+        public void onAudioDevicePlayoutVolumeChanged(uint volume, bool muted)
+        {
+
+        }
+
+        public void onStartPublishMediaStream(string taskId, int code, string message, IntPtr extraInfo)
+        {
+
+        }
+
+        public void onUpdatePublishMediaStream(string taskId, int code, string message, IntPtr extraInfo)
+        {
+
+        }
+
+        public void onStopPublishMediaStream(string taskId, int code, string message, IntPtr extraInfo)
+        {
+
+        }
+
+        public void onCdnStreamStateChanged(string cdnUrl, int status, int code, string msg, IntPtr extraInfo)
+        {
+
+        }
+
+        public void onLocalRecordBegin(int errCode, string storagePath)
+        {
+
+        }
+
+        public void onLocalRecording(int duration, string storagePath)
+        {
+
+        }
+
+        public void onLocalRecordComplete(int errCode, string storagePath)
+        {
+
+        }
+
+        public void onSnapshotComplete(string userId, TRTCVideoStreamType type, byte[] data, uint length, uint width, uint height, TRTCVideoPixelFormat format)
         {
 
         }

@@ -5,6 +5,7 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using BRIROVIA.Kernel;
 using BRIROVIA.JALVIRA.TRTC;
+using BRIROVIA.JALVIRA.DeviceTest;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using DevExpress.XtraEditors;
@@ -587,7 +588,7 @@ namespace BRIROVIA.JALVIRA.TRTC
 
         }
 
-        public void onDeviceChange(string deviceId, TRTCDeviceType type, TRTCDeviceState state)
+        public void onDeviceChange(string deviceId, TXMediaDeviceType type, TRTCDeviceState state)
         {
             Log.I(String.Format("onDeviceChange : deviceId = {0}, type = {1}, state = {2}", deviceId, type, state));
         }
@@ -737,6 +738,72 @@ namespace BRIROVIA.JALVIRA.TRTC
         public void onSwitchRole(TXLiteAVError errCode, string errMsg)
         {
             Log.I(String.Format("onSwitchRole : errCode = {0}, errMsg = {1}", errCode, errMsg));
+        }
+
+        public void onSwitchRoom(TXLiteAVError errCode, string errMsg)
+        {
+            Log.I(String.Format("onSwitchRoom : errCode = {0}, errMsg = {1}", errCode, errMsg));
+        }
+
+        public void onRemoteVideoStatusUpdated(string userId, TRTCVideoStreamType streamType, TRTCAVStatusType status, TRTCAVStatusChangeReason reason, IntPtr extrainfo)
+        {
+            Log.I(String.Format("onRemoteVideoStatusUpdated : userId = {0}, streamType = {1}, status = {2}, reason = {3}", userId, streamType, status, reason));
+        }
+
+        public void onSpeedTestResult(TRTCSpeedTestResult result)
+        {
+            Log.I(String.Format("onSpeedTestResult : ip = {0}, quality = {1}, upLostRate = {2}, downLostRate = {3}, rtt = {4}",
+                 result.ip, result.quality, result.upLostRate, result.downLostRate, result.rtt));
+        }
+
+        public void onAudioDeviceCaptureVolumeChanged(uint volume, bool muted)
+        {
+            Log.I(String.Format("onAudioDeviceCaptureVolumeChanged : volume = {0}, muted = {1}", volume, muted));
+        }
+
+        public void onAudioDevicePlayoutVolumeChanged(uint volume, bool muted)
+        {
+            Log.I(String.Format("onAudioDevicePlayoutVolumeChanged : volume = {0}, muted = {1}", volume, muted));
+        }
+
+        public void onStartPublishMediaStream(string taskId, int code, string message, IntPtr extraInfo)
+        {
+            Log.I(String.Format("onStartPublishMediaStream : taskId = {0}, code = {1}, message = {2}", taskId, code, message));
+        }
+
+        public void onUpdatePublishMediaStream(string taskId, int code, string message, IntPtr extraInfo)
+        {
+            Log.I(String.Format("onUpdatePublishMediaStream : taskId = {0}, code = {1}, message = {2}", taskId, code, message));
+        }
+
+        public void onStopPublishMediaStream(string taskId, int code, string message, IntPtr extraInfo)
+        {
+            Log.I(String.Format("onStopPublishMediaStream : taskId = {0}, code = {1}, message = {2}", taskId, code, message));
+        }
+
+        public void onCdnStreamStateChanged(string cdnUrl, int status, int code, string msg, IntPtr extraInfo)
+        {
+            Log.I(String.Format("onCdnStreamStateChanged : cdnUrl = {0}, status = {1}, code = {2}, msg = {3}", cdnUrl, status, code, msg));
+        }
+
+        public void onLocalRecordBegin(int errCode, string storagePath)
+        {
+            Log.I(String.Format("onLocalRecordBegin : errCode = {0}, storagePath = {1}", errCode, storagePath));
+        }
+
+        public void onLocalRecording(int duration, string storagePath)
+        {
+            Log.I(String.Format("onLocalRecording : duration = {0}, storagePath = {1}", duration, storagePath));
+        }
+
+        public void onLocalRecordComplete(int errCode, string storagePath)
+        {
+            Log.I(String.Format("onLocalRecordComplete : errCode = {0}, storagePath = {1}", errCode, storagePath));
+        }
+
+        public void onSnapshotComplete(string userId, TRTCVideoStreamType type, byte[] data, uint length, uint width, uint height, TRTCVideoPixelFormat format)
+        {
+            Log.I(String.Format("onSnapshotComplete : userId = {0}, type = {1}, length = {2}, width = {3}, height = {4}, format = {5}", userId, type, length, width, height, format));
         }
 
         public void onTestMicVolume(uint volume)
@@ -1159,7 +1226,7 @@ namespace BRIROVIA.JALVIRA.TRTC
 
         private void btn_setting_Click(object sender, EventArgs e)
         {
-            TRTCSettingForm v_TRTCSettingForm = new TRTCSettingForm();
+            TRTCDeviceTestForm v_TRTCSettingForm = new TRTCDeviceTestForm();
             v_TRTCSettingForm.ShowDialog();
         }
 

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using ManageLiteAV;
 using BRIROVIA.JALVIRA.Properties;
+using BRIROVIA.JALVIRA.DeviceTest;
 
 namespace BRIROVIA.JALVIRA.TRTC
 {
@@ -346,7 +347,7 @@ namespace BRIROVIA.JALVIRA.TRTC
             }
         }
 
-        private void ShowMessage(string text, int delay = 0)
+        public void ShowMessage(string text, int delay = 0)
         {
             if (this.IsHandleCreated)
             {
@@ -568,7 +569,7 @@ namespace BRIROVIA.JALVIRA.TRTC
 
         private void btn_setting_Click(object sender, EventArgs e)
         {
-            TRTCSettingForm m = new TRTCSettingForm();
+            TRTCDeviceTestForm m = new TRTCDeviceTestForm();
             m.ShowDialog();
         }
 
