@@ -2,13 +2,16 @@
 // manager, which the wrapper calls through pointers and which answer through the callback tables the
 // wrapper registers. A room is a folder under the temp directory in which every participant on this
 // machine (another instance of the program, a sub cloud, a test) keeps a presence file; one loop per
-// cloud polls it, runs the device tests and raises all callbacks in order.
+// cloud polls it, runs the device tests and raises all callbacks in order. Into the windows it is given
+// for the local preview and the remote views it draws a coloured frame naming the camera or the user.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Threading;
+using System.Windows.Forms;
 using unsafe Fv = delegate* unmanaged[Stdcall]<void>;
 using unsafe Fi = delegate* unmanaged[Stdcall]<int, void>;
 using unsafe Fu = delegate* unmanaged[Stdcall]<uint, void>;
@@ -68,13 +71,13 @@ namespace liteav
         public void setRemoteViewFillMode(sbyte* userId, TRTCVideoFillMode mode) => C.Log($"setRemoteViewFillMode {Native.Str(userId)} {mode}");
         public void startLocalAudio() => C.LocalAudio(true);
         public void stopLocalAudio() => C.LocalAudio(false);
-        public void startLocalPreview(IntPtr rendView) => C.Preview(true);
-        public void stopLocalPreview() => C.Preview(false);
+        public void startLocalPreview(IntPtr rendView) => C.Preview(true, rendView);
+        public void stopLocalPreview() => C.Preview(false, IntPtr.Zero);
         public void muteLocalAudio(bool mute) => C.Mute(false, mute);
         public void muteLocalVideo(bool mute) => C.Mute(true, mute);
-        public void startRemoteView(sbyte* userId, IntPtr rendView) => C.RemoteView(Native.Str(userId));
-        public void stopRemoteView(sbyte* userId) => C.Log("stopRemoteView " + Native.Str(userId));
-        public void stopAllRemoteView() => C.Log("stopAllRemoteView");
+        public void startRemoteView(sbyte* userId, IntPtr rendView) => C.RemoteView(Native.Str(userId), rendView);
+        public void stopRemoteView(sbyte* userId) => C.StopRemoteView(Native.Str(userId));
+        public void stopAllRemoteView() => C.StopRemoteView(null);
         public ITXDeviceManager* getDeviceManager() => C.dm;
     }
 
@@ -89,12 +92,12 @@ namespace liteav
             return Native.New<ITXDeviceCollection>(Native.Strings(strings.ToArray()));
         }
         public ITXDeviceInfo* getCurrentDevice(TXMediaDeviceType type) { lock (TXDevices.all) { string[] d = TXDevices.Current((int)type); return Native.New<ITXDeviceInfo>(Native.Strings(d[1], d[0])); } }
-        public int setCurrentDevice(TXMediaDeviceType type, sbyte* deviceId) => TXDevices.SetCurrent((int)type, Native.Str(deviceId));
+        public int setCurrentDevice(TXMediaDeviceType type, sbyte* deviceId) { int r = TXDevices.SetCurrent((int)type, Native.Str(deviceId)); Views.Refresh(); return r; }
         public uint getCurrentDeviceVolume(TXMediaDeviceType type) => TXDevices.volume[(int)type];
         public int setCurrentDeviceVolume(TXMediaDeviceType type, uint volume) => C.SetVolume((int)type, Math.Min(volume, 100));
-        public void startMicDeviceTest(uint interval) { lock (C) C.micTest = Math.Max(interval, 50); }
+        public void startMicDeviceTest(uint interval) { lock (C) if (!C.NoDevice(0, TXLiteAVError.ERR_MIC_START_FAIL)) C.micTest = Math.Max(interval, 50); }
         public void stopMicDeviceTest() { lock (C) C.micTest = 0; }
-        public void startSpeakerDeviceTest(sbyte* filePath) { C.Log("startSpeakerDeviceTest " + Native.Str(filePath)); lock (C) C.speakerTest = true; }
+        public void startSpeakerDeviceTest(sbyte* filePath) { C.Log("startSpeakerDeviceTest " + Native.Str(filePath)); lock (C) C.speakerTest = !C.NoDevice(1, TXLiteAVError.ERR_SPEAKER_START_FAIL); }
         public void stopSpeakerDeviceTest() { lock (C) C.speakerTest = false; }
     }
 
@@ -133,6 +136,8 @@ namespace liteav
         internal int logLevel = 2;
         internal bool console, audio, preview, muteAudio, muteVideo, speakerTest;
         internal uint micTest;
+        private IntPtr localView;
+        private readonly Dictionary<string, IntPtr> remoteViews = new Dictionary<string, IntPtr>();
         private readonly Queue<Action> posted = new Queue<Action>();
         private readonly Dictionary<string, string> remotes = new Dictionary<string, string>();
         private readonly Random random = new Random();
@@ -186,6 +191,7 @@ namespace liteav
         private static ITRTCCloudCallback* V(IntPtr c) => (ITRTCCloudCallback*)c;
         private uint Level(int type) { lock (random) return (uint)(random.Next(30, 90) * TXDevices.volume[type] / 100); }
         private void Post(Action<IntPtr> raise) => posted.Enqueue(() => { IntPtr[] a; lock (this) a = cbs.ToArray(); foreach (IntPtr c in a) raise(c); });
+        internal bool NoDevice(int type, TXLiteAVError error) { if (TXDevices.all[type].Count > 0) return false; PostError(error, "no " + new[] { "microphone", "speaker", "camera" }[type]); return true; }
         private void PostError(TXLiteAVError code, string msg) => Post(c => { fixed (byte* m = Native.Z(msg)) ((Fe)V(c)->onError)((int)code, (sbyte*)m, null); });
 
         internal void Log(string text)
@@ -240,19 +246,22 @@ namespace liteav
             Log(on ? "startLocalAudio" : "stopLocalAudio");
             lock (this)
             {
-                if (on && TXDevices.all[0].Count == 0) { PostError(TXLiteAVError.ERR_MIC_START_FAIL, "no microphone"); return; }
+                if (on && NoDevice(0, TXLiteAVError.ERR_MIC_START_FAIL)) return;
                 if (on && !audio) Post(c => ((Fv)V(c)->onMicDidReady)());
                 audio = on;
                 Try(Publish);
             }
         }
 
-        internal void Preview(bool on)
+        internal void Preview(bool on, IntPtr view)
         {
             Log(on ? "startLocalPreview" : "stopLocalPreview");
             lock (this)
             {
-                if (on && TXDevices.all[2].Count == 0) { PostError(TXLiteAVError.ERR_CAMERA_START_FAIL, "no camera"); return; }
+                if (on && NoDevice(2, TXLiteAVError.ERR_CAMERA_START_FAIL)) return;
+                Views.Hide(localView);
+                localView = on ? view : IntPtr.Zero;
+                if (on) Views.Show(view, () => "本地画面 " + TXDevices.Current(2)[1], Color.SteelBlue);
                 if (on && !preview) Post(c => { byte local = 0; ((Fv)V(c)->onCameraDidReady)(); ((Fsiii)V(c)->onFirstVideoFrame)((sbyte*)&local, 0, 640, 360); });
                 preview = on;
                 Try(Publish);
@@ -269,10 +278,19 @@ namespace liteav
             }
         }
 
-        internal void RemoteView(string userId)
+        internal void RemoteView(string userId, IntPtr view)
         {
             Log("startRemoteView " + userId);
+            lock (this) { StopRemoteView(userId); remoteViews[userId] = view; Views.Show(view, () => "远端画面 " + userId, Color.SeaGreen); }
             lock (this) if (remotes.TryGetValue(userId, out string f) && f[0] == '1') Post(c => { fixed (byte* u = Native.Z(userId)) ((Fsiii)V(c)->onFirstVideoFrame)((sbyte*)u, 0, 640, 360); });
+        }
+
+        internal void StopRemoteView(string userId)
+        {
+            Log(userId == null ? "stopAllRemoteView" : "stopRemoteView " + userId);
+            lock (this)
+                foreach (string id in new List<string>(remoteViews.Keys))
+                    if (userId == null || id == userId) { Views.Hide(remoteViews[id]); remoteViews.Remove(id); }
         }
 
         internal int SetVolume(int type, uint volume)
@@ -353,6 +371,38 @@ namespace liteav
                 foreach (IntPtr c in all) { ((Fstat)V(c)->onStatistics)(&s); ((Fvol)V(c)->onUserVoiceVolume)(volumes, (uint)n + 1, total); }
                 foreach (IntPtr p in names) Marshal.FreeHGlobal(p);
             });
+        }
+    }
+
+    // What the SDK draws into the windows it is given (there is no real video here): a coloured frame naming its source.
+    internal static class Views
+    {
+        private static readonly Dictionary<IntPtr, PaintEventHandler> painters = new Dictionary<IntPtr, PaintEventHandler>();
+
+        internal static void Show(IntPtr view, Func<string> text, Color color)
+        {
+            Control c = view == IntPtr.Zero ? null : Control.FromHandle(view);
+            if (c == null) return;
+            Hide(view);
+            PaintEventHandler p = (s, e) => { e.Graphics.Clear(color); TextRenderer.DrawText(e.Graphics, text(), c.Font, c.ClientRectangle, Color.White, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.WordBreak); };
+            lock (painters) painters[view] = p;
+            c.Paint += p;
+            c.Invalidate();
+        }
+
+        internal static void Refresh()
+        {
+            lock (painters) foreach (IntPtr view in painters.Keys) Control.FromHandle(view)?.Invalidate();
+        }
+
+        internal static void Hide(IntPtr view)
+        {
+            PaintEventHandler p;
+            lock (painters) if (!painters.TryGetValue(view, out p) || !painters.Remove(view)) return;
+            Control c = Control.FromHandle(view);
+            if (c == null) return;
+            c.Paint -= p;
+            c.Invalidate();
         }
     }
 }

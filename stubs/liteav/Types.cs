@@ -8,7 +8,7 @@ using System.Text;
 [assembly: InternalsVisibleTo("ManageLiteAV")]
 
 // The SDK's global types stay internal, so the program's ManageLiteAV.TXLiteAVError etc. are not shadowed.
-internal enum TXLiteAVError { ERR_NULL = 0, ERR_CAMERA_START_FAIL = -1301, ERR_MIC_START_FAIL = -1302, ERR_ENTER_ROOM_PARAM_NULL = -3300 }
+internal enum TXLiteAVError { ERR_NULL = 0, ERR_CAMERA_START_FAIL = -1301, ERR_MIC_START_FAIL = -1302, ERR_SPEAKER_START_FAIL = -1304, ERR_ENTER_ROOM_PARAM_NULL = -3300 }
 internal enum TXLiteAVWarning { WARNING_NULL = 0 }
 internal struct ITXNetworkProxy { }
 internal struct ITXLiteAVLocalRecord { }
