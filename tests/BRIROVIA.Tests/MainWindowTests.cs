@@ -27,7 +27,7 @@ namespace BRIROVIA.Tests
         }
 
         /// <summary>Logs in through the login window as a user does, then opens the main window as Program does.</summary>
-        static Form LoginAndOpenMain(string user, string password)
+        internal static Form LoginAndOpenMain(string user, string password)
         {
             RegistryHelper.SaveAppSetting("UserList", "");
             using (Frm_Login login = new Frm_Login())
@@ -55,20 +55,20 @@ namespace BRIROVIA.Tests
             return null;
         }
 
-        static LinkLabel PageLink(Form main, string text)
+        internal static LinkLabel PageLink(Form main, string text)
         {
             LinkLabel link = null;
             Assert.True(Ui.WaitFor(() => (link = Find<LinkLabel>(main, l => l.Text == text && l.Visible)) != null));
             return link;
         }
 
-        static void Click(LinkLabel link)
+        internal static void Click(LinkLabel link)
         {
             Ui.Call(link, "OnLinkClicked", new LinkLabelLinkClickedEventArgs(link.Links[0]));
         }
 
         /// <summary>Runs the action on the first open form of type T, from inside its modal loop.</summary>
-        static void OnDialog<T>(Action<T> action, Func<T, bool> match = null) where T : Form
+        internal static void OnDialog<T>(Action<T> action, Func<T, bool> match = null) where T : Form
         {
             Timer timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>

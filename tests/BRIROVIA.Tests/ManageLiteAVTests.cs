@@ -18,7 +18,7 @@ namespace BRIROVIA.Tests
         private static readonly Random random = new Random();
 
         // An ITRTCCloudCallback added to a cloud that records every callback with its arguments.
-        private sealed class Recorder : RealProxy, IDisposable
+        internal sealed class Recorder : RealProxy, IDisposable
         {
             private readonly BlockingCollection<Tuple<string, object[]>> calls = new BlockingCollection<Tuple<string, object[]>>();
             private readonly ITRTCCloud trtc;
