@@ -63,7 +63,7 @@ namespace BRIROVIA.Tests
 
         static T Get<T>(Form frm, string name) => Ui.Get<T>(frm, name);
 
-        static void Saved(string key, string value, Control btn)
+        static void Saved(string key, string value)
         {
             Assert.Equal(value, RegistryHelper.GetAppSetting(key));
         }
@@ -195,11 +195,11 @@ namespace BRIROVIA.Tests
         {
             SimpleButton btn = Get<SimpleButton>(Open(), "btn_禁止休眠");
             btn.PerformClick();
-            Saved("PreventSleep", "0", btn);
+            Saved("PreventSleep", "0");
             Assert.Equal(0x80000000u, SetThreadExecutionState(0));
 
             btn.PerformClick();
-            Saved("PreventSleep", "1", btn);
+            Saved("PreventSleep", "1");
             Assert.Equal(0x80000003u, SetThreadExecutionState(0));
         }
 
@@ -220,13 +220,13 @@ namespace BRIROVIA.Tests
                 };
                 t.Start();
                 btn.PerformClick();
-                Saved("MultiTab", "0", btn);
+                Saved("MultiTab", "0");
                 using (Form main = Program.CreateMainForm())
                     Assert.IsType<Frm_Main>(main);
                 GlobalSettings.frmMain = null;
 
                 btn.PerformClick();
-                Saved("MultiTab", "1", btn);
+                Saved("MultiTab", "1");
                 using (Form main = Program.CreateMainForm())
                     Assert.IsType<Frm_MainEx>(main);
                 GlobalSettings.frmMainEx = null;
@@ -239,13 +239,13 @@ namespace BRIROVIA.Tests
         {
             SimpleButton btn = Get<SimpleButton>(Open(), "btn_自动按日期归档");
             btn.PerformClick();
-            Saved("AutoArchByTime", "1", btn);
+            Saved("AutoArchByTime", "1");
             DownloadFile download = new DownloadFile(server.Url + "/files/处方单.pdf", dir, true);
             download.download();
             Assert.True(File.Exists(Path.Combine(dir, DateTime.Now.ToString("yyyy-MM-dd"), "处方单.pdf")), download.getMsg());
 
             btn.PerformClick();
-            Saved("AutoArchByTime", "0", btn);
+            Saved("AutoArchByTime", "0");
             new DownloadFile(server.Url + "/files/处方单.pdf", dir, true).download();
             Assert.True(File.Exists(Path.Combine(dir, "处方单.pdf")));
         }
