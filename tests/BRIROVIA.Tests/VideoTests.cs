@@ -141,6 +141,7 @@ namespace BRIROVIA.Tests
             Assert.Equal("本地音视频检测", SettingsTitle(video));
             PatientEnters(false);
             Told("onRemoteUserEnterRoom", "doctor1");
+            Told("onUserVideoAvailable", "doctor1", true);
             Press(Button(video, "btn_exit"));
             Told("onRemoteUserLeaveRoom", "doctor1", 0);
             Assert.False(video.Visible);
@@ -199,6 +200,8 @@ namespace BRIROVIA.Tests
             Press(Button(video, "btn_video"));
             Told("onUserVideoAvailable", "doctor1", false);
             Assert.Equal("本地音视频检测", SettingsTitle(video));
+            Press(Button(video, "btn_video"));
+            Told("onUserVideoAvailable", "doctor1", true);
 
             patient.exitRoom();
             Assert.True(Ui.WaitFor(() => video.IsDisposed), "closed when the patient left");

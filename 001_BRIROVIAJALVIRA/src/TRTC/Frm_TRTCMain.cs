@@ -1228,6 +1228,8 @@ namespace BRIROVIA.JALVIRA.TRTC
         {
             TRTCDeviceTestForm v_TRTCSettingForm = new TRTCDeviceTestForm();
             v_TRTCSettingForm.ShowDialog();
+            // 设备窗口关闭时停止了本地预览，通话中恢复本地画面
+            StartLocalVideo();
         }
 
         private void btn_exit_Click(object sender, EventArgs e)

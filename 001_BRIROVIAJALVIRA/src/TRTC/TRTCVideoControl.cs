@@ -571,6 +571,8 @@ namespace BRIROVIA.JALVIRA.TRTC
         {
             TRTCDeviceTestForm m = new TRTCDeviceTestForm();
             m.ShowDialog();
+            // 设备窗口关闭时停止了本地预览，通话中恢复本地画面
+            StartLocalVideo();
         }
 
         private void adjustFontSize()
