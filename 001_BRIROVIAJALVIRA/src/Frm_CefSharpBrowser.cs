@@ -21,6 +21,12 @@ namespace BRIROVIA.JALVIRA
     {
         public ChromiumWebBrowser chromeBrowser;
 
+        // 页面的动作交给打开着的主窗口（单页的 Frm_Main 也是 Frm_MainEx）
+        private static Frm_MainEx mainForm
+        {
+            get { return GlobalSettings.frmMain ?? GlobalSettings.frmMainEx; }
+        }
+
         [DllImport("wininet.dll", SetLastError = true, CharSet = CharSet.Auto)]
         public static extern bool InternetSetCookie(string lpszUrlName, string lbszCookieName, string lpszCookieData);
         public string getBaseTitle()
@@ -412,9 +418,9 @@ namespace BRIROVIA.JALVIRA
                     {
                         Bitmap img = new Bitmap(ms);
                         faviconBmp = img;
-                        if (faviconBmp != null && GlobalSettings.frmMainEx != null)
+                        if (faviconBmp != null && mainForm != null)
                         {
-                            GlobalSettings.frmMainEx.faviconReady(mStrBaseTitle, mStrBaseUrl, faviconBmp);
+                            mainForm.faviconReady(mStrBaseTitle, mStrBaseUrl, faviconBmp);
                         }
                     }
                 }
@@ -504,17 +510,17 @@ namespace BRIROVIA.JALVIRA
                                 }
                             case Keys.F11:
                                 {
-                                    if (GlobalSettings.frmMainEx != null)
+                                    if (mainForm != null)
                                     {
-                                        GlobalSettings.frmMainEx.ExitFullScreen();
+                                        mainForm.ExitFullScreen();
                                     }
                                     break;
                                 }
                             case Keys.F12:
                                 {
-                                    if (GlobalSettings.frmMainEx != null)
+                                    if (mainForm != null)
                                     {
-                                        GlobalSettings.frmMainEx.ShowDevTools();
+                                        mainForm.ShowDevTools();
                                     }
                                     break;
                                 }
@@ -624,10 +630,10 @@ namespace BRIROVIA.JALVIRA
 
                     }
 
-                    if (GlobalSettings.frmMainEx != null && GlobalSettings.bIsDownloading == false)
+                    if (mainForm != null && GlobalSettings.bIsDownloading == false)
                     {
                         GlobalSettings.bIsDownloading = true;
-                        GlobalSettings.frmMainEx.DownloadFileEx(strFile);
+                        mainForm.DownloadFileEx(strFile);
                     }
                 }
             }
@@ -642,9 +648,9 @@ namespace BRIROVIA.JALVIRA
                 strValue = strValue.ToLower();
                 if (strValue.Contains("download_flag=1"))
                 {
-                    if (GlobalSettings.frmMainEx != null)
+                    if (mainForm != null)
                     {
-                        GlobalSettings.frmMainEx.DownloadFileEx(request.Url);
+                        mainForm.DownloadFileEx(request.Url);
                     }
 
                     return true;
@@ -672,9 +678,9 @@ namespace BRIROVIA.JALVIRA
                 if (strValue.Contains("/loginout?") || strValue.Contains("/logout?")  || strValue.Contains("/login?")
                     ||strValue.EndsWith("/loginout") || strValue.EndsWith("/logout") || strValue.EndsWith("/login"))
                 {
-                    if (GlobalSettings.frmMainEx != null)
+                    if (mainForm != null)
                     {
-                        GlobalSettings.frmMainEx.HtmlLogout();
+                        mainForm.HtmlLogout();
                     }
                     return true;
                 }
@@ -686,9 +692,9 @@ namespace BRIROVIA.JALVIRA
                     if (request.Url.ToLower().Contains(".jpg") || request.Url.ToLower().Contains(".png"))
                     {
 
-                        if (GlobalSettings.frmMainEx != null)
+                        if (mainForm != null)
                         {
-                            GlobalSettings.frmMainEx.DownloadFile(request.Url);
+                            mainForm.DownloadFile(request.Url);
                         }
                     }
                 }
@@ -823,9 +829,9 @@ namespace BRIROVIA.JALVIRA
                 if (targetUrl.ToLower().Contains(".jpg") || targetUrl.ToLower().Contains(".png"))
                 {
 
-                    if (GlobalSettings.frmMainEx != null)
+                    if (mainForm != null)
                     {
-                        GlobalSettings.frmMainEx.DownloadFile(targetUrl);
+                        mainForm.DownloadFile(targetUrl);
                     }
 
 

@@ -109,6 +109,28 @@ namespace BRIROVIA.Tests
         }
 
         [Fact]
+        public void SingleTabModeTakesThePageKeyDownloadAndLogout()
+        {
+            RegistryHelper.SaveAppSetting("MultiTab", "0");
+            Form main = LoginAndOpenMain("zhangsan", "123456");
+            Frm_CefSharpBrowser home = Ui.Get<Frm_CefSharpBrowser>(main, "curBrowser");
+            home.chromeBrowser.KeyboardHandler.OnKeyEvent(home.chromeBrowser, null, CefSharp.KeyType.KeyUp, (int)Keys.F11, 0, CefSharp.CefEventFlags.None, false);
+            Assert.True(Ui.WaitFor(() => !Ui.Get<Panel>(main, "sp_title").Visible));
+            bool saveAsked = false;
+            OnDialog<Form>(f =>
+            {
+                saveAsked = true;
+                f.Close();
+            }, f => !(f is Frm_MainEx) && !(f is Frm_CefSharpBrowser));
+            Click(PageLink(main, "下载处方单"));
+            Assert.True(Ui.WaitFor(() => saveAsked));
+            OnDialog<Frm_MessageBoxLogout>(dialog => Ui.Get<Button>(dialog, "btn_ok").PerformClick());
+            Click(PageLink(main, "退出登录"));
+            Assert.True(Ui.WaitFor(() => main.IsDisposed || !main.Visible));
+            Assert.Equal(DialogResult.Retry, main.DialogResult);
+        }
+
+        [Fact]
         public void LogoutFromThePageAsksThenClearsTheLoginTraces()
         {
             Form main = LoginAndOpenMain("zhangsan", "123456");
