@@ -35,7 +35,7 @@ static class Program
         if (a.Length < 1 || !int.TryParse(a[0], out port)) { Console.Error.WriteLine("usage: mono BRIROVIA.Server.exe PORT [DATA_DIR]"); return 2; }
         Data = Path.GetFullPath(a.Length > 1 ? a[1] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data")).TrimEnd(Path.DirectorySeparatorChar);
         Directory.CreateDirectory(Path.Combine(Data, "images"));
-        Qr("app_qr.png", 1); Qr("weixin_qr.png", 2); Setup();
+        Qr("app_qr.png", 1); Qr("weixin_qr.png", 2);
         if (!File.Exists(Path.Combine(Data, "favicon.ico"))) File.WriteAllBytes(Path.Combine(Data, "favicon.ico"), Ico());
         var l = new HttpListener();
         l.Prefixes.Add("http://127.0.0.1:" + port + "/");
@@ -123,6 +123,7 @@ static class Program
             default:
                 if (p.StartsWith("/qxglcommon/yzmimg/forget:")) { Captcha(c, p.Substring(19)); return; }
                 if (p == "/setup.exe") p = "/download/setup.exe";
+                if (p == "/download/setup.exe") Setup();
                 var rel = p.TrimStart('/');
                 var file = Path.GetFullPath(Path.Combine(Data, rel));
                 var top = rel.Split('/')[0];
@@ -214,9 +215,11 @@ static class Program
         }
     }
 
-    // The "installer" served at /download/setup.exe and /setup.exe, made anew at each start: a small program
-    // that prints a line and exits. It is a .NET exe, so Mono starts it (Process.Start) as Windows starts a
-    // real installer.
+    // The "installer" served at /download/setup.exe and /setup.exe, made anew at each request for the version_code
+    // in version.json: a small program that "installs" that version as a real installer would, by writing it into
+    // LOCAL_VERSION_CODE of ClientUpdateStatus.ini in the program's folder (the program downloads its installer into
+    // the Package folder inside its own folder, so that is the folder above the installer), and exits. It is a .NET
+    // exe, so Mono starts it (Process.Start) as Windows starts a real installer.
     static void Setup()
     {
         var dir = Path.Combine(Data, "download");
@@ -225,7 +228,17 @@ static class Program
         var t = ab.DefineDynamicModule("setup", "setup.exe").DefineType("Setup");
         var m = t.DefineMethod("Main", MethodAttributes.Static | MethodAttributes.Public, typeof(void), Type.EmptyTypes);
         var il = m.GetILGenerator();
-        il.EmitWriteLine("BRIROVIA setup stand-in");
+        var code = (string)Load("version.json")["version_code"];
+        il.EmitWriteLine("BRIROVIA setup stand-in: installing version " + code);
+        var dirName = typeof(Path).GetMethod("GetDirectoryName", new[] { typeof(string) });
+        il.Emit(OpCodes.Call, typeof(Assembly).GetMethod("GetEntryAssembly"));
+        il.Emit(OpCodes.Callvirt, typeof(Assembly).GetProperty("Location").GetGetMethod());
+        il.Emit(OpCodes.Call, dirName);
+        il.Emit(OpCodes.Call, dirName);
+        il.Emit(OpCodes.Ldstr, "ClientUpdateStatus.ini");
+        il.Emit(OpCodes.Call, typeof(Path).GetMethod("Combine", new[] { typeof(string), typeof(string) }));
+        il.Emit(OpCodes.Ldstr, "[LOCALVERSION]\r\nLOCAL_VERSION_CODE=" + code + "\r\n");
+        il.Emit(OpCodes.Call, typeof(File).GetMethod("WriteAllText", new[] { typeof(string), typeof(string) }));
         il.Emit(OpCodes.Ret);
         t.CreateType();
         ab.SetEntryPoint(m, PEFileKinds.ConsoleApplication);

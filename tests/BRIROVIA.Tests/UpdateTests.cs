@@ -21,6 +21,8 @@ namespace BRIROVIA.Tests
         readonly ServerFixture server;
         readonly string package = UpdateManager.Instance.GetUpdatePackageDir();
         readonly List<string> asked = new List<string>();
+        // The test host has no ClientUpdateStatus.ini of its own: only the one an installer writes.
+        readonly string ini = Path.Combine(Application.StartupPath, "ClientUpdateStatus.ini");
 
         public UpdateTests(ServerFixture server)
         {
@@ -40,6 +42,7 @@ namespace BRIROVIA.Tests
         public void Dispose()
         {
             foreach (string f in Packages()) File.Delete(f);
+            File.Delete(ini);
             if (Directory.Exists(package) && !Directory.EnumerateFileSystemEntries(package).Any()) Directory.Delete(package);
         }
 
@@ -120,6 +123,8 @@ namespace BRIROVIA.Tests
 
                 Confirm(update).PerformClick();
                 Assert.True(update.IsDisposed);
+                // The installer has put version 232 into the program's folder.
+                Assert.True(Ui.WaitFor(() => UtilsHelper.ReadIniData("LOCALVERSION", "LOCAL_VERSION_CODE", "0", ini) == "232"));
                 Assert.True(Ui.WaitFor(() => login.IsDisposed || !login.Visible));
                 // The program has ended here; the test process goes on, so the handlers the disposed
                 // window left on UpdateManager are dropped as its FormClosed would.
