@@ -21,12 +21,6 @@ namespace BRIROVIA.JALVIRA
     {
         public ChromiumWebBrowser chromeBrowser;
 
-        // 页面的动作交给打开着的主窗口（单页的 Frm_Main 也是 Frm_MainEx）
-        private static Frm_MainEx mainForm
-        {
-            get { return GlobalSettings.frmMain ?? GlobalSettings.frmMainEx; }
-        }
-
         [DllImport("wininet.dll", SetLastError = true, CharSet = CharSet.Auto)]
         public static extern bool InternetSetCookie(string lpszUrlName, string lbszCookieName, string lpszCookieData);
         public string getBaseTitle()
@@ -418,9 +412,9 @@ namespace BRIROVIA.JALVIRA
                     {
                         Bitmap img = new Bitmap(ms);
                         faviconBmp = img;
-                        if (faviconBmp != null && mainForm != null)
+                        if (faviconBmp != null && GlobalSettings.mainForm != null)
                         {
-                            mainForm.faviconReady(mStrBaseTitle, mStrBaseUrl, faviconBmp);
+                            GlobalSettings.mainForm.faviconReady(mStrBaseTitle, mStrBaseUrl, faviconBmp);
                         }
                     }
                 }
@@ -510,17 +504,17 @@ namespace BRIROVIA.JALVIRA
                                 }
                             case Keys.F11:
                                 {
-                                    if (mainForm != null)
+                                    if (GlobalSettings.mainForm != null)
                                     {
-                                        mainForm.ExitFullScreen();
+                                        GlobalSettings.mainForm.ExitFullScreen();
                                     }
                                     break;
                                 }
                             case Keys.F12:
                                 {
-                                    if (mainForm != null)
+                                    if (GlobalSettings.mainForm != null)
                                     {
-                                        mainForm.ShowDevTools();
+                                        GlobalSettings.mainForm.ShowDevTools();
                                     }
                                     break;
                                 }
@@ -630,10 +624,10 @@ namespace BRIROVIA.JALVIRA
 
                     }
 
-                    if (mainForm != null && GlobalSettings.bIsDownloading == false)
+                    if (GlobalSettings.mainForm != null && GlobalSettings.bIsDownloading == false)
                     {
                         GlobalSettings.bIsDownloading = true;
-                        mainForm.DownloadFileEx(strFile);
+                        GlobalSettings.mainForm.DownloadFileEx(strFile);
                     }
                 }
             }
@@ -648,9 +642,9 @@ namespace BRIROVIA.JALVIRA
                 strValue = strValue.ToLower();
                 if (strValue.Contains("download_flag=1"))
                 {
-                    if (mainForm != null)
+                    if (GlobalSettings.mainForm != null)
                     {
-                        mainForm.DownloadFileEx(request.Url);
+                        GlobalSettings.mainForm.DownloadFileEx(request.Url);
                     }
 
                     return true;
@@ -678,9 +672,9 @@ namespace BRIROVIA.JALVIRA
                 if (strValue.Contains("/loginout?") || strValue.Contains("/logout?")  || strValue.Contains("/login?")
                     ||strValue.EndsWith("/loginout") || strValue.EndsWith("/logout") || strValue.EndsWith("/login"))
                 {
-                    if (mainForm != null)
+                    if (GlobalSettings.mainForm != null)
                     {
-                        mainForm.HtmlLogout();
+                        GlobalSettings.mainForm.HtmlLogout();
                     }
                     return true;
                 }
@@ -692,9 +686,9 @@ namespace BRIROVIA.JALVIRA
                     if (request.Url.ToLower().Contains(".jpg") || request.Url.ToLower().Contains(".png"))
                     {
 
-                        if (mainForm != null)
+                        if (GlobalSettings.mainForm != null)
                         {
-                            mainForm.DownloadFile(request.Url);
+                            GlobalSettings.mainForm.DownloadFile(request.Url);
                         }
                     }
                 }
@@ -829,9 +823,9 @@ namespace BRIROVIA.JALVIRA
                 if (targetUrl.ToLower().Contains(".jpg") || targetUrl.ToLower().Contains(".png"))
                 {
 
-                    if (mainForm != null)
+                    if (GlobalSettings.mainForm != null)
                     {
-                        mainForm.DownloadFile(targetUrl);
+                        GlobalSettings.mainForm.DownloadFile(targetUrl);
                     }
 
 

@@ -51,6 +51,14 @@ namespace BRIROVIA.JALVIRA
         public static Frm_MainEx frmMainEx = null;
 
         /// <summary>
+        /// 打开着的主窗口（单页的 Frm_Main 也是 Frm_MainEx）
+        /// </summary>
+        public static Frm_MainEx mainForm
+        {
+            get { return frmMain ?? frmMainEx; }
+        }
+
+        /// <summary>
         /// 系统默认打印机
         /// </summary>
         public static string GetDefaultPrinter()

@@ -12,14 +12,9 @@ namespace BRIROVIA.JALVIRA
     /// </summary>
     public class JSEvent
     {
-        private static Form MainForm
-        {
-            get { return (Form)GlobalSettings.frmMain ?? GlobalSettings.frmMainEx; }
-        }
-
         private static object runOnUi(Func<object> func)
         {
-            Form main = MainForm;
+            Form main = GlobalSettings.mainForm;
             return main != null && main.InvokeRequired ? main.Invoke(func) : func();
         }
 
@@ -32,7 +27,7 @@ namespace BRIROVIA.JALVIRA
             {
                 Frm_Fingerprint frm = new Frm_Fingerprint();
                 frm.iTypeFlag = type;
-                frm.ShowDialog(MainForm);
+                frm.ShowDialog(GlobalSettings.mainForm);
                 return GlobalSettings.FingerprintData;
             });
         }
@@ -67,7 +62,7 @@ namespace BRIROVIA.JALVIRA
         /// </summary>
         public void batchDownload(string json)
         {
-            runOnUi(() => { ((Frm_MainEx)MainForm).BatchDownload(json); return null; });
+            runOnUi(() => { GlobalSettings.mainForm.BatchDownload(json); return null; });
         }
 
         /// <summary>
@@ -75,7 +70,7 @@ namespace BRIROVIA.JALVIRA
         /// </summary>
         public void startVideo(string json, string title)
         {
-            runOnUi(() => { ((Frm_MainEx)MainForm).StartVideo(json, title); return null; });
+            runOnUi(() => { GlobalSettings.mainForm.StartVideo(json, title); return null; });
         }
 
         /// <summary>
@@ -83,7 +78,7 @@ namespace BRIROVIA.JALVIRA
         /// </summary>
         public void upgradeSetUp()
         {
-            runOnUi(() => { ((Frm_MainEx)MainForm).UpgradeSetUp(); return null; });
+            runOnUi(() => { GlobalSettings.mainForm.UpgradeSetUp(); return null; });
         }
     }
 }
