@@ -194,6 +194,8 @@ namespace BRIROVIA.Tests
             Assert.Equal("处方系统视频问诊", video.Text);
             Told("onUserVideoAvailable", "doctor1", true);
             Assert.True(Ui.WaitFor(() => !Shows(video, "pb_small") && !Shows(video, "pb_big")), "local and remote video");
+            // The camera shows before the entry is answered; onEnterRoom then unmutes, so mute after it.
+            Assert.True(Ui.WaitFor(() => Ui.Get<bool>(video, "mIsEnterSuccess")), "entered");
 
             Press(Button(video, "btn_voice"));
             Told("onUserAudioAvailable", "doctor1", false);
