@@ -1122,7 +1122,7 @@ namespace ManageLiteAV
         unsafe private void onSpeedTest(liteav.TRTCSpeedTestResult* currentResult, uint finishedCount, uint totalCount)
         {
             List<ITRTCCloudCallback> tmp = copyTRTCCallbackList();
-            if(tmp != null && m_callbacks.Count != 0)
+            if(tmp != null && tmp.Count != 0)
             {
                 TRTCSpeedTestResult obj = new TRTCSpeedTestResult();
                 // Any nonzero native success value counts as true.
@@ -2013,12 +2013,11 @@ namespace ManageLiteAV
                 if (tmpCount > 0)
                 {
                     ctrtcCount = tmpCount;
-                    // The code sizes each native CDN entry at 8 bytes, so the byte count is the
-                    // entry count shifted left by 3. 536870911 is the largest count whose byte
-                    // size still fits in a uint. For example, 3 entries ask for 24 bytes. Any
-                    // larger count asks for uint.MaxValue instead of letting the shift wrap around
-                    // to a small size.
-                    uint allocSize = ctrtcCount <= 536870911u ? ctrtcCount << 3 : uint.MaxValue;
+                    // Each entry takes the size of the native CDN struct (a pointer and a flag,
+                    // padded). A count whose byte size would not fit in a uint asks for
+                    // uint.MaxValue instead of letting the product wrap around to a small size.
+                    uint entrySize = (uint)sizeof(liteav.TRTCPublishCdnUrl);
+                    uint allocSize = ctrtcCount <= uint.MaxValue / entrySize ? ctrtcCount * entrySize : uint.MaxValue;
                     ctrtcCdnArrayTmp2 = (liteav.TRTCPublishCdnUrl*)(Commondefine.z_am_malloc(allocSize));
                     if(ctrtcCdnArrayTmp2 != null)
                     {

@@ -673,7 +673,7 @@ namespace ManageLiteAV
 	    void onCaptureFirstVideoFrame();
 	    void onMicrophoneVolumeUpdate(int volume);
 	    void onPushStatusUpdate(V2TXLivePushStatus status, string msg, IntPtr extraInfo);
-	    void onSnapshotComplete(string image, int length, int width, int height, V2TXLivePixelFormat format);
+	    void onSnapshotComplete(byte[] image, int length, int width, int height, V2TXLivePixelFormat format);
 	    void onRenderVideoFrame(V2TXLiveVideoFrame videoFrame);
 	    void onScreenCaptureStarted();
 	    void onScreenCaptureStoped(int reason);

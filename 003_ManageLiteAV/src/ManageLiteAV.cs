@@ -858,10 +858,11 @@ namespace ManageLiteAV
 
 		public static void destroyV2TXLivePremierShareInstance()
 		{
-			// Only the cached reference is dropped; Dispose is not called here. The next
+			// The instance is disposed, which releases its native premier, and dropped. The next
 			// getV2TXLivePremierShareInstance call creates a new instance and a new native setup.
 			if (V2TXLivePremier.sInstance != null)
 			{
+				((IDisposable)V2TXLivePremier.sInstance).Dispose();
 				V2TXLivePremier.sInstance = null;
 			}
 		}

@@ -148,7 +148,10 @@ namespace ManageLiteAV
         {
             if (m_observer != null)
             {
-                m_observer.onSnapshotComplete(Module1.agn(image), length, width, height, (V2TXLivePixelFormat)format);
+                // The image is binary: all length bytes are copied, as the player does.
+                byte[] array = new byte[length];
+                Marshal.Copy(new IntPtr(image), array, 0, length);
+                m_observer.onSnapshotComplete(array, length, width, height, (V2TXLivePixelFormat)format);
             }
         }
 
