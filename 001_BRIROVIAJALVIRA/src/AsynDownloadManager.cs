@@ -28,14 +28,16 @@ namespace BRIROVIA.JALVIRA
             if (wc == null)
             {
                 wc = new WebClient();
+                // Subscribed once with the client, so a second download on this manager completes
+                // once.
+                wc.DownloadProgressChanged += new DownloadProgressChangedEventHandler(wc_DownloadProgressChanged);
+                wc.DownloadFileCompleted += new AsyncCompletedEventHandler(wc_DownloadFileCompleted);
             }
             saveFilePath = savePath;
             // The download goes to a ".tmp" sibling, so the final name only appears once the
             // transfer has finished without error.
             saveFilePathTmp = savePath + ".tmp";
             wc.DownloadFileAsync(new Uri(strFileUrl), saveFilePathTmp);
-            wc.DownloadProgressChanged += new DownloadProgressChangedEventHandler(wc_DownloadProgressChanged);
-            wc.DownloadFileCompleted += new AsyncCompletedEventHandler(wc_DownloadFileCompleted);
         }
 
         void wc_DownloadProgressChanged(object sender, DownloadProgressChangedEventArgs e)
@@ -57,6 +59,8 @@ namespace BRIROVIA.JALVIRA
             // is passed; "C:\a\b.exe" gives "b.exe".
             string filename = saveFilePath.Substring(saveFilePath.LastIndexOf("\\") + 1);
 
+            // RenameFile refuses an existing target, so a file already at the save path is replaced.
+            if (File.Exists(saveFilePath)) File.Delete(saveFilePath);
             cp.FileSystem.RenameFile(saveFilePathTmp, filename);
 
             //更新文件

@@ -167,15 +167,19 @@ namespace BRIROVIA.JALVIRA
                 // The indexer throws for a host with no stored cookies. The catch then sends the
                 // request with an empty container, and a failure partway through also drops every
                 // cookie already added.
-                Dictionary<string, string> _current_cookieDic = GlobalSettings.cokiesDominDic[mDomain];
-                if (_current_cookieDic != null)
+                // The browser's cookie visitor fills the dictionary on a CEF thread: read under its lock.
+                lock (GlobalSettings.cokiesDominDic)
                 {
-                    foreach (KeyValuePair<string, string> item in _current_cookieDic)
+                    Dictionary<string, string> _current_cookieDic = GlobalSettings.cokiesDominDic[mDomain];
+                    if (_current_cookieDic != null)
                     {
-                        Cookie httpWebRequest_Cookie = new Cookie(item.Key, item.Value);
-                        // Cookies are scoped to the exact request host.
-                        httpWebRequest_Cookie.Domain = mDomain;
-                        httpWebRequest_CookieContainer.Add(httpWebRequest_Cookie);
+                        foreach (KeyValuePair<string, string> item in _current_cookieDic)
+                        {
+                            Cookie httpWebRequest_Cookie = new Cookie(item.Key, item.Value);
+                            // Cookies are scoped to the exact request host.
+                            httpWebRequest_Cookie.Domain = mDomain;
+                            httpWebRequest_CookieContainer.Add(httpWebRequest_Cookie);
+                        }
                     }
                 }
             }
@@ -214,8 +218,10 @@ namespace BRIROVIA.JALVIRA
 
                     //attachment;filename=17级《教育学原理》试题.pdf
                     string contentDisposition = _headers["Content-Disposition"];
-                    // A missing header makes this throw, and the catch falls back to the name
-                    // taken from the URL.
+                    // A missing header, or one without "filename=" (a plain "attachment" or
+                    // "inline"), makes this throw, and the catch falls back to the name taken from
+                    // the URL.
+                    if (contentDisposition.IndexOf("filename=") < 0) throw new FormatException(contentDisposition);
                     fileName = contentDisposition.Substring(contentDisposition.IndexOf("filename=") + "filename=".Length);
                     fileName = System.Web.HttpUtility.UrlDecode(fileName, Encoding.UTF8);
 
@@ -303,11 +309,15 @@ namespace BRIROVIA.JALVIRA
                     {
                         newExt = ".pdf";
                     }
-                    else if (contentType.Contains("application/vnd.openxmlformats-officedocument.spreadsheetml.sheet")
-                             || contentType.Contains("application/x-excel")
-                             || contentType.Contains("application/vnd.ms-excel"))
+                    else if (contentType.Contains("application/vnd.openxmlformats-officedocument.spreadsheetml.sheet"))
                     {
                         newExt = ".xlsx";
+                    }
+                    else if (contentType.Contains("application/x-excel")
+                             || contentType.Contains("application/vnd.ms-excel"))
+                    {
+                        // The older Excel types name the binary .xls format; an .xlsx name is kept.
+                        newExt = ext == ".xlsx" ? ext : ".xls";
                     }
 
                     // 有 ContentType 且与当前后缀不符，或没有后缀时，统一到根据 ContentType 得到的后缀
@@ -355,6 +365,8 @@ namespace BRIROVIA.JALVIRA
                         // added, so the stored setting never includes the date.
                         string _tmpFileSaveFolder = System.IO.Path.GetDirectoryName(saveFileDialog1.FileName);
                         RegistryHelper.SaveAppSetting("FileSavePath", _tmpFileSaveFolder);
+                        // The file takes the name the user typed in the dialog.
+                        fileName = System.IO.Path.GetFileName(saveFileDialog1.FileName);
 
                         //是否存入日期目录
                         string saveFileFolder = "";

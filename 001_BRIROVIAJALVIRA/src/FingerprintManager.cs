@@ -172,6 +172,12 @@ namespace BRIROVIA.JALVIRA
             {
                 zkfp2.CloseDevice(mDevHandle);
             }
+            // openDevice makes a new DB each time, so this one is freed with the device.
+            if (IntPtr.Zero != mDBHandle)
+            {
+                zkfp2.DBFree(mDBHandle);
+                mDBHandle = IntPtr.Zero;
+            }
 
             mHasOpenDevice = false;
 

@@ -143,6 +143,8 @@ namespace BRIROVIA.JALVIRA
                     click = 0; // 重置计数器
                     Frm_Server server = new Frm_Server();
                     server.ShowDialog();
+                    // A dialog is only hidden when it closes: its window is released here.
+                    server.Dispose();
                     // If the server dialog requested a restart, closing this form lets FormClosed
                     // run the mode change.
                     if (GlobalSettings.reStart)
@@ -172,6 +174,7 @@ namespace BRIROVIA.JALVIRA
                 frmWeb.strPageTitle = "感动数字官网";
                 frmWeb.strPageUrl = "https://www.vendor-portal.example/";
                 frmWeb.ShowDialog();
+                frmWeb.Dispose();
             }
         }
 

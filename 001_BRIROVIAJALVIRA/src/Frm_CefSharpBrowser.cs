@@ -151,25 +151,29 @@ namespace BRIROVIA.JALVIRA
             try
             {
                 string strOrgDomain = obj.Domain.TrimStart(new char[] { '.' });
-                if (GlobalSettings.cokiesDominDic.ContainsKey(strOrgDomain))
+                // The visitor runs on a CEF thread while downloads read the dictionary on others, so
+                // each use of it takes its lock.
+                lock (GlobalSettings.cokiesDominDic)
                 {
-                    Dictionary<string, string> tmpIdx1 = GlobalSettings.cokiesDominDic[strOrgDomain];
-                    if (tmpIdx1.ContainsKey(obj.Name))
+                    if (GlobalSettings.cokiesDominDic.ContainsKey(strOrgDomain))
                     {
-                        tmpIdx1[obj.Name] = obj.Value;
+                        Dictionary<string, string> tmpIdx1 = GlobalSettings.cokiesDominDic[strOrgDomain];
+                        if (tmpIdx1.ContainsKey(obj.Name))
+                        {
+                            tmpIdx1[obj.Name] = obj.Value;
+                        }
+                        else
+                        {
+                            tmpIdx1.Add(obj.Name, obj.Value);
+                        }
                     }
                     else
                     {
-                        tmpIdx1.Add(obj.Name, obj.Value);
+                        Dictionary<string, string> tmpIdx1 = new Dictionary<string, string>();
+                        tmpIdx1.Add(obj.Name,obj.Value);
+                        GlobalSettings.cokiesDominDic.Add(strOrgDomain, tmpIdx1);
                     }
                 }
-                else
-                {
-                    Dictionary<string, string> tmpIdx1 = new Dictionary<string, string>();
-                    tmpIdx1.Add(obj.Name,obj.Value);
-                    GlobalSettings.cokiesDominDic.Add(strOrgDomain, tmpIdx1);
-                }
-
             }
             catch
             { }
@@ -203,6 +207,8 @@ namespace BRIROVIA.JALVIRA
             Global.VisitAllCookies(visitor);
 
             {
+                // Only the main frame's source is kept: an iframe's would replace the page's.
+                if (e.Frame.IsMain)
                 {
                     mHtmlSource = "";
                     e.Frame.GetSourceAsync().ContinueWith(taskHtml =>
@@ -410,7 +416,10 @@ namespace BRIROVIA.JALVIRA
                 {
                     using (MemoryStream ms = new MemoryStream(e.Result))
                     {
-                        Bitmap img = new Bitmap(ms);
+                        // A Bitmap read from a stream needs that stream for as long as it lives, so
+                        // the icon is copied into one of its own before the stream is closed.
+                        Bitmap img;
+                        using (Bitmap loaded = new Bitmap(ms)) img = new Bitmap(loaded);
                         faviconBmp = img;
                         if (faviconBmp != null && GlobalSettings.mainForm != null)
                         {
@@ -610,12 +619,15 @@ namespace BRIROVIA.JALVIRA
                     string strFile = downloadItem.Url;
                     try
                     {
-                        Dictionary<string, string> indexDic = GlobalSettings.cokiesDominDic[GlobalSettings.strDomain];
-                        if (indexDic != null)
+                        lock (GlobalSettings.cokiesDominDic)
                         {
-                            foreach (KeyValuePair<string, string> item in indexDic)
+                            Dictionary<string, string> indexDic = GlobalSettings.cokiesDominDic[GlobalSettings.strDomain];
+                            if (indexDic != null)
                             {
-                                InternetSetCookie(strFile, item.Key, item.Value);
+                                foreach (KeyValuePair<string, string> item in indexDic)
+                                {
+                                    InternetSetCookie(strFile, item.Key, item.Value);
+                                }
                             }
                         }
                     }
@@ -656,14 +668,12 @@ namespace BRIROVIA.JALVIRA
                 }
                 if (strValue.Contains("work.weixin.qq.com"))
                 {
-                    WebBrowser webBrowser1 = new WebBrowser();
-                    webBrowser1.Navigate(strValue);
+                    navigateOutside(chromiumWebBrowser, request.Url);
                     return true;
                 }
                 if (strValue.StartsWith("tencent://"))
                 {
-                    WebBrowser webBrowser1 = new WebBrowser();
-                    webBrowser1.Navigate(strValue);
+                    navigateOutside(chromiumWebBrowser, request.Url);
                     return true;
                 }
 
@@ -697,6 +707,23 @@ namespace BRIROVIA.JALVIRA
                 return false;
             }
 
+
+            static WebBrowser webBrowser1;
+
+            /// <summary>
+            /// Hands the address, as the page gave it (its query may be case-sensitive), to a hidden
+            /// WebBrowser. That is an STA control, so it is made on the browser's UI thread, not on
+            /// the CEF thread that asks; the one made for the previous address is released then.
+            /// </summary>
+            static void navigateOutside(IWebBrowser chromiumWebBrowser, string url)
+            {
+                ((Control)chromiumWebBrowser).BeginInvoke(new MethodInvoker(delegate
+                {
+                    if (webBrowser1 != null) webBrowser1.Dispose();
+                    webBrowser1 = new WebBrowser();
+                    webBrowser1.Navigate(url);
+                }));
+            }
 
             protected override IResourceRequestHandler GetResourceRequestHandler(
            IWebBrowser chromiumWebBrowser, IBrowser browser,

@@ -142,6 +142,8 @@ namespace BRIROVIA.JALVIRA
                 this.btn_重新获取.Visible = false;
                 timer_重新获取.Stop();
                 timerCount = 60;
+                // The next send starts from the full count, not from the last second shown.
+                this.btn_重新获取.Text = timerCount + "秒后重新获取";
             }
             else
             {
@@ -266,9 +268,6 @@ namespace BRIROVIA.JALVIRA
 
         private void btn_next_Click(object sender, EventArgs e)
         {
-            // Stop the countdown before leaving the phone step. Otherwise a tick reaching zero
-            // would show btn_获取验证码 again on the password page, which swtichUI(1) has hidden.
-            timer_重新获取.Stop();
             // Kept in fields because the phone and SMS inputs are hidden after this, and resetMM
             // reads these values later.
             strPhone = te_phone.Text;
@@ -288,6 +287,10 @@ namespace BRIROVIA.JALVIRA
                 return;
             }
             this.lb_hint.Visible = false;
+            // Stop the countdown when leaving the phone step, and only then: a refused step keeps
+            // it running. Otherwise a tick reaching zero would show btn_获取验证码 again on the
+            // password page, which swtichUI(1) has hidden.
+            timer_重新获取.Stop();
             swtichUI(1);
         }
 
@@ -311,9 +314,12 @@ namespace BRIROVIA.JALVIRA
                 {
                     Image img;
                     MemoryStream ms = new MemoryStream(response.RawBytes);
-                    img = Image.FromStream(ms);
+                    // An image read from a stream needs that stream as long as it lives, so it is
+                    // copied before the stream is closed.
+                    using (Image loaded = Image.FromStream(ms)) img = new Bitmap(loaded);
                     ms.Close();
-                    pb_yzm.Image = img;
+                    // This callback runs on a worker thread: the picture box is set on its own.
+                    if (pb_yzm.IsHandleCreated) pb_yzm.BeginInvoke(new MethodInvoker(delegate { pb_yzm.Image = img; }));
                 }
             });
         }
@@ -495,9 +501,12 @@ namespace BRIROVIA.JALVIRA
             p.BackgroundImage = Properties.Resources.close;
         }
 
+        private ToolTip yzmToolTip;
+
         private void pb_yzm_MouseEnter(object sender, EventArgs e)
         {
-            ToolTip tooltip = new ToolTip();
+            // One tooltip for the image, made on the first hover and released with the form.
+            ToolTip tooltip = yzmToolTip ?? (yzmToolTip = new ToolTip(this.components));
             tooltip.ShowAlways = true;
             tooltip.SetToolTip((Control)sender, "点击刷新");
         }

@@ -486,6 +486,16 @@ namespace BRIROVIA.JALVIRA
                                     autoLogin();
                                 }
                             }
+                            else
+                            {
+                                // No version code to compare: nothing to update.
+                                autoLogin();
+                            }
+                        }
+                        else
+                        {
+                            // An empty list offers no update either.
+                            autoLogin();
                         }
                     }
                     else
@@ -1392,7 +1402,10 @@ namespace BRIROVIA.JALVIRA
             if (response.RawBytes != null)
             {
                 Stream stream = new System.IO.MemoryStream(response.RawBytes);
-                Image img = Image.FromStream(stream);
+                // An image read from a stream needs that stream as long as it lives, so it is
+                // copied before the stream is closed.
+                Image img;
+                using (Image loaded = Image.FromStream(stream)) img = new Bitmap(loaded);
                 stream.Close();
                 pb_yzm.Image = img;
             }
@@ -1409,6 +1422,7 @@ namespace BRIROVIA.JALVIRA
                     click = 0;
                     Frm_Server frmServer = new Frm_Server();
                     frmServer.ShowDialog();
+                    frmServer.Dispose();
                 }
             }
             else
@@ -1484,10 +1498,12 @@ namespace BRIROVIA.JALVIRA
             this.linklb_copyright.LinkColor = Color.FromArgb(112, 112, 112);
         }
 
+        private ToolTip yzmToolTip;
+
         private void pb_yzm_MouseEnter(object sender, EventArgs e)
         {
-            // A new ToolTip is created each time the mouse enters the image.
-            ToolTip tip = new System.Windows.Forms.ToolTip();
+            // One tooltip for the image, made on the first hover and released with the form.
+            ToolTip tip = yzmToolTip ?? (yzmToolTip = new System.Windows.Forms.ToolTip(this.components));
             tip.ShowAlways = true;
             tip.SetToolTip((sender as Control), "点击刷新");
         }

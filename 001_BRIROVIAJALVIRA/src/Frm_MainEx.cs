@@ -417,7 +417,7 @@ namespace BRIROVIA.JALVIRA
                 RegistryHelper.SaveAppSetting("loginUserName", "");
             }
             GlobalSettings.login_token = "";
-            GlobalSettings.cokiesDominDic.Clear();
+            lock (GlobalSettings.cokiesDominDic) GlobalSettings.cokiesDominDic.Clear();
             this.DialogResult = DialogResult.Retry;
             this.Close();
         }
@@ -481,8 +481,8 @@ namespace BRIROVIA.JALVIRA
             try
             {
                 JObject o = JObject.Parse(json);
-                trtcParams.sdkAppId = (uint)Int32.Parse(o["sdkappid"].ToString());
-                trtcParams.roomId = (uint)Int32.Parse(o["roomid"].ToString());
+                trtcParams.sdkAppId = UInt32.Parse(o["sdkappid"].ToString());
+                trtcParams.roomId = UInt32.Parse(o["roomid"].ToString());
                 trtcParams.userId = o["userId"].ToString();
                 trtcParams.userSig = o["userSig"].ToString();
                 trtcParams.privateMapKey = o["privateMapKey"].ToString();

@@ -136,6 +136,8 @@ namespace BRIROVIA.JALVIRA
             string strHomeUrl = homeUrl.Substring(homeUrl.IndexOf("//") + 2);
             te_homeUrl.Text = strHomeUrl;
 
+            // 远程管理: no box on this form, but apply saves it, so it starts from the saved value
+            IsEnableRemoteAssistanceManager = "1".Equals(RegistryHelper.GetAppSetting("RemoteAssistanceManager"));
             // 服务节点测试
             string enableServerNodeTest = RegistryHelper.GetAppSetting("ServerNodeTest");
             if ("1".Equals(enableServerNodeTest))

@@ -538,15 +538,17 @@ namespace BRIROVIA.JALVIRA
             try
             {
                 // CreateSubKey opens the Run key for the current user, creating it if absent, so
-                // GetValue below has a key to read.
-                RegistryKey runkey = registry.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run\");
-                if (runkey.GetValue(name) != null)
+                // GetValue below has a key to read. The using closes it; the finally only the root.
+                using (RegistryKey runkey = registry.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run\"))
                 {
-                    isAutoRun = true;
-                }
-                else
-                {
-                    isAutoRun = false;
+                    if (runkey.GetValue(name) != null)
+                    {
+                        isAutoRun = true;
+                    }
+                    else
+                    {
+                        isAutoRun = false;
+                    }
                 }
             }
             finally
@@ -569,20 +571,22 @@ namespace BRIROVIA.JALVIRA
             RegistryKey registry = Registry.CurrentUser;
             try
             {
-                RegistryKey runkey = registry.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run\");
-                if (autoRun)
+                using (RegistryKey runkey = registry.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run\"))
                 {
-                    // The value holds the full executable path, which Windows launches for this
-                    // user at logon.
-                    runkey.SetValue(name, path);
-                }
-                else
-                {
-                    // The value is deleted only when it exists, so turning auto-run off twice is
-                    // harmless.
-                    if (runkey.GetValue(name) != null)
+                    if (autoRun)
                     {
-                        runkey.DeleteValue(name);
+                        // The value holds the full executable path, which Windows launches for this
+                        // user at logon.
+                        runkey.SetValue(name, path);
+                    }
+                    else
+                    {
+                        // The value is deleted only when it exists, so turning auto-run off twice is
+                        // harmless.
+                        if (runkey.GetValue(name) != null)
+                        {
+                            runkey.DeleteValue(name);
+                        }
                     }
                 }
             }

@@ -90,6 +90,12 @@ namespace libzkfpcsharp
             }
         }
 
+        public static int DBFree(IntPtr dbHandle)
+        {
+            lock (dbs)
+                return dbs.Remove(dbHandle) ? 0 : Fail;
+        }
+
         // code 1 = image width, 2 = image height, as a 4-byte little-endian int.
         public static int GetParameters(IntPtr devHandle, int code, byte[] paramValue, ref int size)
         {

@@ -32,6 +32,9 @@ namespace BRIROVIA.Tests
                 Assert.Equal("发送成功", Ui.Get<Label>(form, "lb_hint").Text);
                 Assert.True(again.Visible && !send.Visible);
                 Assert.True(Ui.WaitFor(() => again.Text == "59秒后重新获取"));
+                Ui.Get<Button>(form, "btn_next").PerformClick();
+                Assert.Equal("手机验证码不能为空!", Ui.Get<Label>(form, "lb_hint").Text);
+                Assert.True(Ui.WaitFor(() => again.Text == "58秒后重新获取"), "the countdown goes on");
                 typeof(Frm_ForgetPwd).GetField("timerCount", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, 1);
                 Assert.True(Ui.WaitFor(() => send.Visible && !again.Visible));
                 Ui.Get<TextBox>(form, "te_phone_yzm").Text = LoginTests.Printed(server, "SMS to 13800138000:");

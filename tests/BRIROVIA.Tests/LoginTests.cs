@@ -265,6 +265,8 @@ namespace BRIROVIA.Tests
         public void FiveLogoClicksOpenServerSettingsThatSaveAddresses()
         {
             string host = server.Url.Substring(7), shown = null, tooShort = null, open = null;
+            // Saved as remote assistance switched on; the form has no box for it, so applying keeps it.
+            RegistryHelper.SaveAppSetting("RemoteAssistanceManager", "1");
             ConfigHelper.SaveAppSetting("HomeUrl", server.Url + "/pages/home.html");
             using (Frm_Login login = Open(server.Url))
             {
@@ -291,7 +293,7 @@ namespace BRIROVIA.Tests
                 });
                 Ui.Call(logo, "OnClick", EventArgs.Empty);
             }
-            string console = RegistryHelper.GetAppSetting("ConsoleShow");
+            string console = RegistryHelper.GetAppSetting("ConsoleShow"), remote = RegistryHelper.GetAppSetting("RemoteAssistanceManager");
             foreach (string key in new[] { "ConsoleShow", "ServerNodeTest", "VerticalScreenMode", "RemoteAssistanceManager" })
                 RegistryHelper.SaveAppSetting(key, "");
             Assert.Equal("2.3.1.0 http://" + host + " " + host + "/pages/home.html", shown);
@@ -299,6 +301,7 @@ namespace BRIROVIA.Tests
             Assert.Equal("True " + server.Url + "/pages/home.html", open);
             Assert.Equal(server.Url + "/pages/orders.html", ConfigHelper.GetAppSetting("HomeUrl"));
             Assert.Equal("1", console);
+            Assert.Equal("1", remote);
         }
 
         [Fact]

@@ -186,6 +186,37 @@ namespace BRIROVIA.Tests
         }
 
         [Fact]
+        public void TheSaveDialogSavesUnderTheFolderAndNameTheUserTypes()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "brirovia-save-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            Form main = LoginAndOpenMain("zhangsan", "123456");
+            OnDialog<Form>(f =>
+            {
+                Find<ComboBox>(f, c => c.Text == "处方单.pdf").Text = Path.Combine(folder, "我的处方.pdf");
+                Find<Button>(f, b => b.Text == "Save").PerformClick();
+            }, f => !(f is Frm_MainEx) && !(f is Frm_CefSharpBrowser));
+            Click(PageLink(main, "下载处方单"));
+            Assert.True(Ui.WaitFor(() => Directory.GetFiles(folder).Length > 0));
+            Assert.Equal(new[] { "我的处方.pdf" }, Directory.GetFiles(folder).Select(Path.GetFileName));
+            Assert.Equal(folder, RegistryHelper.GetAppSetting("FileSavePath"));
+            Directory.Delete(folder, true);
+        }
+
+        // A header without a file name leaves the name of the address; an older Excel type keeps .xls.
+        [Theory]
+        [InlineData("attachment", "application/pdf", "/files/report.pdf", "report.pdf")]
+        [InlineData("attachment; filename=report.xls", "application/vnd.ms-excel", "/export", "report.xls")]
+        public void DownloadsAreNamedByTheHeaderElseTheAddressWithTheExtensionOfTheirType(string disposition, string type, string path, string saved)
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "brirovia-name-" + Guid.NewGuid().ToString("N"));
+            string server = Ui.Answering("HTTP/1.1 200 OK\r\nContent-Type: " + type + "\r\nContent-Disposition: " + disposition, "data");
+            new DownloadFile(server + path, folder, true).download();
+            Assert.Equal(new[] { saved }, Directory.GetFiles(folder).Select(Path.GetFileName));
+            Directory.Delete(folder, true);
+        }
+
+        [Fact]
         public void ModeChangeMovesTheTabsForTheVerticalScreenAndClearsRestart()
         {
             Form main = LoginAndOpenMain("lisi", "654321");

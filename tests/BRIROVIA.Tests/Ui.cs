@@ -1,6 +1,9 @@
 using System;
 using System.Diagnostics;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -47,6 +50,26 @@ namespace BRIROVIA.Tests
                 Thread.Sleep(20);
             }
             return true;
+        }
+
+        /// <summary>A server on a free loopback port that gives every request this status line and
+        /// headers, and the body; its address.</summary>
+        public static string Answering(string head, string body)
+        {
+            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            new Thread(() =>
+            {
+                while (true)
+                    using (TcpClient c = l.AcceptTcpClient())
+                    using (NetworkStream s = c.GetStream())
+                    {
+                        s.Read(new byte[65536], 0, 65536);
+                        byte[] b = Encoding.UTF8.GetBytes(head + "\r\nContent-Length: " + Encoding.UTF8.GetByteCount(body) + "\r\nConnection: close\r\n\r\n" + body);
+                        s.Write(b, 0, b.Length);
+                    }
+            }) { IsBackground = true }.Start();
+            return "http://127.0.0.1:" + ((IPEndPoint)l.LocalEndpoint).Port;
         }
     }
 }

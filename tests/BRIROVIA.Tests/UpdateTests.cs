@@ -208,6 +208,7 @@ namespace BRIROVIA.Tests
 
         [Theory]
         [InlineData("{\"version_code\": \"0\", \"version_name\": \"2.3.0\"}")]
+        [InlineData("{\"version_code\": \"\", \"version_name\": \"2.3.0\"}")]
         [InlineData("{")]
         public void AnswerNotNewerOrFailingLeadsOnToAutoLogin(string version)
         {
@@ -218,6 +219,22 @@ namespace BRIROVIA.Tests
                 Assert.True(Ui.WaitFor(() => Ui.Get<Button>(login, "btn_login").Text == "登录"));
                 Assert.Null(GlobalSettings.frmUpdate);
             }
+        }
+
+        [Fact]
+        public void DownloadReplacesAPackageOfTheSameNameThatAppearedMeanwhile()
+        {
+            F_Update update = new F_Update();
+            update.setParam(Reply(server.Url + "/download/setup.exe"));
+            update.Show();
+            Assert.Equal("下载更新", Confirm(update).Text);
+            string old = Path.Combine(package, "BRIROVIA_2_3_299.exe");
+            Directory.CreateDirectory(package);
+            File.WriteAllText(old, "older");
+            Confirm(update).PerformClick();
+            Assert.True(Ui.WaitFor(() => Confirm(update).Text == "立即安装"), Hint(update));
+            Assert.NotEqual("older", File.ReadAllText(old));
+            update.Close();
         }
 
         [Fact]

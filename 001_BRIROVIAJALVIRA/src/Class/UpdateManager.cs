@@ -122,7 +122,8 @@ namespace BRIROVIA.JALVIRA.Class
 
             Computer c = new Computer();
             // RenameFile takes a bare name, not a path, so the file keeps its place in the package
-            // folder.
+            // folder. It refuses an existing target, so a package of the same name is replaced.
+            if (File.Exists(mUpdatePackagePath)) File.Delete(mUpdatePackagePath);
             c.FileSystem.RenameFile(mUpdatePackagePathTmp, mUpdatePackageFileName);
 
             if (OnDownloadFileCompleted != null) OnDownloadFileCompleted(this, true);

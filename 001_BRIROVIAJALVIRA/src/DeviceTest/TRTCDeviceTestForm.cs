@@ -29,11 +29,9 @@ namespace BRIROVIA.JALVIRA.DeviceTest
         private int mSpeakerVolume;
 
         /// <summary>
-        /// The path is resolved against the process's current directory at construction, not the
-        /// executable's folder. The test sound is found only when that directory contains
-        /// Resources\testspeak.mp3.
+        /// The test sound beside the executable, whatever the current directory is.
         /// </summary>
-        private string mTestPath = Environment.CurrentDirectory + "\\Resources\\testspeak.mp3";
+        private string mTestPath = Application.StartupPath + "\\Resources\\testspeak.mp3";
 
         private Point mouseOff;
         private bool leftFlag;

@@ -210,11 +210,10 @@ namespace BRIROVIA.JALVIRA.TRTC
                 try
                 {
                     JObject o = (JObject)JsonConvert.DeserializeObject(strJsonParam);
-                    // Int32.Parse rejects values above 2147483647 and the catch below handles
-                    // that. A negative value wraps in the unchecked cast, so "-1" becomes
-                    // 4294967295.
-                    sdkAppId = (uint)(Int32.Parse(o["sdkappid"].ToString()));
-                    roomId = (uint)(Int32.Parse(o["roomid"].ToString()));
+                    // The ids take the whole unsigned range; a negative or larger value lands in
+                    // the catch below.
+                    sdkAppId = UInt32.Parse(o["sdkappid"].ToString());
+                    roomId = UInt32.Parse(o["roomid"].ToString());
                     userId = (o["userId"].ToString());
                     userSig = (o["userSig"].ToString());
                     privateMapKey = (o["privateMapKey"].ToString());
@@ -222,7 +221,8 @@ namespace BRIROVIA.JALVIRA.TRTC
                 catch (Exception)
                 {
                     // Any missing key, non-numeric id or malformed JSON ends here. The room is
-                    // then never entered and no message is shown.
+                    // then never entered, and the user is told so.
+                    ShowMessage("进房失败，请重试");
                     return;
                 }
 

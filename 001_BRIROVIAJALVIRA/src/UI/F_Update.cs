@@ -209,6 +209,7 @@ namespace BRIROVIA.JALVIRA.UI
                                         downloadUrl = serverNasDownloadUrl;
                                     }
                                     UpdateManager.Instance.DownLoadUpdateExEFile(downloadUrl, strDownloadFileName);
+                                    isDownloding = true;
 
                                     lb_hint.Text = "正在下载中... 0%";
                                     lb_hint.ForeColor = Color.Black;
@@ -414,6 +415,8 @@ namespace BRIROVIA.JALVIRA.UI
                 downloadUrl = serverNasDownloadUrl;
             }
             UpdateManager.Instance.DownLoadUpdateExEFile(downloadUrl, strDownloadFileName);
+            // Downloading from the start, so closing before the first progress asks and cancels too.
+            isDownloding = true;
             lb_hint.Text = "正在下载中... 0%";
             lb_hint.ForeColor = Color.Black;
             btn_confirm.Enabled = false;
@@ -503,8 +506,8 @@ namespace BRIROVIA.JALVIRA.UI
         //窗口的边框使用矩形框
         private void panel_updateInfo_Paint(object sender, PaintEventArgs e)
         {
-            Pen p = new Pen(Color.FromArgb(200, 200, 200), 1);//创建灰色Pen对象
-            e.Graphics.DrawRectangle(p, 0, 0, panel_updateInfo.Width - 1, panel_updateInfo.Height - 1);
+            using (Pen p = new Pen(Color.FromArgb(200, 200, 200), 1))//创建灰色Pen对象
+                e.Graphics.DrawRectangle(p, 0, 0, panel_updateInfo.Width - 1, panel_updateInfo.Height - 1);
         }
 
         private void pb_close_Click(object sender, EventArgs e)

@@ -1,6 +1,7 @@
 using BRIROVIA.Entity;
 using BRIROVIA.Kernel;
 using System;
+using System.Linq;
 using System.Windows.Forms;
 
 
@@ -35,8 +36,9 @@ namespace BRIROVIA.JALVIRA.UI
             // shown.
             this.StartPosition = FormStartPosition.Manual;
             // Places the form at the bottom-right of the first screen's working area, inset 5 px.
-            // A 1920x1040 area and a 386x288 form give (1529, 747).
-            this.Location = new System.Drawing.Point((s1.WorkingArea.Width - this.Width) - 5, (s1.WorkingArea.Height - this.Height) - 5);
+            // A 1920x1040 area at (0, 0) and a 386x288 form give (1529, 747); a taskbar at the top
+            // or left moves the area, and the form with it.
+            this.Location = new System.Drawing.Point((s1.WorkingArea.Right - this.Width) - 5, (s1.WorkingArea.Bottom - this.Height) - 5);
         }
 
         private void Frm_MessagePrompt_Load(object sender, EventArgs e)
@@ -105,6 +107,13 @@ namespace BRIROVIA.JALVIRA.UI
             string hintStr = "共有" + count + "条";
             lb_hint.Text = hintStr;
 
+            // Clear only takes the rows out: they are disposed, each content label with its own
+            // font, so that their window and GDI handles don't pile up over a long session.
+            foreach (Control old in flowLayoutPanel1.Controls.Cast<Control>().ToArray())
+            {
+                old.Dispose();
+                if (old is Label) old.Font.Dispose();
+            }
             flowLayoutPanel1.Controls.Clear();
             for (int i = 0; i < GlobalSettings.gPushMessageList.Count; i++)
             {
