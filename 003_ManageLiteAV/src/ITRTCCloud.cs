@@ -95,13 +95,13 @@ namespace ManageLiteAV
         private LocalRecordingDelegate m_localRecordingDelegate;
         private LocalRecordCompleteDelegate m_localRecordCompleteDelegate;
         private RemoteVideoStatusUpdatedDelegate m_remoteVideoStatusUpdatedDelegate;
-        private RenderVideoFrameDelegate m_renderVideoFramedelegate;
-        private ProcessVideoFrameDelegate m_processVideoFramedelegate;
+        private RenderVideoFrameDelegate m_renderVideoFrameDelegate;
+        private ProcessVideoFrameDelegate m_processVideoFrameDelegate;
         private CapturedAudioFrameDelegate m_capturedAudioFrameDelegate;
         private PlayAudioFrameDelegate m_playAudioFrameDelegate;
         private MixedPlayAudioFrameDelegate m_mixedPlayAudioFrameDelegate;
         private CapturedAudioFrameDelegate m_localProcessedAudioFrameDelegate;
-        private LogDelegate m_logDeleagte;
+        private LogDelegate m_logDelegate;
 
         /// <summary>
         /// Caches reused per user and stream. The video key is the user id plus the stream type
@@ -111,15 +111,15 @@ namespace ManageLiteAV
         private Dictionary<string, TRTCAudioFrame> m_audio_frame_cache;
 
         /// <summary>
-        /// Called only from Dispose(true). It calls bbb first, then empties and nulls the listener
+        /// Called only from Dispose(true). It calls releaseNative first, then empties and nulls the listener
         /// list and every cache, each under its own lock. After this, copyTRTCCallbackList returns
         /// null and the frame handlers find null caches.
         /// </summary>
-        private void bba()
+        private void CleanUp()
         {
-            // bbb runs before the managed lists are cleared, the same call the finalizer path
+            // releaseNative runs before the managed lists are cleared, the same call the finalizer path
             // makes.
-            this.bbb();
+            this.releaseNative();
 
             if (m_callbacks != null)
             {
@@ -264,7 +264,7 @@ namespace ManageLiteAV
             impl->addCallback(cb);
 
             liteav.ITRTCLogCallback* log = (liteav.ITRTCLogCallback*)Commondefine.z_am_new((uint)sizeof(liteav.ITRTCLogCallback));
-            log->onLog = fp(m_logDeleagte = onLog);
+            log->onLog = fp(m_logDelegate = onLog);
             m_logCallbackImpl = (IntPtr)log;
         }
 
@@ -279,7 +279,7 @@ namespace ManageLiteAV
         /// Destroys the native cloud (or sub cloud), which stops its callbacks, then frees the
         /// callback tables. The handler delegates stay referenced by this instance until then.
         /// </summary>
-        private unsafe void bbb()
+        private unsafe void releaseNative()
         {
             if (m_impl == IntPtr.Zero)
             {
@@ -2131,17 +2131,17 @@ namespace ManageLiteAV
         [HandleProcessCorruptedStateExceptions]//此API支持 CLR 基础结构，不供直接使用。
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            // Only the disposing path touches managed collections. The finalizer path runs bbb
+            // Only the disposing path touches managed collections. The finalizer path runs releaseNative
             // alone, because other managed objects may already be finalized by then.
             if (disposing)
             {
                 // Dispose of managed resources.
-                this.bba();
+                this.CleanUp();
             }
             else
             {
                 //Dispose of unmanaged resources.
-                this.bbb();
+                this.releaseNative();
             }
         }
 
