@@ -35,7 +35,7 @@ namespace ManageLiteAV
         /// <summary>
         /// Drops the observer and the native manager, which belongs to the cloud and is not released here.
         /// </summary>
-        private unsafe void bau()
+        private unsafe void CleanUp()
         {
             lock (m_cb_locker)
             {
@@ -67,11 +67,11 @@ namespace ManageLiteAV
         /// Only the explicit Dispose path passes true; with false nothing is released.
         /// </summary>
         protected virtual void Dispose(
-            [MarshalAs(UnmanagedType.U1)] bool A_0)
+            [MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
-                bau();
+                CleanUp();
             }
         }
 

@@ -46,9 +46,9 @@ namespace ManageLiteAV
         /// </summary>
         protected virtual void Dispose(
         [MarshalAs(UnmanagedType.U1)]
-               bool A_0)//bool disposing
+               bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 COM();
             }

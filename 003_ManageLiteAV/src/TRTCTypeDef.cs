@@ -792,9 +792,9 @@ public class TRTCPublishCdnUrl
 
         protected virtual void Dispose(
         [MarshalAs(UnmanagedType.U1)]
-               bool A_0)//bool disposing
+               bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 COM();
             }
@@ -832,9 +832,9 @@ public class TRTCPublishCdnUrl
 
         protected virtual void Dispose(
         [MarshalAs(UnmanagedType.U1)]
-               bool A_0)//bool disposing
+               bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 COM();
             }
@@ -871,9 +871,9 @@ public class TRTCPublishCdnUrl
 
         protected virtual void Dispose(
         [MarshalAs(UnmanagedType.U1)]
-               bool A_0)//bool disposing
+               bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 COM();
             }

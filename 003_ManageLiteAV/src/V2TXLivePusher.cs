@@ -268,9 +268,9 @@ namespace ManageLiteAV
         /// </summary>
         protected virtual unsafe
             void Dispose(
-            [MarshalAs(UnmanagedType.U1)] bool A_0)
+            [MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 Module1.releaseV2TXLivePusher(m_pusher);
                 m_pusher = null;
