@@ -190,7 +190,7 @@ namespace ManageLiteAV
         private unsafe ITRTCCloud(bool isSubCloud)
         {
             is_sub_cloud = isSubCloud;
-            liteav.ITRTCCloud* main = Module1.getTRTCShareInstance();
+            liteav.ITRTCCloud* main = GlobalFunctions.getTRTCShareInstance();
             m_impl = (IntPtr)(isSubCloud ? main->createSubCloud() : main);
             m_callbacks = new List<ITRTCCloudCallback>();
             m_videoRenderCallbacks = new Dictionary<string, ITRTCVideoRenderCallback>();
@@ -287,11 +287,11 @@ namespace ManageLiteAV
             }
             if (is_sub_cloud)
             {
-                Module1.getTRTCShareInstance()->destroySubCloud(impl);
+                GlobalFunctions.getTRTCShareInstance()->destroySubCloud(impl);
             }
             else
             {
-                Module1.destroyTRTCShareInstance();
+                GlobalFunctions.destroyTRTCShareInstance();
             }
             m_impl = IntPtr.Zero;
             Commondefine.z_am_delete((void*)m_callbackImpl);

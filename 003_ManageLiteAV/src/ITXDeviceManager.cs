@@ -59,7 +59,7 @@ namespace ManageLiteAV
 
             if (tmp != null)
             {
-                tmp.onDeviceChanged(Module1.agn(deviceId), (TXMediaDeviceType)type, (TXMediaDeviceState)state);
+                tmp.onDeviceChanged(GlobalFunctions.Utf8PtrToString(deviceId), (TXMediaDeviceType)type, (TXMediaDeviceState)state);
             }
         }
 

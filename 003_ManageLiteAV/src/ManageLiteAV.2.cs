@@ -293,13 +293,13 @@ namespace ManageLiteAV
 		private ITXVodPlayer(string mediaFile, bool repeat)
 		{
 		    sbyte* file = CUtil.StrFunc.str2ptr(mediaFile);
-		    m_player = Module1.createTXVodPlayer(file, repeat);
+		    m_player = GlobalFunctions.createTXVodPlayer(file, repeat);
 		    Commondefine.z_am_delete_array(file);
 		}
 
 		void releaseNative()
 		{
-		    Module1.destroyTXVodPlayer(m_player);
+		    GlobalFunctions.destroyTXVodPlayer(m_player);
 		    m_player = null;
 		}
 		//public:

@@ -44,13 +44,13 @@ namespace std
 		[SpecialName]
 		public unsafe static void CopyExceptionPtr(exception_ptr* target, exception_ptr* source)
 		{
-			Module1.__ExceptionPtrCopy(target, source);
+			GlobalFunctions.__ExceptionPtrCopy(target, source);
 		}
 
 		[SpecialName]
 		public unsafe static void DestroyExceptionPtr(exception_ptr* target)
 		{
-			Module1.__ExceptionPtrDestroy(target);
+			GlobalFunctions.__ExceptionPtrDestroy(target);
 		}
 	}
 }
@@ -126,12 +126,12 @@ namespace msclr.interop
 
 		private unsafe void CleanupResources()
 		{
-			Module1._Range_deallocate(_ptr);
+			GlobalFunctions._Range_deallocate(_ptr);
 		}
 
 		private unsafe void Release()
 		{
-			Module1._Range_deallocate(_ptr);
+			GlobalFunctions._Range_deallocate(_ptr);
 		}
 
 		[HandleProcessCorruptedStateExceptions]
@@ -140,7 +140,7 @@ namespace msclr.interop
 			if (disposing)
 			{
 				// Both Dispose paths release _ptr the same way.
-				Module1._Range_deallocate(_ptr);
+				GlobalFunctions._Range_deallocate(_ptr);
 			}
 			else
 			{
@@ -258,7 +258,7 @@ namespace ManageLiteAV
 
 		private unsafe void ReleaseProxy()
 		{
-			Module1.destroyTXNetworkProxy(this.m_network_proxy);
+			GlobalFunctions.destroyTXNetworkProxy(this.m_network_proxy);
 			this.m_network_proxy = null;
 		}
 
@@ -313,7 +313,7 @@ namespace ManageLiteAV
 			this.m_network_proxy = null;
 			if (this.m_network_proxy == null)
 			{
-				this.m_network_proxy = Module1.createTXNetworkProxy();
+				this.m_network_proxy = GlobalFunctions.createTXNetworkProxy();
 			}
 		}
 
@@ -603,7 +603,7 @@ namespace ManageLiteAV
 			{
 				// The message is converted from an ANSI string. Reassigning the ref argument in
 				// the observer only changes this local and does not reach native code.
-				string text = Module1.Convert_sbyteAnsiStr_to_StringAnsi(msg);
+				string text = GlobalFunctions.Convert_sbyteAnsiStr_to_StringAnsi(msg);
 				IntPtr extraInfo2 = new IntPtr(extraInfo);
 				this.m_V2TXLivePlayerObserver.onError(this, code, ref text, extraInfo2);
 			}
@@ -613,7 +613,7 @@ namespace ManageLiteAV
 		{
 			if (this.m_V2TXLivePlayerObserver != null)
 			{
-				string text = Module1.Convert_sbyteAnsiStr_to_StringAnsi(msg);
+				string text = GlobalFunctions.Convert_sbyteAnsiStr_to_StringAnsi(msg);
 				IntPtr extraInfo2 = new IntPtr(extraInfo);
 				this.m_V2TXLivePlayerObserver.onWarning(this, code, ref text, extraInfo2);
 			}
@@ -773,12 +773,12 @@ namespace ManageLiteAV
 			this.m_RenderVideoFrameDelegate = null;
 			this.m_ReceiveSeiMessageDelegate = null;
 			this.m_Videoframe = null;
-			this.m_player = Module1.createV2TXLivePlayer();
+			this.m_player = GlobalFunctions.createV2TXLivePlayer();
 		}
 
 		private unsafe void CleanUp()
 		{
-			Module1.releaseV2TXLivePlayer(this.m_player);
+			GlobalFunctions.releaseV2TXLivePlayer(this.m_player);
 			this.m_player = null;
 		}
 
@@ -877,14 +877,14 @@ namespace ManageLiteAV
 			this.m_V2TXLivePremierObserverImpl = null;
 			this.m_LivePremier = null;
 			this.m_frame = null;
-			this.m_LivePremier = Module1.setupV2TXLivePremier();
+			this.m_LivePremier = GlobalFunctions.setupV2TXLivePremier();
 		}
 
 		private unsafe void onError(global::liteav.V2TXLiveLogLevel level, sbyte* log)
 		{
 			if (this.m_observer != null)
 			{
-				string log2 = Module1.Convert_sbyteAnsiStr_to_StringAnsi(log);
+				string log2 = GlobalFunctions.Convert_sbyteAnsiStr_to_StringAnsi(log);
 				this.m_observer.onLog((V2TXLiveLogLevel)level, log2);
 			}
 		}
@@ -920,7 +920,7 @@ namespace ManageLiteAV
 
 		private unsafe void CleanUp()
 		{
-			Module1.destroyV2TXLivePremierShareInstance();
+			GlobalFunctions.destroyV2TXLivePremierShareInstance();
 			this.m_LivePremier = null;
 		}
 
@@ -1144,7 +1144,7 @@ internal static unsafe class Commondefine
 /// <summary>
 /// The module's global functions: the wrapper's helpers and the exports of liteav.dll it calls.
 /// </summary>
-internal static unsafe class Module1
+internal static unsafe class GlobalFunctions
 {
 	public static void _Range_deallocate(sbyte* ptr)
 	{
@@ -1166,7 +1166,7 @@ internal static unsafe class Module1
 		return Marshal.PtrToStringAnsi((IntPtr)str);
 	}
 
-	public static string agn(sbyte* str)
+	public static string Utf8PtrToString(sbyte* str)
 	{
 		return CUtil.StrFunc.ptr2str(str);
 	}

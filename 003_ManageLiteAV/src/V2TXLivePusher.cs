@@ -106,7 +106,7 @@ namespace ManageLiteAV
             if (m_observer != null)
             {
                 IntPtr ptr = new IntPtr(extraInfo);
-                m_observer.onError(code, Module1.agn(msg), ptr);
+                m_observer.onError(code, GlobalFunctions.Utf8PtrToString(msg), ptr);
             }
         }
 
@@ -115,7 +115,7 @@ namespace ManageLiteAV
             if (m_observer != null)
             {
                 IntPtr ptr = new IntPtr(extraInfo);
-                m_observer.onWarning(code, Module1.agn(msg), ptr);
+                m_observer.onWarning(code, GlobalFunctions.Utf8PtrToString(msg), ptr);
             }
         }
 
@@ -139,7 +139,7 @@ namespace ManageLiteAV
             if (m_observer != null)
             {
                 IntPtr ptr = new IntPtr(extraInfo);
-                m_observer.onPushStatusUpdate((V2TXLivePushStatus)state, Module1.agn(msg), ptr);
+                m_observer.onPushStatusUpdate((V2TXLivePushStatus)state, GlobalFunctions.Utf8PtrToString(msg), ptr);
             }
         }
 
@@ -252,13 +252,13 @@ namespace ManageLiteAV
             m_ScreenCaptureStopedDelegate = null;
 
             // The native pusher is created last, after all managed state is initialised.
-            m_pusher = Module1.createV2TXLivePusher((liteav.V2TXLiveMode)mode);
+            m_pusher = GlobalFunctions.createV2TXLivePusher((liteav.V2TXLiveMode)mode);
 
         }
 
         private unsafe void releasePusher()
         {
-            Module1.releaseV2TXLivePusher(m_pusher);
+            GlobalFunctions.releaseV2TXLivePusher(m_pusher);
             m_pusher = null;
         }
 
@@ -272,7 +272,7 @@ namespace ManageLiteAV
         {
             if (disposing)
             {
-                Module1.releaseV2TXLivePusher(m_pusher);
+                GlobalFunctions.releaseV2TXLivePusher(m_pusher);
                 m_pusher = null;
             }
         }
