@@ -9,7 +9,7 @@ namespace ManageLiteAV
 	{
 		private delegate void UpdateNetworkTimeDelegate(int errCode, sbyte* errMsg);
 		private NetworkTimeCallback m_callback = null;
-		private UpdateNetworkTimeDelegate m_updateNetworkTimeDeleagate;
+		private UpdateNetworkTimeDelegate m_updateNetworkTimeDelegate;
 
 		private static TXLiteAVBase sInstance = null;
 		private static Object slocker=new Object ();
@@ -43,14 +43,14 @@ namespace ManageLiteAV
 		{
 			// A null string is passed to native code as a null pointer rather than being
 			// marshalled.
-			sbyte* env_config1 = env_config != null
+			sbyte* ansiEnvConfig = env_config != null
                             ? (sbyte*)Marshal.StringToHGlobalAnsi(env_config)
                             : null;
-			int ret=LiteAVNative.setGlobalEnv(env_config1);            
+			int ret=LiteAVNative.setGlobalEnv(ansiEnvConfig);            
             // The ANSI copy is freed right after the native call returns, so native code must not
             // keep the pointer. FreeHGlobal on a null pointer does nothing, so the null case needs
             // no extra check.
-            Marshal.FreeHGlobal((IntPtr)env_config1);
+            Marshal.FreeHGlobal((IntPtr)ansiEnvConfig);
 			return ret;
 		}
 
@@ -79,7 +79,7 @@ namespace ManageLiteAV
 		/// The native error message is copied to a managed string before the callback. If no
 		/// callback is set, the message is not read.
 		/// </summary>
-		private void onUpdateNetworkTimeDeleagate(int errCode, sbyte* errMsg)
+		private void onUpdateNetworkTime(int errCode, sbyte* errMsg)
 		{
 		    if (null != m_callback)
 		    {
@@ -272,10 +272,10 @@ namespace ManageLiteAV
 		private ITXVodPlayerEventCallbackImpl *m_vodPlayerEventCallbackImpl=null;
 		private ITXVodPlayerEventCallback m_vodPlayerEventCallback=null;
 		private ITXVodPlayerDataCallback m_vodPlayerDataCallback=null;
-		private VodVideoFrameDelegate m_vodVideoFrameDeleate;
-		private VodAudioFrameDelegate m_vodAudioFrameDeleate;
+		private VodVideoFrameDelegate m_vodVideoFrameDelegate;
+		private VodAudioFrameDelegate m_vodAudioFrameDelegate;
 		private VodPlayerStartedDelegate m_vodPlayerStartedDelegate;
-		private VodPlayerProgressDelegate m_vodPlayerProcessDelegate;
+		private VodPlayerProgressDelegate m_vodPlayerProgressDelegate;
 		private VodPlayerPausedDelegate m_vodPlayerPausedDelegate;
 		private VodPlayerResumedDelegate m_vodPlayerResumedDelegate;
 		private VodPlayerStopedDelegate m_vodPlayerStopedDelegate;
