@@ -603,9 +603,8 @@ namespace ManageLiteAV
 			{
 				// The message is converted from an ANSI string. Reassigning the ref argument in
 				// the observer only changes this local and does not reach native code.
-				string text = GlobalFunctions.Convert_sbyteAnsiStr_to_StringAnsi(msg);
-				IntPtr extraInfo2 = new IntPtr(extraInfo);
-				this.m_V2TXLivePlayerObserver.onError(this, code, ref text, extraInfo2);
+				string message = GlobalFunctions.Convert_sbyteAnsiStr_to_StringAnsi(msg);
+				this.m_V2TXLivePlayerObserver.onError(this, code, ref message, new IntPtr(extraInfo));
 			}
 		}
 
@@ -613,9 +612,8 @@ namespace ManageLiteAV
 		{
 			if (this.m_V2TXLivePlayerObserver != null)
 			{
-				string text = GlobalFunctions.Convert_sbyteAnsiStr_to_StringAnsi(msg);
-				IntPtr extraInfo2 = new IntPtr(extraInfo);
-				this.m_V2TXLivePlayerObserver.onWarning(this, code, ref text, extraInfo2);
+				string message = GlobalFunctions.Convert_sbyteAnsiStr_to_StringAnsi(msg);
+				this.m_V2TXLivePlayerObserver.onWarning(this, code, ref message, new IntPtr(extraInfo));
 			}
 		}
 
@@ -635,8 +633,7 @@ namespace ManageLiteAV
 		{
 			if (this.m_V2TXLivePlayerObserver != null)
 			{
-				IntPtr extraInfo2 = new IntPtr(extraInfo);
-				this.m_V2TXLivePlayerObserver.onConnected(this, extraInfo2);
+				this.m_V2TXLivePlayerObserver.onConnected(this, new IntPtr(extraInfo));
 			}
 		}
 
@@ -644,8 +641,7 @@ namespace ManageLiteAV
 		{
 			if (this.m_V2TXLivePlayerObserver != null)
 			{
-				IntPtr extraInfo2 = new IntPtr(extraInfo);
-				this.m_V2TXLivePlayerObserver.onVideoPlaying(this, firstPlay, extraInfo2);
+				this.m_V2TXLivePlayerObserver.onVideoPlaying(this, firstPlay, new IntPtr(extraInfo));
 			}
 		}
 
@@ -653,8 +649,7 @@ namespace ManageLiteAV
 		{
 			if (this.m_V2TXLivePlayerObserver != null)
 			{
-				IntPtr extraInfo2 = new IntPtr(extraInfo);
-				this.m_V2TXLivePlayerObserver.onAudioPlaying(this, firstPlay, extraInfo2);
+				this.m_V2TXLivePlayerObserver.onAudioPlaying(this, firstPlay, new IntPtr(extraInfo));
 			}
 		}
 
@@ -662,8 +657,7 @@ namespace ManageLiteAV
 		{
 			if (this.m_V2TXLivePlayerObserver != null)
 			{
-				IntPtr extraInfo2 = new IntPtr(extraInfo);
-				this.m_V2TXLivePlayerObserver.onVideoLoading(this, extraInfo2);
+				this.m_V2TXLivePlayerObserver.onVideoLoading(this, new IntPtr(extraInfo));
 			}
 		}
 
@@ -671,8 +665,7 @@ namespace ManageLiteAV
 		{
 			if (this.m_V2TXLivePlayerObserver != null)
 			{
-				IntPtr extraInfo2 = new IntPtr(extraInfo);
-				this.m_V2TXLivePlayerObserver.onAudioLoading(this, extraInfo2);
+				this.m_V2TXLivePlayerObserver.onAudioLoading(this, new IntPtr(extraInfo));
 			}
 		}
 
@@ -880,12 +873,11 @@ namespace ManageLiteAV
 			this.m_LivePremier = GlobalFunctions.setupV2TXLivePremier();
 		}
 
-		private unsafe void onError(global::liteav.V2TXLiveLogLevel level, sbyte* log)
+		private unsafe void onLog(global::liteav.V2TXLiveLogLevel level, sbyte* log)
 		{
 			if (this.m_observer != null)
 			{
-				string log2 = GlobalFunctions.Convert_sbyteAnsiStr_to_StringAnsi(log);
-				this.m_observer.onLog((V2TXLiveLogLevel)level, log2);
+				this.m_observer.onLog((V2TXLiveLogLevel)level, GlobalFunctions.Convert_sbyteAnsiStr_to_StringAnsi(log));
 			}
 		}
 
