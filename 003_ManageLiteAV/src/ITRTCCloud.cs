@@ -328,7 +328,7 @@ namespace ManageLiteAV
             {
                 if (sInstance != null)
                 {
-                    ((IDisposable)sInstance).Dispose();
+                    sInstance.Dispose();
                     sInstance = null;
                 }
             }
@@ -855,7 +855,7 @@ namespace ManageLiteAV
                     {
                         TRTCVolumeInfo info = new TRTCVolumeInfo();
                         info.userId = CUtil.StrFunc.ptr2str(userVolumes->userId);
-                        info.volume = (uint)(userVolumes->volume);
+                        info.volume = userVolumes->volume;
                         infoArray[i] = info;
                         // The pointer moves forward by one native TRTCVolumeInfo per step, so the
                         // native array must hold at least userVolumesCount entries.
@@ -885,15 +885,15 @@ namespace ManageLiteAV
             if (tmp != null)
             {
                 TRTCStatistics obj = new TRTCStatistics();
-                obj.upLoss = (uint)(statis->upLoss);
-                obj.downLoss = (uint)(statis->downLoss);
-                obj.appCpu = (uint)(statis->appCpu);
-                obj.systemCpu = (uint)(statis->systemCpu);
-                obj.rtt = (uint)(statis->rtt);
-                obj.receivedBytes = (uint)(statis->receivedBytes);
-                obj.sentBytes = (uint)(statis->sentBytes);
+                obj.upLoss = statis->upLoss;
+                obj.downLoss = statis->downLoss;
+                obj.appCpu = statis->appCpu;
+                obj.systemCpu = statis->systemCpu;
+                obj.rtt = statis->rtt;
+                obj.receivedBytes = statis->receivedBytes;
+                obj.sentBytes = statis->sentBytes;
 
-                obj.localStatisticsArraySize = (uint)(statis->localStatisticsArraySize);
+                obj.localStatisticsArraySize = statis->localStatisticsArraySize;
                 // Zero local entries give an empty array, never null.
                 if (statis->localStatisticsArraySize <= 0)
                 {
@@ -908,19 +908,19 @@ namespace ManageLiteAV
                     for (uint i = 0; i < statis->localStatisticsArraySize; ++i)
                     {
                         TRTCLocalStatistics info = new TRTCLocalStatistics();
-                        info.audioBitrate = (uint)(localStats->audioBitrate);
-                        info.audioSampleRate = (uint)(localStats->audioSampleRate);
-                        info.frameRate = (uint)(localStats->frameRate);
-                        info.height = (uint)(localStats->height);
+                        info.audioBitrate = localStats->audioBitrate;
+                        info.audioSampleRate = localStats->audioSampleRate;
+                        info.frameRate = localStats->frameRate;
+                        info.height = localStats->height;
                         info.streamType = (TRTCVideoStreamType)(localStats->streamType);
-                        info.videoBitrate = (uint)(localStats->videoBitrate);
-                        info.width = (uint)(localStats->width);
+                        info.videoBitrate = localStats->videoBitrate;
+                        info.width = localStats->width;
                         obj.localStatisticsArray[i] = info;
                         localStats++;
                     }
                 }
 
-                obj.remoteStatisticsArraySize = (uint)(statis->remoteStatisticsArraySize);
+                obj.remoteStatisticsArraySize = statis->remoteStatisticsArraySize;
                 // Remote entries follow the same rule: zero gives an empty array, and otherwise
                 // each entry is read in order.
                 if (statis->remoteStatisticsArraySize <= 0)
@@ -935,14 +935,14 @@ namespace ManageLiteAV
                     {
                         TRTCRemoteStatistics info = new TRTCRemoteStatistics();
                         info.userId = CUtil.StrFunc.ptr2str(remoteStats->userId);
-                        info.finalLoss = (uint)(remoteStats->finalLoss);
-                        info.audioBitrate = (uint)(remoteStats->audioBitrate);
-                        info.audioSampleRate = (uint)(remoteStats->audioSampleRate);
-                        info.frameRate = (uint)(remoteStats->frameRate);
-                        info.height = (uint)(remoteStats->height);
+                        info.finalLoss = remoteStats->finalLoss;
+                        info.audioBitrate = remoteStats->audioBitrate;
+                        info.audioSampleRate = remoteStats->audioSampleRate;
+                        info.frameRate = remoteStats->frameRate;
+                        info.height = remoteStats->height;
                         info.streamType = (TRTCVideoStreamType)(remoteStats->streamType);
-                        info.videoBitrate = (uint)(remoteStats->videoBitrate);
-                        info.width = (uint)(remoteStats->width);
+                        info.videoBitrate = remoteStats->videoBitrate;
+                        info.width = remoteStats->width;
                         obj.remoteStatisticsArray[i] = info;
                         remoteStats++;
                     }
@@ -2066,8 +2066,7 @@ namespace ManageLiteAV
                     }
 
                     ctrtcUser->userId = CUtil.StrFunc.str2ptr(_in.mixStreamIdentity.userId);
-                    // The room number is cast to uint for the native field.
-                    ctrtcUser->intRoomId = (uint)(_in.mixStreamIdentity.intRoomId);
+                    ctrtcUser->intRoomId = _in.mixStreamIdentity.intRoomId;
                     ctrtcUser->strRoomId = CUtil.StrFunc.str2ptr(_in.mixStreamIdentity.strRoomId);
                 }
                 _out->mixStreamIdentity = ctrtcUser;
@@ -2095,13 +2094,13 @@ namespace ManageLiteAV
                 {
                     if (user->userId != null)
                     {
-                        Commondefine.z_am_delete_array((void*)(user->userId));
+                        Commondefine.z_am_delete_array(user->userId);
                     }
                     if (user->strRoomId != null)
                     {
-                        Commondefine.z_am_delete_array((void*)(user->strRoomId));
+                        Commondefine.z_am_delete_array(user->strRoomId);
                     }
-                    Commondefine.z_am_delete((void*)(user));
+                    Commondefine.z_am_delete(user);
                 }
                 if(null != urlArray)
                 {
@@ -2112,12 +2111,12 @@ namespace ManageLiteAV
                         sbyte* url = urlArray[i].rtmpUrl;
                         if(url != null)
                         {
-                            Commondefine.z_am_delete_array((void*)url);
+                            Commondefine.z_am_delete_array(url);
                         }
                     }
                     // The URL array is released only after every URL it holds, because the loop
                     // reads the strings out of it.
-                    Commondefine.z_am_delete((void*)urlArray);
+                    Commondefine.z_am_delete(urlArray);
                 }
             }
         }

@@ -279,7 +279,7 @@ namespace ManageLiteAV
 				}
 				finally
 				{
-					((IDisposable)guard).Dispose();
+					guard.Dispose();
 				}
 			}
 			return sInstance;
@@ -293,15 +293,15 @@ namespace ManageLiteAV
 				// Only the current singleton is disposed. Null, or a proxy that is no longer
 				// sInstance, is ignored. After clearing, the next createTXNetworkProxy builds a
 				// new native proxy.
-				if (network_proxy != null && sInstance != null && (object)network_proxy == (object)sInstance)
+				if (network_proxy != null && sInstance != null && network_proxy == sInstance)
 				{
-					((IDisposable)sInstance).Dispose();
+					sInstance.Dispose();
 					sInstance = null;
 				}
 			}
 			finally
 			{
-				((IDisposable)guard).Dispose();
+				guard.Dispose();
 			}
 		}
 
@@ -594,7 +594,7 @@ namespace ManageLiteAV
 		/// </summary>
 		public static void releaseV2TXLivePlayer(V2TXLivePlayer player)
 		{
-			((IDisposable)player).Dispose();
+			player.Dispose();
 		}
 
 		private unsafe void onError(global::liteav.V2TXLivePlayer* player, int code, sbyte* msg, void* extraInfo)
@@ -685,7 +685,7 @@ namespace ManageLiteAV
 				// Each snapshot gets its own array, so the observer may keep it. A negative length
 				// makes the allocation throw before anything is copied, and zero gives an empty
 				// array.
-				byte[] array = new byte[(long)length];
+				byte[] array = new byte[length];
 				IntPtr source = new IntPtr(image);
 				Marshal.Copy(source, array, 0, length);
 				this.m_V2TXLivePlayerObserver.onSnapshotComplete(this, ref array, length, width, height, (V2TXLivePixelFormat)format);
@@ -737,8 +737,8 @@ namespace ManageLiteAV
 			{
 				// Each message gets its own array. dataSize is a uint and is cast to int for the
 				// copy, so the full size must fit in int.
-				byte[] array = new byte[(long)((ulong)dataSize)];
-				IntPtr source = new IntPtr((void*)data);
+				byte[] array = new byte[dataSize];
+				IntPtr source = new IntPtr(data);
 				Marshal.Copy(source, array, 0, (int)dataSize);
 				this.m_V2TXLivePlayerObserver.onReceiveSeiMessage(this, payloadType, ref array, dataSize);
 			}
@@ -843,7 +843,7 @@ namespace ManageLiteAV
 				}
 				finally
 				{
-					((IDisposable)guard).Dispose();
+					guard.Dispose();
 				}
 			}
 			return V2TXLivePremier.sInstance;
@@ -855,7 +855,7 @@ namespace ManageLiteAV
 			// getV2TXLivePremierShareInstance call creates a new instance and a new native setup.
 			if (V2TXLivePremier.sInstance != null)
 			{
-				((IDisposable)V2TXLivePremier.sInstance).Dispose();
+				V2TXLivePremier.sInstance.Dispose();
 				V2TXLivePremier.sInstance = null;
 			}
 		}
