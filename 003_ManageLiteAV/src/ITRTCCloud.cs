@@ -1977,11 +1977,10 @@ namespace ManageLiteAV
         {
             // A null parameter leaves _out untouched. Either way the same _out pointer is
             // returned, so the caller owns that memory.
-            TRTCStreamEncoderParam param = _in;
-            if (param != null)
+            if (_in != null)
             {
                 // Every numeric field is narrowed to int for the native struct.
-                _out->audioEncodedChannelNum = (int)(param.audioEncodedChannelNum);
+                _out->audioEncodedChannelNum = (int)(_in.audioEncodedChannelNum);
                 _out->audioEncodedCodecType = (int)(_in.audioEncodedCodecType);
                 _out->audioEncodedKbps = (int)(_in.audioEncodedKbps);
                 _out->audioEncodedSampleRate = (int)(_in.audioEncodedSampleRate);
@@ -1996,40 +1995,38 @@ namespace ManageLiteAV
 
         unsafe private liteav.TRTCPublishTarget* cliToCpp(ref TRTCPublishTarget _in, liteav.TRTCPublishTarget* _out)
         {
-            uint ctrtcCount, tmpCount;
-            liteav.TRTCUser* ctrtcUser = null, ctrtcUserTmp1;
-            liteav.TRTCPublishCdnUrl* ctrtcCdnArray = null, ctrtcCdnArrayTmp2;
+            uint urlCount;
+            liteav.TRTCUser* ctrtcUser = null, newUser;
+            liteav.TRTCPublishCdnUrl* ctrtcCdnArray = null, cdnEntry;
 
             // A null target leaves _out unchanged, and none of the allocations below happen.
-            TRTCPublishTarget info = _in;
-            if (info != null)
+            if (_in != null)
             {
-                _out->mode = (int)(info.mode);
+                _out->mode = (int)(_in.mode);
 
-                tmpCount = _in.cdnUrlListSize;
+                urlCount = _in.cdnUrlListSize;
                 // The managed count is unsigned but the native field is int, and the count is cast
                 // without a range check.
-                _out->cdnUrlListSize = (int)(tmpCount);
-                if (tmpCount > 0)
+                _out->cdnUrlListSize = (int)(urlCount);
+                if (urlCount > 0)
                 {
-                    ctrtcCount = tmpCount;
                     // Each entry takes the size of the native CDN struct (a pointer and a flag,
                     // padded). A count whose byte size would not fit in a uint asks for
                     // uint.MaxValue instead of letting the product wrap around to a small size.
                     uint entrySize = (uint)sizeof(liteav.TRTCPublishCdnUrl);
-                    uint allocSize = ctrtcCount <= uint.MaxValue / entrySize ? ctrtcCount * entrySize : uint.MaxValue;
-                    ctrtcCdnArrayTmp2 = (liteav.TRTCPublishCdnUrl*)(Commondefine.z_am_malloc(allocSize));
-                    if(ctrtcCdnArrayTmp2 != null)
+                    uint allocSize = urlCount <= uint.MaxValue / entrySize ? urlCount * entrySize : uint.MaxValue;
+                    cdnEntry = (liteav.TRTCPublishCdnUrl*)(Commondefine.z_am_malloc(allocSize));
+                    if(cdnEntry != null)
                     {
-                        ctrtcCdnArray = ctrtcCdnArrayTmp2;
-                        for(uint i = 0; i < ctrtcCount; ++i)
+                        ctrtcCdnArray = cdnEntry;
+                        for(uint i = 0; i < urlCount; ++i)
                         {
                             // Every entry starts with a null URL and the internal-line flag set.
                             // Only the first cdnUrlListSize entries are ever filled, and
                             // releaseCpp frees only the URL pointers that are not null.
-                            ctrtcCdnArrayTmp2->rtmpUrl = null;
-                            ctrtcCdnArrayTmp2->isInternalLine = true;
-                            ctrtcCdnArrayTmp2++;
+                            cdnEntry->rtmpUrl = null;
+                            cdnEntry->isInternalLine = true;
+                            cdnEntry++;
                         }
                     }
                 }
@@ -2053,16 +2050,16 @@ namespace ManageLiteAV
                 // mixStreamIdentity stays null, and releaseCpp skips it.
                 if(_in.mixStreamIdentity != null)
                 {
-                    ctrtcUserTmp1 = (liteav.TRTCUser*)(Commondefine.z_am_new((uint)sizeof(liteav.TRTCUser)));
-                    if(ctrtcUserTmp1 != null)
+                    newUser = (liteav.TRTCUser*)(Commondefine.z_am_new((uint)sizeof(liteav.TRTCUser)));
+                    if(newUser != null)
                     {
                         // The pointer fields are nulled before they are filled. The null checks in
                         // releaseCpp rely on unset pointers being null.
-                        ctrtcUserTmp1->userId = null;
-                        ctrtcUserTmp1->intRoomId = 0;
-                        ctrtcUserTmp1->strRoomId = null;
+                        newUser->userId = null;
+                        newUser->intRoomId = 0;
+                        newUser->strRoomId = null;
 
-                        ctrtcUser = ctrtcUserTmp1;
+                        ctrtcUser = newUser;
                     }
 
                     ctrtcUser->userId = CUtil.StrFunc.str2ptr(_in.mixStreamIdentity.userId);
