@@ -1,8 +1,8 @@
 using System;
-using System.Collections.Generic;
-using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
+using System.Runtime;
+using liteav;
 
 namespace ManageLiteAV
 {
@@ -27,217 +27,6 @@ namespace ManageLiteAV
 		{
 			Dispose(true);
 			GC.SuppressFinalize(this);
-		}
-	}
-}
-
-namespace std
-{
-	/// <summary>
-	/// Opaque 8-byte native value. Copies and destruction go through the native helpers below
-	/// rather than by copying fields.
-	/// </summary>
-	[NativeCppClass]
-	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	internal struct exception_ptr
-	{
-		[SpecialName]
-		public unsafe static void CopyExceptionPtr(exception_ptr* target, exception_ptr* source)
-		{
-			GlobalFunctions.__ExceptionPtrCopy(target, source);
-		}
-
-		[SpecialName]
-		public unsafe static void DestroyExceptionPtr(exception_ptr* target)
-		{
-			GlobalFunctions.__ExceptionPtrDestroy(target);
-		}
-	}
-}
-
-namespace msclr.interop
-{
-	internal class context_node_base
-	{
-		public static bool _Needs_Context = true;
-
-		public context_node_base()
-		{
-		}
-	}
-
-	internal class marshal_context : IDisposable
-	{
-		internal readonly LinkedList<object> _clean_up_list = new LinkedList<object>();
-
-		public marshal_context()
-		{
-		}
-
-		private void CleanUp()
-		{
-			IDisposable disposable;
-			using (LinkedList<object>.Enumerator enumerator = _clean_up_list.GetEnumerator())
-			{
-				// Entries are disposed in insertion order. Entries that are not IDisposable are
-				// skipped, and an empty list does nothing.
-				if (enumerator.MoveNext())
-				{
-					do
-					{
-						disposable = (enumerator.Current as IDisposable);
-						if (disposable != null)
-						{
-							disposable.Dispose();
-						}
-					}
-					while (enumerator.MoveNext());
-				}
-			}
-		}
-
-		protected virtual void Dispose(bool disposing)
-		{
-			// Only an explicit Dispose cleans the list, since the entries are themselves managed
-			// objects.
-			if (disposing)
-			{
-				CleanUp();
-			}
-		}
-
-		public void Dispose()
-		{
-			Dispose(true);
-			GC.SuppressFinalize(this);
-		}
-
-		public class ContextGuard
-		{
-			public ContextGuard()
-			{
-			}
-		}
-	}
-
-	internal class NativePointerHolder : context_node_base, IDisposable
-	{
-		private unsafe sbyte* _ptr;
-
-		private unsafe void CleanupResources()
-		{
-			GlobalFunctions._Range_deallocate(_ptr);
-		}
-
-		private unsafe void Release()
-		{
-			GlobalFunctions._Range_deallocate(_ptr);
-		}
-
-		[HandleProcessCorruptedStateExceptions]
-		protected virtual unsafe void Dispose(bool disposing)
-		{
-			if (disposing)
-			{
-				// Both Dispose paths release _ptr the same way.
-				GlobalFunctions._Range_deallocate(_ptr);
-			}
-			else
-			{
-				Release();
-			}
-		}
-
-		public void Dispose()
-		{
-			Dispose(true);
-			GC.SuppressFinalize(this);
-		}
-	}
-
-	internal class UnmanagedStringHolder : context_node_base, IDisposable
-	{
-		private IntPtr _ip;
-
-		public unsafe UnmanagedStringHolder(char** _to_object, string _from_object)
-		{
-			// A null source string yields IntPtr.Zero, so the caller receives a null char pointer
-			// and cleanup skips the free.
-			IntPtr intPtr = Marshal.StringToHGlobalUni(_from_object);
-			_ip = intPtr;
-			*_to_object = (char*)_ip.ToPointer();
-		}
-
-		private void CleanupResources()
-		{
-			StringCleanup();
-		}
-
-		/// <summary>
-		/// Both Dispose paths free through here. The zero check covers the null-string case from
-		/// the constructor.
-		/// </summary>
-		private void StringCleanup()
-		{
-			if (_ip != IntPtr.Zero)
-			{
-				Marshal.FreeHGlobal(_ip);
-			}
-		}
-
-		[HandleProcessCorruptedStateExceptions]
-		protected virtual void Dispose(bool disposing)
-		{
-			if (disposing)
-			{
-				StringCleanup();
-			}
-			else
-			{
-				StringCleanup();
-			}
-		}
-
-		public void Dispose()
-		{
-			Dispose(true);
-			GC.SuppressFinalize(this);
-		}
-	}
-}
-
-namespace msclr
-{
-	internal struct _detail_class
-	{
-		public struct dummy_struct
-		{
-			public static readonly string dummy_string = "";
-		}
-
-		/// <summary>
-		/// The two values differ only by null versus non-null reference.
-		/// </summary>
-		public static string _safe_true = _detail_class.dummy_struct.dummy_string;
-		public static string _safe_false = null;
-	}
-
-	/// <summary>
-	/// Holds the monitor of the given object from construction until Dispose.
-	/// </summary>
-	internal class @lock : IDisposable
-	{
-		private object m_object;
-
-		public @lock(object obj)
-		{
-			m_object = obj;
-			System.Threading.Monitor.Enter(obj);
-		}
-
-		public void Dispose()
-		{
-			System.Threading.Monitor.Exit(m_object);
 		}
 	}
 }
@@ -335,22 +124,6 @@ namespace ManageLiteAV
 		{
 			Dispose(true);
 			GC.SuppressFinalize(this);
-		}
-	}
-}
-
-namespace msclr.interop
-{
-	internal class NoContextNode : context_node_base
-	{
-		/// <summary>
-		/// `new` hides the base static rather than overriding it. Code reading _Needs_Context
-		/// through NoContextNode sees false, and through context_node_base sees true.
-		/// </summary>
-		public new static bool _Needs_Context = false;
-
-		public NoContextNode()
-		{
 		}
 	}
 }
@@ -1058,121 +831,457 @@ namespace ManageLiteAV
 
 namespace ManageLiteAV
 {
-	/// <summary>
-	/// Native observer objects of the V2TX, music, device, record and VOD wrappers, held only by pointer.
-	/// </summary>
-	internal struct V2TXLivePusherObserverImpl { }
-	internal struct V2TXLivePlayerObserverImpl { }
-	internal struct V2TXLivePremierObserverImpl { }
-	internal struct TXMusicPlayObserverImpl { }
-	internal struct TXDeviceObserverImpl { }
-	internal struct ITXLiteAVLocalRecordCallbackImpl { }
-	internal struct ITXVodPlayerDataCallbackImpl { }
-	internal struct ITXVodPlayerEventCallbackImpl { }
-}
-
-namespace CUtil
-{
-	/// <summary>
-	/// Strings cross to native code as UTF-8. str2ptr allocates with z_am_new, so z_am_delete_array frees it.
-	/// </summary>
-	internal static unsafe class StrFunc
+	unsafe public class TXLiteAVBase: IDisposable
 	{
-		public static string ptr2str(sbyte* ptr)
+		private delegate void UpdateNetworkTimeDelegate(int errCode, sbyte* errMsg);
+		private NetworkTimeCallback m_callback = null;
+		private UpdateNetworkTimeDelegate m_updateNetworkTimeDelegate;
+
+		private static TXLiteAVBase sInstance = null;
+		private static Object slocker=new Object ();
+		/// <summary>
+		/// Double-checked locking: the first check skips the lock once the instance exists, and the
+		/// second check inside the lock stops two threads from both creating one.
+		/// </summary>
+		public static TXLiteAVBase getInstance()
 		{
-			if (ptr == null)
-			{
-				return null;
-			}
-			int length = 0;
-			while (ptr[length] != 0)
-			{
-				length++;
-			}
-			return System.Text.Encoding.UTF8.GetString((byte*)ptr, length);
+		    if (sInstance == null)
+		    {
+				lock (slocker)
+				{
+	          		if (sInstance == null)
+		            	sInstance = new TXLiteAVBase();
+				}
+		    }
+		    return sInstance;
 		}
 
-		public static sbyte* str2ptr(string str)
+		public static string getLiteAvSDKVersion()
 		{
-			if (str == null)
-			{
-				return null;
-			}
-			byte[] bytes = System.Text.Encoding.UTF8.GetBytes(str);
-			sbyte* ptr = (sbyte*)Commondefine.z_am_new((uint)bytes.Length + 1);
-			Marshal.Copy(bytes, 0, (IntPtr)ptr, bytes.Length);
-			ptr[bytes.Length] = 0;
-			return ptr;
+		    // The version string is copied from native ANSI memory into a managed string, and the
+		    // native buffer is not freed here.
+		    return Marshal.PtrToStringAnsi (((IntPtr)LiteAVNative.getLiteAvSDKVersion()));
+		}
+
+		//env_config：环境配置，Live=公有云
+		//返回 0 成功 -1 失败
+	   	public static int setGlobalEnv(string env_config)
+		{
+			// A null string is passed to native code as a null pointer rather than being
+			// marshalled.
+			sbyte* ansiEnvConfig = env_config != null
+                            ? (sbyte*)Marshal.StringToHGlobalAnsi(env_config)
+                            : null;
+			int ret=LiteAVNative.setGlobalEnv(ansiEnvConfig);            
+            // The ANSI copy is freed right after the native call returns, so native code must not
+            // keep the pointer. FreeHGlobal on a null pointer does nothing, so the null case needs
+            // no extra check.
+            Marshal.FreeHGlobal((IntPtr)ansiEnvConfig);
+			return ret;
+		}
+
+		// 更新网络时间戳
+		public static int updateNetworkTime()
+		{
+		    return LiteAVNative.updateNetworkTime();
+		}
+
+		// 获取网络时间戳
+		// 返回 网络时间
+		public static long getNetworkTimestamp()
+		{
+		    return LiteAVNative.getNetworkTimestamp();
+		}
+
+		TXLiteAVBase()
+		{
+
+		}
+
+		void release()
+		{
+		}
+		/// <summary>
+		/// The native error message is copied to a managed string before the callback. If no
+		/// callback is set, the message is not read.
+		/// </summary>
+		private void onUpdateNetworkTime(int errCode, sbyte* errMsg)
+		{
+		    if (null != m_callback)
+		    {
+		        string szErrMsg = Marshal.PtrToStringAnsi ((IntPtr)errMsg);
+		        m_callback.onUpdateNetworkTime(errCode, szErrMsg);
+		    }
+		}
+
+		protected virtual void Dispose(bool disposing)
+		{
+		}
+
+		public void Dispose()
+		{
+		    Dispose(true);
+		    // A finalizer has nothing further to do once Dispose has run.
+		    GC.SuppressFinalize(this);
 		}
 	}
 }
 
-/// <summary>
-/// The native heap of the wrapper.
-/// </summary>
-internal static unsafe class Commondefine
+namespace ManageLiteAV
 {
-	public static void* z_am_malloc(uint size)
-	{
-		return (void*)Marshal.AllocHGlobal(new IntPtr(size));
-	}
+	public interface NetworkTimeCallback
+    {
+        void onUpdateNetworkTime(int errCode, string errMsg);
+    }
+}
 
-	public static void* z_am_new(uint size)
-	{
-		return z_am_malloc(size);
-	}
 
-	public static void z_am_delete_array(void* ptr)
+namespace ManageLiteAV
+{
+	unsafe public class RecordConfig
 	{
-		Marshal.FreeHGlobal((IntPtr)ptr);
-	}
+	    public string filePath;
 
-	public static void z_am_delete(void* ptr)
-	{
-		Marshal.FreeHGlobal((IntPtr)ptr);
+	    public int maxSingleFileSize;
+
+	    public int fps;
+
+	    public int recordWidth;
+
+	    public int recordHeight;
+
+	    /// <summary>
+	    /// All fields start at zero or null. Callers set the values they need before use.
+	    /// </summary>
+	    public RecordConfig()
+	    {
+
+	        filePath = null;
+	        maxSingleFileSize = 0;
+	        fps = 0;
+	        recordWidth = 0;
+	        recordHeight = 0;
+	    }
 	}
 }
 
-/// <summary>
-/// The module's global functions: the wrapper's helpers and the exports of liteav.dll it calls.
-/// </summary>
-internal static unsafe class GlobalFunctions
+namespace ManageLiteAV
 {
-	public static void _Range_deallocate(sbyte* ptr)
+	public interface ITXLiteAVLocalRecordCallback
 	{
-		Commondefine.z_am_delete_array(ptr);
-	}
+	    void OnRecordStarted(int width, int height, int fps);
 
-	public static void __ExceptionPtrCopy(std.exception_ptr* target, std.exception_ptr* source)
+	    void OnRecordError(TXLiteAVLocalRecordError err, string msg);
+
+	    void OnRecordComplete(string path);
+	}
+}
+
+namespace ManageLiteAV
+{
+	unsafe public partial class ITXLiteAVLocalRecord : IDisposable
 	{
-		*target = *source;
-	}
+	    private delegate void OnRecordStartedDelegate(int videoWidth,int videoHeight,int fps);
+	    private delegate void OnRecordErrorDelegate(TXLiteAVLocalRecordError err, sbyte* msg);
+	    private delegate void OnRecordCompleteDelegate(sbyte* path);
+	    private global::ITXLiteAVLocalRecord *m_LiteAVLocalRecord;
+	    private Object m_cb_locker = new Object();
+	    private ITXLiteAVLocalRecordCallbackImpl *m_LiteAVLocalRecordCallbackImpl=null;
+	    ITXLiteAVLocalRecordCallback m_LiteAVLocalRecordCallback=null;
+	    OnRecordStartedDelegate m_recordStartedDelegate;
+	    OnRecordErrorDelegate m_recordErrorDelegate;
+	    OnRecordCompleteDelegate m_recordCompleteDelegate;
+	     
+	    void release()
+	    {
+	        releaseNative();
+	    }
 
-	public static void __ExceptionPtrDestroy(std.exception_ptr* target)
+	    void releaseNative()
+	    {
+	        m_LiteAVLocalRecordCallbackImpl = null;
+	        m_LiteAVLocalRecord = null;
+	    }
+
+	    private static ITXLiteAVLocalRecord sInstance = null;
+		private static Object slocker=new Object();
+	    /// <summary>
+	    /// This uses the same double-checked locking as TXLiteAVBase. The first caller creates the
+	    /// shared recorder.
+	    /// </summary>
+	    public static ITXLiteAVLocalRecord GetLiteAVLocalRecordInstance()
+	    {
+	        if (sInstance == null)
+	        {
+	            lock (slocker)
+	            {
+	                if (sInstance == null)
+	                    sInstance = new ITXLiteAVLocalRecord();
+	            }
+	        }
+
+	        return sInstance;
+	    }
+
+	    /// <summary>
+	    /// Dispose and clearing the field happen under the same lock used for creation, so a
+	    /// concurrent GetLiteAVLocalRecordInstance sees either the live instance or null. Calling
+	    /// this twice is harmless because the second call returns early.
+	    /// </summary>
+	    public static void destroyLiteAVLocalRecordInstance()
+	    {
+	        lock (slocker)
+	        {
+	            if (sInstance == null) return;
+				sInstance.Dispose();
+		        // After this, the next GetLiteAVLocalRecordInstance builds a new recorder.
+		        sInstance = null;
+	        }
+	    }
+
+	    void OnRecordStarted(int videoWidth, int videoHeight, int fps)
+	    {
+	        // Copying the field to a local keeps the null check and the call on the same object.
+	        ITXLiteAVLocalRecordCallback cb = m_LiteAVLocalRecordCallback;
+	        if (cb != null)
+	        	cb.OnRecordStarted(videoWidth, videoHeight, fps);
+	    }
+
+	    void OnRecordError(TXLiteAVLocalRecordError err, sbyte* msg)
+	    {
+	        if (null != m_LiteAVLocalRecordCallback)
+	        {
+	            // The native message is turned into a managed string before the callback, so the
+	            // callback never sees the native pointer.
+	            string szMsg = Marshal.PtrToStringAnsi ((IntPtr)msg);
+	            m_LiteAVLocalRecordCallback.OnRecordError (err, szMsg);
+	        }
+	    }
+	    void OnRecordComplete(sbyte* path)
+	    {
+	        if (null != m_LiteAVLocalRecordCallback)
+	        {
+	            string szMsg = Marshal.PtrToStringAnsi ((IntPtr)path);
+	            m_LiteAVLocalRecordCallback.OnRecordComplete (szMsg);
+	        }
+	    }
+
+	    /// <summary>
+	    /// This attribute lets the method observe corrupted-state exceptions raised while releasing
+	    /// native resources, which .NET Framework 4.0 would otherwise not deliver to managed
+	    /// handlers.
+	    /// </summary>
+	    [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+	    protected virtual void Dispose(bool disposing)
+	    {
+	        // Native resources are released whether or not disposing is true.
+	        releaseNative();
+	    }
+
+	    public void Dispose()
+	    {
+	        Dispose(true);
+	        GC.SuppressFinalize(this);
+	    }
+	}
+}
+
+namespace ManageLiteAV
+{
+	unsafe public partial class ITXVodPlayer: IDisposable
 	{
-		*target = default(std.exception_ptr);
-	}
+		//private:
+		private global::ITXVodPlayer* m_player;
+		private Object m_cb_locker_event = new Object ();
+		private Object m_cb_locker_data = new Object ();
+		private ITXVodPlayerDataCallbackImpl* m_vodPlayerDataCallbackImpl=null;
+		private ITXVodPlayerEventCallbackImpl *m_vodPlayerEventCallbackImpl=null;
+		private ITXVodPlayerEventCallback m_vodPlayerEventCallback=null;
+		private ITXVodPlayerDataCallback m_vodPlayerDataCallback=null;
+		private VodVideoFrameDelegate m_vodVideoFrameDelegate;
+		private VodAudioFrameDelegate m_vodAudioFrameDelegate;
+		private VodPlayerStartedDelegate m_vodPlayerStartedDelegate;
+		private VodPlayerProgressDelegate m_vodPlayerProgressDelegate;
+		private VodPlayerPausedDelegate m_vodPlayerPausedDelegate;
+		private VodPlayerResumedDelegate m_vodPlayerResumedDelegate;
+		private VodPlayerStopedDelegate m_vodPlayerStopedDelegate;
+		private VodPlayerErrorDelegate m_vodPlayerErrorDelegate;
 
-	public static string Convert_sbyteAnsiStr_to_StringAnsi(sbyte* str)
+		private delegate int VodVideoFrameDelegate(liteav.TRTCVideoFrame *frame);
+		private delegate int VodAudioFrameDelegate(liteav.TRTCAudioFrame *frame);
+		private delegate void VodPlayerStartedDelegate(ulong msLength);
+		private delegate void VodPlayerProgressDelegate(ulong msPos);
+		private delegate void VodPlayerPausedDelegate();
+		private delegate void VodPlayerResumedDelegate();
+		private delegate void VodPlayerStopedDelegate(int reason);
+		private delegate void VodPlayerErrorDelegate(int error);
+
+		private ITXVodPlayer(string mediaFile, bool repeat)
+		{
+		    sbyte* file = CUtil.StrFunc.str2ptr(mediaFile);
+		    m_player = GlobalFunctions.createTXVodPlayer(file, repeat);
+		    Commondefine.z_am_delete_array(file);
+		}
+
+		void releaseNative()
+		{
+		    GlobalFunctions.destroyTXVodPlayer(m_player);
+		    m_player = null;
+		}
+		//public:
+		public static ITXVodPlayer createTXVodPlayer(string mediaFile,bool repeat)
+		{
+		    // Each call builds a separate player. The caller owns it and must pass it to
+		    // destroyTXVodPlayer or Dispose.
+		    return new ITXVodPlayer(mediaFile, repeat);
+		}
+		/// <summary>
+		/// Disposing releases the native player, so the object must not be used afterwards.
+		/// </summary>
+		public static void destroyTXVodPlayer(ITXVodPlayer player)
+		{
+			player.Dispose();
+		}
+
+		int onVodAudioFrame(liteav.TRTCAudioFrame *frame)
+		{
+		    TRTCAudioFrame pFrame = null;
+            ITXVodPlayerDataCallback cb ;
+            // The callback is read under the data lock into a local. A concurrent change of
+            // callback then cannot swap it between the null check and the call.
+            lock (m_cb_locker_data)
+            {
+                // Audio frames are guarded by m_cb_locker_data, while player events use
+                // m_cb_locker_event, so data and event callbacks never wait on each other.
+                cb = m_vodPlayerDataCallback;
+            }
+		    if (cb!=null)
+		    {
+		        pFrame = new TRTCAudioFrame();
+		        // The native audio frame is read by fixed byte offsets: format at 0, data pointer
+		        // at 4, length at 8, sample rate at 12, channel count at 16 and a 64-bit timestamp
+		        // at 24. These offsets must match the native struct layout exactly.
+		        pFrame.audioFormat = (TRTCAudioFrameFormat)(*(int *)frame);
+		        // The length is stored unsigned, but the int read at offset 8 is still used for
+		        // the array size and the copy count.
+		        pFrame.length = (uint)(*(int *)((IntPtr)frame+8));
+		        // The managed buffer is sized from the same length field at offset 8 that
+		        // Marshal.Copy uses next. For example, a length of 1920 gives a 1920-byte array,
+		        // with all 1920 bytes copied.
+		        pFrame.data = new byte[*(int *)((IntPtr)frame + 8)];
+		        // The data pointer is read as a 4-byte int, so this layout assumes a 32-bit
+		        // process where pointers are 4 bytes wide.
+		        IntPtr data = new IntPtr(*(int *)((IntPtr)frame + 4));
+		        Marshal.Copy (data, pFrame.data, 0, *(int *)((IntPtr)frame+8));
+		        pFrame.channel = (uint)(*(int *)((IntPtr)frame + 16));
+		        pFrame.sampleRate = (uint)(*(int *)((IntPtr)frame + 12));
+		        pFrame.timestamp = (UInt64)(*(Int64*)((IntPtr)frame + 24));
+		        // The audio frame is a fresh managed copy on every call. The callback's return
+		        // value is passed straight back to the native caller.
+		        return cb.onVodAudioFrame(ref pFrame);
+		    }
+		    // With no data callback set, the frame is not copied and 0 is returned.
+		    return 0;
+		}
+		void onVodPlayerStarted(UInt64 msLength)
+		{
+		    ITXVodPlayerEventCallback cb;
+            // Take a snapshot of the event callback under the event lock, then invoke it outside
+            // the lock so a slow handler does not block other threads that set the callback.
+            lock (m_cb_locker_event) {
+                cb = m_vodPlayerEventCallback;
+            }
+		    if (cb != null)
+		        cb.onVodPlayerStarted(msLength);
+		}
+
+		void onVodPlayerProgress(UInt64 msPos)
+		{
+            ITXVodPlayerEventCallback cb ;
+            lock (m_cb_locker_event) {
+                cb = m_vodPlayerEventCallback;
+            }
+		    if (cb != null)
+		        cb.onVodPlayerProgress(msPos);
+		}
+		void onVodPlayerPaused()
+		{
+		    ITXVodPlayerEventCallback cb ;
+            lock (m_cb_locker_event) {
+                cb = m_vodPlayerEventCallback;
+            }
+		    if (cb != null)
+		        cb.onVodPlayerPaused();
+		}
+
+		void onVodPlayerResumed()
+		{
+		    ITXVodPlayerEventCallback cb ;
+            lock (m_cb_locker_event) {
+                cb = m_vodPlayerEventCallback;
+            }
+		    if (cb != null)
+		        cb.onVodPlayerResumed();
+		}
+
+		void onVodPlayerStoped(int reason)
+		{
+		    ITXVodPlayerEventCallback cb;
+            lock (m_cb_locker_event) {
+                cb = m_vodPlayerEventCallback;
+            }
+		    if (cb != null)
+		        cb.onVodPlayerStoped(reason);
+		}
+
+		void onVodPlayerError(int error)
+		{
+		    ITXVodPlayerEventCallback cb;
+            lock (m_cb_locker_event) {
+                cb = m_vodPlayerEventCallback;
+            }
+		    if (cb != null)
+		        cb.onVodPlayerError(error);
+		}
+		protected virtual void Dispose(bool disposing)
+		{
+		    // Native resources are released only on an explicit Dispose, not on the finalizer
+		    // path.
+		    if (disposing)
+		    {
+		        releaseNative();
+		    }
+		}
+
+		public void Dispose()
+		{
+		    Dispose(true);
+		    GC.SuppressFinalize(this);
+		}
+	}
+}
+
+namespace ManageLiteAV
+{
+	unsafe public interface ITXVodPlayerDataCallback
 	{
-		return Marshal.PtrToStringAnsi((IntPtr)str);
+	    /// <summary>
+	    /// 视频帧
+	    /// </summary>
+	    int onVodVideoFrame(ref TRTCVideoFrame frame);
+	    int onVodAudioFrame(ref TRTCAudioFrame frame);
 	}
+}
 
-	public static string Utf8PtrToString(sbyte* str)
+namespace ManageLiteAV
+{
+	unsafe public interface ITXVodPlayerEventCallback
 	{
-		return CUtil.StrFunc.ptr2str(str);
-	}
-
-	public static liteav.ITRTCCloud* getTRTCShareInstance() { return liteav.LiteAVNative.getTRTCShareInstance(); }
-	public static void destroyTRTCShareInstance() { liteav.LiteAVNative.destroyTRTCShareInstance(); }
-	public static global::ITXNetworkProxy* createTXNetworkProxy() { return liteav.LiteAVNative.createTXNetworkProxy(); }
-	public static void destroyTXNetworkProxy(global::ITXNetworkProxy* proxy) { liteav.LiteAVNative.destroyTXNetworkProxy(proxy); }
-	public static liteav.V2TXLivePlayer* createV2TXLivePlayer() { return liteav.LiteAVNative.createV2TXLivePlayer(); }
-	public static void releaseV2TXLivePlayer(liteav.V2TXLivePlayer* player) { liteav.LiteAVNative.releaseV2TXLivePlayer(player); }
-	public static liteav.V2TXLivePusher* createV2TXLivePusher(liteav.V2TXLiveMode mode) { return liteav.LiteAVNative.createV2TXLivePusher(mode); }
-	public static void releaseV2TXLivePusher(liteav.V2TXLivePusher* pusher) { liteav.LiteAVNative.releaseV2TXLivePusher(pusher); }
-	public static liteav.V2TXLivePremier* setupV2TXLivePremier() { return liteav.LiteAVNative.getV2TXLivePremierShareInstance(); }
-	public static void destroyV2TXLivePremierShareInstance() { liteav.LiteAVNative.destroyV2TXLivePremierShareInstance(); }
-	public static global::ITXVodPlayer* createTXVodPlayer(sbyte* mediaFile, bool repeat) { return liteav.LiteAVNative.createTXVodPlayer(mediaFile, repeat); }
-	public static void destroyTXVodPlayer(global::ITXVodPlayer* player) { liteav.LiteAVNative.destroyTXVodPlayer(player); }
+	    void onVodPlayerStarted(UInt64 msLength);
+	    void onVodPlayerProgress(UInt64 msPos);
+	    void onVodPlayerPaused();
+	    void onVodPlayerResumed();
+	    void onVodPlayerStoped(int reason);
+	    void onVodPlayerError(int error);
+	};
 }
