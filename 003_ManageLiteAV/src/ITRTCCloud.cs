@@ -552,8 +552,7 @@ namespace ManageLiteAV
                     {
                         // The native arg pointer is passed through as a raw IntPtr. Nothing is
                         // copied from it.
-                        IntPtr p = new System.IntPtr(arg);
-                        tmp[i].onError((TXLiteAVError)errCode, CUtil.StrFunc.ptr2str(errMsg), p);
+                        tmp[i].onError((TXLiteAVError)errCode, CUtil.StrFunc.ptr2str(errMsg), new IntPtr(arg));
                     }
                 }
             }
@@ -569,8 +568,7 @@ namespace ManageLiteAV
                 {
                     if (tmp[i] != null)
                     {
-                        IntPtr p = new System.IntPtr(arg);
-                        tmp[i].onWarning((TXLiteAVWarning)warningCode, CUtil.StrFunc.ptr2str(warningMsg), p);
+                        tmp[i].onWarning((TXLiteAVWarning)warningCode, CUtil.StrFunc.ptr2str(warningMsg), new IntPtr(arg));
                     }
                 }
             }
@@ -1451,8 +1449,7 @@ namespace ManageLiteAV
                 {
                     if (tmp[i] != null)
                     {
-                        IntPtr p = new System.IntPtr(extraInfo);
-                        tmp[i].onStartPublishMediaStream(CUtil.StrFunc.ptr2str(taskId), code, CUtil.StrFunc.ptr2str(message), p);
+                        tmp[i].onStartPublishMediaStream(CUtil.StrFunc.ptr2str(taskId), code, CUtil.StrFunc.ptr2str(message), new IntPtr(extraInfo));
                     }
                 }
             }
@@ -1468,8 +1465,7 @@ namespace ManageLiteAV
                 {
                     if (tmp[i] != null)
                     {
-                        IntPtr p = new System.IntPtr(extraInfo);
-                        tmp[i].onUpdatePublishMediaStream(CUtil.StrFunc.ptr2str(taskId), code, CUtil.StrFunc.ptr2str(message), p);
+                        tmp[i].onUpdatePublishMediaStream(CUtil.StrFunc.ptr2str(taskId), code, CUtil.StrFunc.ptr2str(message), new IntPtr(extraInfo));
                     }
                 }
             }
@@ -1485,8 +1481,7 @@ namespace ManageLiteAV
                 {
                     if (tmp[i] != null)
                     {
-                        IntPtr p = new System.IntPtr(extraInfo);
-                        tmp[i].onStopPublishMediaStream(CUtil.StrFunc.ptr2str(taskId), code, CUtil.StrFunc.ptr2str(message), p);
+                        tmp[i].onStopPublishMediaStream(CUtil.StrFunc.ptr2str(taskId), code, CUtil.StrFunc.ptr2str(message), new IntPtr(extraInfo));
                     }
                 }
             }
@@ -1502,8 +1497,7 @@ namespace ManageLiteAV
                 {
                     if (tmp[i] != null)
                     {
-                        IntPtr p = new System.IntPtr(extraInfo);
-                        tmp[i].onCdnStreamStateChanged(CUtil.StrFunc.ptr2str(cdnUrl), status, code, CUtil.StrFunc.ptr2str(msg), p);
+                        tmp[i].onCdnStreamStateChanged(CUtil.StrFunc.ptr2str(cdnUrl), status, code, CUtil.StrFunc.ptr2str(msg), new IntPtr(extraInfo));
                     }
                 }
             }
@@ -1644,8 +1638,7 @@ namespace ManageLiteAV
                 {
                     if (null != tmp[i])
                     {
-                        IntPtr p = new System.IntPtr(extrainfo);
-                        tmp[i].onRemoteVideoStatusUpdated(id, (TRTCVideoStreamType)streamType, (TRTCAVStatusType)status, (TRTCAVStatusChangeReason)reason, p);
+                        tmp[i].onRemoteVideoStatusUpdated(id, (TRTCVideoStreamType)streamType, (TRTCAVStatusType)status, (TRTCAVStatusChangeReason)reason, new IntPtr(extrainfo));
                     }
                 }
             }
@@ -1907,9 +1900,7 @@ namespace ManageLiteAV
         {
             if (null != m_logCallback)
             {
-                string l = CUtil.StrFunc.ptr2str(log);
-                string m = CUtil.StrFunc.ptr2str(module);
-                m_logCallback.onLog(l, (TRTCLogLevel)level, m);
+                m_logCallback.onLog(CUtil.StrFunc.ptr2str(log), (TRTCLogLevel)level, CUtil.StrFunc.ptr2str(module));
             }
         }
 

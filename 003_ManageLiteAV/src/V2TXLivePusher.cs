@@ -105,8 +105,7 @@ namespace ManageLiteAV
         {
             if (m_observer != null)
             {
-                IntPtr ptr = new IntPtr(extraInfo);
-                m_observer.onError(code, GlobalFunctions.Utf8PtrToString(msg), ptr);
+                m_observer.onError(code, GlobalFunctions.Utf8PtrToString(msg), new IntPtr(extraInfo));
             }
         }
 
@@ -114,8 +113,7 @@ namespace ManageLiteAV
         {
             if (m_observer != null)
             {
-                IntPtr ptr = new IntPtr(extraInfo);
-                m_observer.onWarning(code, GlobalFunctions.Utf8PtrToString(msg), ptr);
+                m_observer.onWarning(code, GlobalFunctions.Utf8PtrToString(msg), new IntPtr(extraInfo));
             }
         }
 
@@ -138,8 +136,7 @@ namespace ManageLiteAV
         {
             if (m_observer != null)
             {
-                IntPtr ptr = new IntPtr(extraInfo);
-                m_observer.onPushStatusUpdate((V2TXLivePushStatus)state, GlobalFunctions.Utf8PtrToString(msg), ptr);
+                m_observer.onPushStatusUpdate((V2TXLivePushStatus)state, GlobalFunctions.Utf8PtrToString(msg), new IntPtr(extraInfo));
             }
         }
 
