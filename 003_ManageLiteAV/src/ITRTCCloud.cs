@@ -574,7 +574,7 @@ namespace ManageLiteAV
             }
         }
 
-        unsafe private void onEnterRoom(int reason)
+        unsafe private void onEnterRoom(int result)
         {
             List<ITRTCCloudCallback> tmp = copyTRTCCallbackList();
             if (tmp != null)
@@ -584,7 +584,7 @@ namespace ManageLiteAV
                 {
                     if (tmp[i] != null)
                     {
-                        tmp[i].onEnterRoom(reason);
+                        tmp[i].onEnterRoom(result);
                     }
                 }
             }
@@ -2153,7 +2153,7 @@ namespace ManageLiteAV
         //Callback.
         private unsafe delegate void ErrorDelegate(global::TXLiteAVError errCode, sbyte* errMsg, void* arg);
         private unsafe delegate void WarningDelegate(global::TXLiteAVWarning warningCode, sbyte* warningMsg, void* arg);
-        private delegate void EnterRoomDelegate(int reason);
+        private delegate void EnterRoomDelegate(int result);
         private delegate void ExitRoomDelegate(int reason);
         private unsafe delegate void SwitchRoleDelegate(global::TXLiteAVError errCode, sbyte* errMsg);
         private unsafe delegate void SwitchRoomDelegate(global::TXLiteAVError errCode, sbyte* errMsg);
