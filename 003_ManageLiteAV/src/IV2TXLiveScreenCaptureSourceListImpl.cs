@@ -11,7 +11,7 @@ namespace ManageLiteAV
     {
         unsafe liteav.IV2TXLiveScreenCaptureSourceList* m_screenCaptureSourceList;
 
-        unsafe void COM() { }
+        unsafe void CleanUp() { }
 
         public unsafe void setScreenCaptureSourceList(liteav.IV2TXLiveScreenCaptureSourceList* pointer)
         {
@@ -41,7 +41,7 @@ namespace ManageLiteAV
         }
 
         /// <summary>
-        /// Dispose runs the COM method, whose body here is empty. The stored pointer is neither
+        /// Dispose runs the CleanUp method, whose body here is empty. The stored pointer is neither
         /// released nor cleared.
         /// </summary>
         protected virtual void Dispose(
@@ -50,7 +50,7 @@ namespace ManageLiteAV
         {
             if (disposing)
             {
-                COM();
+                CleanUp();
             }
         }
 

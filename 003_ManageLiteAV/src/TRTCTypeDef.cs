@@ -753,14 +753,14 @@ public class TRTCPublishCdnUrl
     #endregion
 
     /// <summary>
-    /// Holds a native pointer set after construction; Dispose calls an empty COM method and does
+    /// Holds a native pointer set after construction; Dispose calls an empty CleanUp method and does
     /// not release the pointer.
     /// </summary>
     internal class TRTCScreenCaptureSourceListImpl : ITRTCScreenCaptureSourceList, IDisposable
     {
         unsafe liteav.ITRTCScreenCaptureSourceList* m_screenCaptureSourceList;
 
-        unsafe void COM() { }
+        unsafe void CleanUp() { }
 
         public unsafe void setScreenCaptureSourceList(liteav.ITRTCScreenCaptureSourceList* pointer)
         {
@@ -796,7 +796,7 @@ public class TRTCPublishCdnUrl
         {
             if (disposing)
             {
-                COM();
+                CleanUp();
             }
         }
 
@@ -808,14 +808,14 @@ public class TRTCPublishCdnUrl
         }
     }
     /// <summary>
-    /// Holds a native pointer set through setDeviceCollection; Dispose calls an empty COM method
+    /// Holds a native pointer set through setDeviceCollection; Dispose calls an empty CleanUp method
     /// and does not release the pointer.
     /// </summary>
     internal class TRTCDeviceCollectionImpl : ITRTCDeviceCollection, IDisposable
     {
         unsafe liteav.ITXDeviceCollection* device_collection_;
 
-        unsafe void COM() { }
+        unsafe void CleanUp() { }
         public unsafe void setDeviceCollection(liteav.ITXDeviceCollection* pointer) { device_collection_ = pointer; }
         public unsafe uint getCount() { return device_collection_->getCount(); }
         public unsafe string getDeviceName(uint index) { return CUtil.StrFunc.ptr2str(device_collection_->getDeviceName(index)); }
@@ -836,7 +836,7 @@ public class TRTCPublishCdnUrl
         {
             if (disposing)
             {
-                COM();
+                CleanUp();
             }
         }
 
@@ -848,14 +848,14 @@ public class TRTCPublishCdnUrl
         }
     }
     /// <summary>
-    /// Holds a native pointer set through setDeviceInfo; Dispose calls an empty COM method and does
+    /// Holds a native pointer set through setDeviceInfo; Dispose calls an empty CleanUp method and does
     /// not release the pointer.
     /// </summary>
     internal class TRTCDeviceInfoImpl : ITRTCDeviceInfo, IDisposable
     {
         unsafe liteav.ITXDeviceInfo* device_info_;
 
-        unsafe void COM() { }
+        unsafe void CleanUp() { }
         public unsafe void setDeviceInfo(liteav.ITXDeviceInfo* pointer) { device_info_ = pointer; }
         public unsafe string getDeviceName() { return CUtil.StrFunc.ptr2str(device_info_->getDeviceName()); }
         public unsafe string getDevicePID() { return CUtil.StrFunc.ptr2str(device_info_->getDevicePID()); }
@@ -875,7 +875,7 @@ public class TRTCPublishCdnUrl
         {
             if (disposing)
             {
-                COM();
+                CleanUp();
             }
         }
 
