@@ -95,13 +95,13 @@ namespace ManageLiteAV
         private LocalRecordingDelegate m_localRecordingDelegate;
         private LocalRecordCompleteDelegate m_localRecordCompleteDelegate;
         private RemoteVideoStatusUpdatedDelegate m_remoteVideoStatusUpdatedDelegate;
-        private RenderVideoFrameDelegate m_renderVideoFramedelegate;
-        private ProcessVideoFrameDelegate m_processVideoFramedelegate;
+        private RenderVideoFrameDelegate m_renderVideoFrameDelegate;
+        private ProcessVideoFrameDelegate m_processVideoFrameDelegate;
         private CapturedAudioFrameDelegate m_capturedAudioFrameDelegate;
         private PlayAudioFrameDelegate m_playAudioFrameDelegate;
         private MixedPlayAudioFrameDelegate m_mixedPlayAudioFrameDelegate;
         private CapturedAudioFrameDelegate m_localProcessedAudioFrameDelegate;
-        private LogDelegate m_logDeleagte;
+        private LogDelegate m_logDelegate;
 
         /// <summary>
         /// Caches reused per user and stream. The video key is the user id plus the stream type
@@ -111,15 +111,15 @@ namespace ManageLiteAV
         private Dictionary<string, TRTCAudioFrame> m_audio_frame_cache;
 
         /// <summary>
-        /// Called only from Dispose(true). It calls bbb first, then empties and nulls the listener
+        /// Called only from Dispose(true). It calls releaseNative first, then empties and nulls the listener
         /// list and every cache, each under its own lock. After this, copyTRTCCallbackList returns
         /// null and the frame handlers find null caches.
         /// </summary>
-        private void bba()
+        private void CleanUp()
         {
-            // bbb runs before the managed lists are cleared, the same call the finalizer path
+            // releaseNative runs before the managed lists are cleared, the same call the finalizer path
             // makes.
-            this.bbb();
+            this.releaseNative();
 
             if (m_callbacks != null)
             {
@@ -190,7 +190,7 @@ namespace ManageLiteAV
         private unsafe ITRTCCloud(bool isSubCloud)
         {
             is_sub_cloud = isSubCloud;
-            liteav.ITRTCCloud* main = Module1.getTRTCShareInstance();
+            liteav.ITRTCCloud* main = GlobalFunctions.getTRTCShareInstance();
             m_impl = (IntPtr)(isSubCloud ? main->createSubCloud() : main);
             m_callbacks = new List<ITRTCCloudCallback>();
             m_videoRenderCallbacks = new Dictionary<string, ITRTCVideoRenderCallback>();
@@ -264,7 +264,7 @@ namespace ManageLiteAV
             impl->addCallback(cb);
 
             liteav.ITRTCLogCallback* log = (liteav.ITRTCLogCallback*)Commondefine.z_am_new((uint)sizeof(liteav.ITRTCLogCallback));
-            log->onLog = fp(m_logDeleagte = onLog);
+            log->onLog = fp(m_logDelegate = onLog);
             m_logCallbackImpl = (IntPtr)log;
         }
 
@@ -279,7 +279,7 @@ namespace ManageLiteAV
         /// Destroys the native cloud (or sub cloud), which stops its callbacks, then frees the
         /// callback tables. The handler delegates stay referenced by this instance until then.
         /// </summary>
-        private unsafe void bbb()
+        private unsafe void releaseNative()
         {
             if (m_impl == IntPtr.Zero)
             {
@@ -287,11 +287,11 @@ namespace ManageLiteAV
             }
             if (is_sub_cloud)
             {
-                Module1.getTRTCShareInstance()->destroySubCloud(impl);
+                GlobalFunctions.getTRTCShareInstance()->destroySubCloud(impl);
             }
             else
             {
-                Module1.destroyTRTCShareInstance();
+                GlobalFunctions.destroyTRTCShareInstance();
             }
             m_impl = IntPtr.Zero;
             Commondefine.z_am_delete((void*)m_callbackImpl);
@@ -328,7 +328,7 @@ namespace ManageLiteAV
             {
                 if (sInstance != null)
                 {
-                    ((IDisposable)sInstance).Dispose();
+                    sInstance.Dispose();
                     sInstance = null;
                 }
             }
@@ -552,8 +552,7 @@ namespace ManageLiteAV
                     {
                         // The native arg pointer is passed through as a raw IntPtr. Nothing is
                         // copied from it.
-                        IntPtr p = new System.IntPtr(arg);
-                        tmp[i].onError((TXLiteAVError)errCode, CUtil.StrFunc.ptr2str(errMsg), p);
+                        tmp[i].onError((TXLiteAVError)errCode, CUtil.StrFunc.ptr2str(errMsg), new IntPtr(arg));
                     }
                 }
             }
@@ -569,14 +568,13 @@ namespace ManageLiteAV
                 {
                     if (tmp[i] != null)
                     {
-                        IntPtr p = new System.IntPtr(arg);
-                        tmp[i].onWarning((TXLiteAVWarning)warningCode, CUtil.StrFunc.ptr2str(warningMsg), p);
+                        tmp[i].onWarning((TXLiteAVWarning)warningCode, CUtil.StrFunc.ptr2str(warningMsg), new IntPtr(arg));
                     }
                 }
             }
         }
 
-        unsafe private void onEnterRoom(int reason)
+        unsafe private void onEnterRoom(int result)
         {
             List<ITRTCCloudCallback> tmp = copyTRTCCallbackList();
             if (tmp != null)
@@ -586,7 +584,7 @@ namespace ManageLiteAV
                 {
                     if (tmp[i] != null)
                     {
-                        tmp[i].onEnterRoom(reason);
+                        tmp[i].onEnterRoom(result);
                     }
                 }
             }
@@ -855,7 +853,7 @@ namespace ManageLiteAV
                     {
                         TRTCVolumeInfo info = new TRTCVolumeInfo();
                         info.userId = CUtil.StrFunc.ptr2str(userVolumes->userId);
-                        info.volume = (uint)(userVolumes->volume);
+                        info.volume = userVolumes->volume;
                         infoArray[i] = info;
                         // The pointer moves forward by one native TRTCVolumeInfo per step, so the
                         // native array must hold at least userVolumesCount entries.
@@ -885,15 +883,15 @@ namespace ManageLiteAV
             if (tmp != null)
             {
                 TRTCStatistics obj = new TRTCStatistics();
-                obj.upLoss = (uint)(statis->upLoss);
-                obj.downLoss = (uint)(statis->downLoss);
-                obj.appCpu = (uint)(statis->appCpu);
-                obj.systemCpu = (uint)(statis->systemCpu);
-                obj.rtt = (uint)(statis->rtt);
-                obj.receivedBytes = (uint)(statis->receivedBytes);
-                obj.sentBytes = (uint)(statis->sentBytes);
+                obj.upLoss = statis->upLoss;
+                obj.downLoss = statis->downLoss;
+                obj.appCpu = statis->appCpu;
+                obj.systemCpu = statis->systemCpu;
+                obj.rtt = statis->rtt;
+                obj.receivedBytes = statis->receivedBytes;
+                obj.sentBytes = statis->sentBytes;
 
-                obj.localStatisticsArraySize = (uint)(statis->localStatisticsArraySize);
+                obj.localStatisticsArraySize = statis->localStatisticsArraySize;
                 // Zero local entries give an empty array, never null.
                 if (statis->localStatisticsArraySize <= 0)
                 {
@@ -908,19 +906,19 @@ namespace ManageLiteAV
                     for (uint i = 0; i < statis->localStatisticsArraySize; ++i)
                     {
                         TRTCLocalStatistics info = new TRTCLocalStatistics();
-                        info.audioBitrate = (uint)(localStats->audioBitrate);
-                        info.audioSampleRate = (uint)(localStats->audioSampleRate);
-                        info.frameRate = (uint)(localStats->frameRate);
-                        info.height = (uint)(localStats->height);
+                        info.audioBitrate = localStats->audioBitrate;
+                        info.audioSampleRate = localStats->audioSampleRate;
+                        info.frameRate = localStats->frameRate;
+                        info.height = localStats->height;
                         info.streamType = (TRTCVideoStreamType)(localStats->streamType);
-                        info.videoBitrate = (uint)(localStats->videoBitrate);
-                        info.width = (uint)(localStats->width);
+                        info.videoBitrate = localStats->videoBitrate;
+                        info.width = localStats->width;
                         obj.localStatisticsArray[i] = info;
                         localStats++;
                     }
                 }
 
-                obj.remoteStatisticsArraySize = (uint)(statis->remoteStatisticsArraySize);
+                obj.remoteStatisticsArraySize = statis->remoteStatisticsArraySize;
                 // Remote entries follow the same rule: zero gives an empty array, and otherwise
                 // each entry is read in order.
                 if (statis->remoteStatisticsArraySize <= 0)
@@ -935,14 +933,14 @@ namespace ManageLiteAV
                     {
                         TRTCRemoteStatistics info = new TRTCRemoteStatistics();
                         info.userId = CUtil.StrFunc.ptr2str(remoteStats->userId);
-                        info.finalLoss = (uint)(remoteStats->finalLoss);
-                        info.audioBitrate = (uint)(remoteStats->audioBitrate);
-                        info.audioSampleRate = (uint)(remoteStats->audioSampleRate);
-                        info.frameRate = (uint)(remoteStats->frameRate);
-                        info.height = (uint)(remoteStats->height);
+                        info.finalLoss = remoteStats->finalLoss;
+                        info.audioBitrate = remoteStats->audioBitrate;
+                        info.audioSampleRate = remoteStats->audioSampleRate;
+                        info.frameRate = remoteStats->frameRate;
+                        info.height = remoteStats->height;
                         info.streamType = (TRTCVideoStreamType)(remoteStats->streamType);
-                        info.videoBitrate = (uint)(remoteStats->videoBitrate);
-                        info.width = (uint)(remoteStats->width);
+                        info.videoBitrate = remoteStats->videoBitrate;
+                        info.width = remoteStats->width;
                         obj.remoteStatisticsArray[i] = info;
                         remoteStats++;
                     }
@@ -1451,8 +1449,7 @@ namespace ManageLiteAV
                 {
                     if (tmp[i] != null)
                     {
-                        IntPtr p = new System.IntPtr(extraInfo);
-                        tmp[i].onStartPublishMediaStream(CUtil.StrFunc.ptr2str(taskId), code, CUtil.StrFunc.ptr2str(message), p);
+                        tmp[i].onStartPublishMediaStream(CUtil.StrFunc.ptr2str(taskId), code, CUtil.StrFunc.ptr2str(message), new IntPtr(extraInfo));
                     }
                 }
             }
@@ -1468,8 +1465,7 @@ namespace ManageLiteAV
                 {
                     if (tmp[i] != null)
                     {
-                        IntPtr p = new System.IntPtr(extraInfo);
-                        tmp[i].onUpdatePublishMediaStream(CUtil.StrFunc.ptr2str(taskId), code, CUtil.StrFunc.ptr2str(message), p);
+                        tmp[i].onUpdatePublishMediaStream(CUtil.StrFunc.ptr2str(taskId), code, CUtil.StrFunc.ptr2str(message), new IntPtr(extraInfo));
                     }
                 }
             }
@@ -1485,8 +1481,7 @@ namespace ManageLiteAV
                 {
                     if (tmp[i] != null)
                     {
-                        IntPtr p = new System.IntPtr(extraInfo);
-                        tmp[i].onStopPublishMediaStream(CUtil.StrFunc.ptr2str(taskId), code, CUtil.StrFunc.ptr2str(message), p);
+                        tmp[i].onStopPublishMediaStream(CUtil.StrFunc.ptr2str(taskId), code, CUtil.StrFunc.ptr2str(message), new IntPtr(extraInfo));
                     }
                 }
             }
@@ -1502,8 +1497,7 @@ namespace ManageLiteAV
                 {
                     if (tmp[i] != null)
                     {
-                        IntPtr p = new System.IntPtr(extraInfo);
-                        tmp[i].onCdnStreamStateChanged(CUtil.StrFunc.ptr2str(cdnUrl), status, code, CUtil.StrFunc.ptr2str(msg), p);
+                        tmp[i].onCdnStreamStateChanged(CUtil.StrFunc.ptr2str(cdnUrl), status, code, CUtil.StrFunc.ptr2str(msg), new IntPtr(extraInfo));
                     }
                 }
             }
@@ -1644,8 +1638,7 @@ namespace ManageLiteAV
                 {
                     if (null != tmp[i])
                     {
-                        IntPtr p = new System.IntPtr(extrainfo);
-                        tmp[i].onRemoteVideoStatusUpdated(id, (TRTCVideoStreamType)streamType, (TRTCAVStatusType)status, (TRTCAVStatusChangeReason)reason, p);
+                        tmp[i].onRemoteVideoStatusUpdated(id, (TRTCVideoStreamType)streamType, (TRTCAVStatusType)status, (TRTCAVStatusChangeReason)reason, new IntPtr(extrainfo));
                     }
                 }
             }
@@ -1907,9 +1900,7 @@ namespace ManageLiteAV
         {
             if (null != m_logCallback)
             {
-                string l = CUtil.StrFunc.ptr2str(log);
-                string m = CUtil.StrFunc.ptr2str(module);
-                m_logCallback.onLog(l, (TRTCLogLevel)level, m);
+                m_logCallback.onLog(CUtil.StrFunc.ptr2str(log), (TRTCLogLevel)level, CUtil.StrFunc.ptr2str(module));
             }
         }
 
@@ -1977,11 +1968,10 @@ namespace ManageLiteAV
         {
             // A null parameter leaves _out untouched. Either way the same _out pointer is
             // returned, so the caller owns that memory.
-            TRTCStreamEncoderParam param = _in;
-            if (param != null)
+            if (_in != null)
             {
                 // Every numeric field is narrowed to int for the native struct.
-                _out->audioEncodedChannelNum = (int)(param.audioEncodedChannelNum);
+                _out->audioEncodedChannelNum = (int)(_in.audioEncodedChannelNum);
                 _out->audioEncodedCodecType = (int)(_in.audioEncodedCodecType);
                 _out->audioEncodedKbps = (int)(_in.audioEncodedKbps);
                 _out->audioEncodedSampleRate = (int)(_in.audioEncodedSampleRate);
@@ -1996,40 +1986,38 @@ namespace ManageLiteAV
 
         unsafe private liteav.TRTCPublishTarget* cliToCpp(ref TRTCPublishTarget _in, liteav.TRTCPublishTarget* _out)
         {
-            uint ctrtcCount, tmpCount;
-            liteav.TRTCUser* ctrtcUser = null, ctrtcUserTmp1;
-            liteav.TRTCPublishCdnUrl* ctrtcCdnArray = null, ctrtcCdnArrayTmp2;
+            uint urlCount;
+            liteav.TRTCUser* ctrtcUser = null, newUser;
+            liteav.TRTCPublishCdnUrl* ctrtcCdnArray = null, cdnEntry;
 
             // A null target leaves _out unchanged, and none of the allocations below happen.
-            TRTCPublishTarget info = _in;
-            if (info != null)
+            if (_in != null)
             {
-                _out->mode = (int)(info.mode);
+                _out->mode = (int)(_in.mode);
 
-                tmpCount = _in.cdnUrlListSize;
+                urlCount = _in.cdnUrlListSize;
                 // The managed count is unsigned but the native field is int, and the count is cast
                 // without a range check.
-                _out->cdnUrlListSize = (int)(tmpCount);
-                if (tmpCount > 0)
+                _out->cdnUrlListSize = (int)(urlCount);
+                if (urlCount > 0)
                 {
-                    ctrtcCount = tmpCount;
                     // Each entry takes the size of the native CDN struct (a pointer and a flag,
                     // padded). A count whose byte size would not fit in a uint asks for
                     // uint.MaxValue instead of letting the product wrap around to a small size.
                     uint entrySize = (uint)sizeof(liteav.TRTCPublishCdnUrl);
-                    uint allocSize = ctrtcCount <= uint.MaxValue / entrySize ? ctrtcCount * entrySize : uint.MaxValue;
-                    ctrtcCdnArrayTmp2 = (liteav.TRTCPublishCdnUrl*)(Commondefine.z_am_malloc(allocSize));
-                    if(ctrtcCdnArrayTmp2 != null)
+                    uint allocSize = urlCount <= uint.MaxValue / entrySize ? urlCount * entrySize : uint.MaxValue;
+                    cdnEntry = (liteav.TRTCPublishCdnUrl*)(Commondefine.z_am_malloc(allocSize));
+                    if(cdnEntry != null)
                     {
-                        ctrtcCdnArray = ctrtcCdnArrayTmp2;
-                        for(uint i = 0; i < ctrtcCount; ++i)
+                        ctrtcCdnArray = cdnEntry;
+                        for(uint i = 0; i < urlCount; ++i)
                         {
                             // Every entry starts with a null URL and the internal-line flag set.
                             // Only the first cdnUrlListSize entries are ever filled, and
                             // releaseCpp frees only the URL pointers that are not null.
-                            ctrtcCdnArrayTmp2->rtmpUrl = null;
-                            ctrtcCdnArrayTmp2->isInternalLine = true;
-                            ctrtcCdnArrayTmp2++;
+                            cdnEntry->rtmpUrl = null;
+                            cdnEntry->isInternalLine = true;
+                            cdnEntry++;
                         }
                     }
                 }
@@ -2053,21 +2041,20 @@ namespace ManageLiteAV
                 // mixStreamIdentity stays null, and releaseCpp skips it.
                 if(_in.mixStreamIdentity != null)
                 {
-                    ctrtcUserTmp1 = (liteav.TRTCUser*)(Commondefine.z_am_new((uint)sizeof(liteav.TRTCUser)));
-                    if(ctrtcUserTmp1 != null)
+                    newUser = (liteav.TRTCUser*)(Commondefine.z_am_new((uint)sizeof(liteav.TRTCUser)));
+                    if(newUser != null)
                     {
                         // The pointer fields are nulled before they are filled. The null checks in
                         // releaseCpp rely on unset pointers being null.
-                        ctrtcUserTmp1->userId = null;
-                        ctrtcUserTmp1->intRoomId = 0;
-                        ctrtcUserTmp1->strRoomId = null;
+                        newUser->userId = null;
+                        newUser->intRoomId = 0;
+                        newUser->strRoomId = null;
 
-                        ctrtcUser = ctrtcUserTmp1;
+                        ctrtcUser = newUser;
                     }
 
                     ctrtcUser->userId = CUtil.StrFunc.str2ptr(_in.mixStreamIdentity.userId);
-                    // The room number is cast to uint for the native field.
-                    ctrtcUser->intRoomId = (uint)(_in.mixStreamIdentity.intRoomId);
+                    ctrtcUser->intRoomId = _in.mixStreamIdentity.intRoomId;
                     ctrtcUser->strRoomId = CUtil.StrFunc.str2ptr(_in.mixStreamIdentity.strRoomId);
                 }
                 _out->mixStreamIdentity = ctrtcUser;
@@ -2095,13 +2082,13 @@ namespace ManageLiteAV
                 {
                     if (user->userId != null)
                     {
-                        Commondefine.z_am_delete_array((void*)(user->userId));
+                        Commondefine.z_am_delete_array(user->userId);
                     }
                     if (user->strRoomId != null)
                     {
-                        Commondefine.z_am_delete_array((void*)(user->strRoomId));
+                        Commondefine.z_am_delete_array(user->strRoomId);
                     }
-                    Commondefine.z_am_delete((void*)(user));
+                    Commondefine.z_am_delete(user);
                 }
                 if(null != urlArray)
                 {
@@ -2112,12 +2099,12 @@ namespace ManageLiteAV
                         sbyte* url = urlArray[i].rtmpUrl;
                         if(url != null)
                         {
-                            Commondefine.z_am_delete_array((void*)url);
+                            Commondefine.z_am_delete_array(url);
                         }
                     }
                     // The URL array is released only after every URL it holds, because the loop
                     // reads the strings out of it.
-                    Commondefine.z_am_delete((void*)urlArray);
+                    Commondefine.z_am_delete(urlArray);
                 }
             }
         }
@@ -2131,17 +2118,17 @@ namespace ManageLiteAV
         [HandleProcessCorruptedStateExceptions]//此API支持 CLR 基础结构，不供直接使用。
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            // Only the disposing path touches managed collections. The finalizer path runs bbb
+            // Only the disposing path touches managed collections. The finalizer path runs releaseNative
             // alone, because other managed objects may already be finalized by then.
             if (disposing)
             {
                 // Dispose of managed resources.
-                this.bba();
+                this.CleanUp();
             }
             else
             {
                 //Dispose of unmanaged resources.
-                this.bbb();
+                this.releaseNative();
             }
         }
 
@@ -2166,7 +2153,7 @@ namespace ManageLiteAV
         //Callback.
         private unsafe delegate void ErrorDelegate(global::TXLiteAVError errCode, sbyte* errMsg, void* arg);
         private unsafe delegate void WarningDelegate(global::TXLiteAVWarning warningCode, sbyte* warningMsg, void* arg);
-        private delegate void EnterRoomDelegate(int reason);
+        private delegate void EnterRoomDelegate(int result);
         private delegate void ExitRoomDelegate(int reason);
         private unsafe delegate void SwitchRoleDelegate(global::TXLiteAVError errCode, sbyte* errMsg);
         private unsafe delegate void SwitchRoomDelegate(global::TXLiteAVError errCode, sbyte* errMsg);

@@ -11,7 +11,7 @@ namespace ManageLiteAV
     {
         unsafe liteav.IV2TXLiveScreenCaptureSourceList* m_screenCaptureSourceList;
 
-        unsafe void COM() { }
+        unsafe void CleanUp() { }
 
         public unsafe void setScreenCaptureSourceList(liteav.IV2TXLiveScreenCaptureSourceList* pointer)
         {
@@ -41,16 +41,16 @@ namespace ManageLiteAV
         }
 
         /// <summary>
-        /// Dispose runs the COM method, whose body here is empty. The stored pointer is neither
+        /// Dispose runs the CleanUp method, whose body here is empty. The stored pointer is neither
         /// released nor cleared.
         /// </summary>
         protected virtual void Dispose(
         [MarshalAs(UnmanagedType.U1)]
-               bool A_0)//bool disposing
+               bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
-                COM();
+                CleanUp();
             }
         }
 
