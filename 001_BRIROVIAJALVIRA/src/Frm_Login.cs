@@ -172,18 +172,14 @@ namespace BRIROVIA.JALVIRA
             // Below 150% the designer fonts stay.
             if (UI.PrimaryScreen.ScaleX >= 1.75) //175%
             {
-                Font font3 = new Font("微软雅黑", 6.2f);
-                System.Drawing.Font fen2 = new Font("微软雅黑", 6.2f);
-                this.lb_记住密码.Font = font3;
-                this.lb_忘记密码.Font = fen2;
+                this.lb_记住密码.Font = new Font("微软雅黑", 6.2f);
+                this.lb_忘记密码.Font = new Font("微软雅黑", 6.2f);
 
             }
             else if (UI.PrimaryScreen.ScaleX >= 1.50 && UI.PrimaryScreen.ScaleX < 1.75)//150%
             {
-                Font font3 = new Font("微软雅黑", 7.2f);
-                System.Drawing.Font fen2 = new Font("微软雅黑", 7.2f);
-                this.lb_记住密码.Font = font3;
-                this.lb_忘记密码.Font = fen2;
+                this.lb_记住密码.Font = new Font("微软雅黑", 7.2f);
+                this.lb_忘记密码.Font = new Font("微软雅黑", 7.2f);
             }
             else
             {
@@ -304,12 +300,12 @@ namespace BRIROVIA.JALVIRA
             if (!string.IsNullOrEmpty(userListStr) && !string.IsNullOrEmpty(EncryptHelper.DecryptString(userListStr)))
             {
                 List<LoginUser> userList = JsonConvert.DeserializeObject<List<LoginUser>>(EncryptHelper.DecryptString(RegistryHelper.GetAppSetting("UserList")));
-                String[] aa = new String[userList.Count];
+                String[] userItems = new String[userList.Count];
                 for (int i = 0, j = userList.Count; i < j; i++)
                 {
                     // Each dropdown item reads "UserName/LoginName". cb_phone_SelectedIndexChanged
                     // relies on this to strip the part before the slash.
-                    aa[i] = userList[i].UserName + "/" + userList[i].LoginName;
+                    userItems[i] = userList[i].UserName + "/" + userList[i].LoginName;
                     // Index 0 is the most recently used account, because updateUserList always
                     // inserts at the front.
                     if (i==0)
@@ -326,7 +322,7 @@ namespace BRIROVIA.JALVIRA
                     }
                 }
                 bHasUserList = true;
-                this.cb_phone.Properties.Items.AddRange(aa);
+                this.cb_phone.Properties.Items.AddRange(userItems);
               
             }
             else
@@ -449,7 +445,7 @@ namespace BRIROVIA.JALVIRA
 
                                     if (string.IsNullOrEmpty(nas_download_url) && string.IsNullOrEmpty(download_url))
                                     {
-                                        String defultDownloadUrl = ConfigHelper.GetAppSetting("ServerUrl") + ConfigHelper.GetAppSetting("DefaultDownloadUrl");
+                                        String defaultDownloadUrl = ConfigHelper.GetAppSetting("ServerUrl") + ConfigHelper.GetAppSetting("DefaultDownloadUrl");
                                     }
 
                                     // Example: version_name "2.3.1" gives the file name
@@ -615,10 +611,10 @@ namespace BRIROVIA.JALVIRA
             String sServerUrl = ConfigHelper.GetAppSetting("ServerUrl");
             String sGetJumpListMethod = "/pc/getJumpList";
 
-            var client0 = new RestSharp.RestClient(sServerUrl);
-            client0.UserAgent = GlobalSettings.strGlobalUserAgent;
-            client0.Timeout = 30000;
-            client0.ReadWriteTimeout = 30000;
+            var client = new RestSharp.RestClient(sServerUrl);
+            client.UserAgent = GlobalSettings.strGlobalUserAgent;
+            client.Timeout = 30000;
+            client.ReadWriteTimeout = 30000;
             RestRequest jumpListRequest = new RestRequest(sGetJumpListMethod, Method.GET);
 
             // The login token is sent as user_id. The server identifies the session from it, not
@@ -628,7 +624,7 @@ namespace BRIROVIA.JALVIRA
 
             // The callback runs off the UI thread. Failures go through autoLoginFailed, which
             // marshals itself back to the UI thread.
-            client0.ExecuteAsync(jumpListRequest, response =>
+            client.ExecuteAsync(jumpListRequest, response =>
             {
                 try
                 {
@@ -706,7 +702,7 @@ namespace BRIROVIA.JALVIRA
                             for (int i = arrayList.Count - 1; i >= 0; i--)
                             {
                                 JObject jumpObj = (JObject)arrayList[i];
-                                string jump_num = "";
+                                string jump_name = "";
                                 string jump_url = "";
                                 string home_flag = "";
 
@@ -714,15 +710,15 @@ namespace BRIROVIA.JALVIRA
 
                                 try
                                 {
-                                    jump_num = jumpObj["name"].ToString();
+                                    jump_name = jumpObj["name"].ToString();
                                     jump_url = jumpObj["url"].ToString();
                                     home_flag = jumpObj["home_flag"].ToString();
                                 }
                                 catch (Exception ex) { }
 
-                                if (!string.IsNullOrEmpty(jump_num) && !string.IsNullOrEmpty(jump_url))
+                                if (!string.IsNullOrEmpty(jump_name) && !string.IsNullOrEmpty(jump_url))
                                 {
-                                    jumpAddr.Name = jump_num;
+                                    jumpAddr.Name = jump_name;
                                     jumpAddr.Url = jump_url;
                                     jumpAddr.HomeFlag = home_flag;
                                     GlobalSettings.JumpList.Add(jumpAddr);
@@ -739,19 +735,19 @@ namespace BRIROVIA.JALVIRA
                             for (int i = arrayList.Count - 1; i >= 0; i--)
                             {
                                 JObject jumpObj = (JObject)arrayList[i];
-                                string jump_num = "";
+                                string jump_name = "";
                                 string jump_url = "";
                                 string home_flag = "";
                                 try
                                 {
-                                    jump_num = jumpObj["name"].ToString();
+                                    jump_name = jumpObj["name"].ToString();
                                     jump_url = jumpObj["url"].ToString();
                                     home_flag = jumpObj["home_flag"].ToString();
                                 }
                                 catch (Exception ex) { }
-                                if (!string.IsNullOrEmpty(jump_num) && !string.IsNullOrEmpty(jump_url))
+                                if (!string.IsNullOrEmpty(jump_name) && !string.IsNullOrEmpty(jump_url))
                                 {
-                                    home_name = jump_num;
+                                    home_name = jump_name;
                                     home_url = jump_url;
                                     if (!string.IsNullOrEmpty(home_flag) && home_flag.Equals("1"))
                                     {
@@ -1005,10 +1001,10 @@ namespace BRIROVIA.JALVIRA
                         }
                         // The jump list is fetched in the same way as AutoLogin, but with the
                         // login cookies added.
-                        var client2 = new RestSharp.RestClient(sServerUrl);
-                        client2.UserAgent = GlobalSettings.strGlobalUserAgent;
-                        client2.Timeout = 30000;
-                        client2.ReadWriteTimeout = 30000;
+                        var jumpListClient = new RestSharp.RestClient(sServerUrl);
+                        jumpListClient.UserAgent = GlobalSettings.strGlobalUserAgent;
+                        jumpListClient.Timeout = 30000;
+                        jumpListClient.ReadWriteTimeout = 30000;
                         RestRequest jumpListRequest = new RestRequest("/pc/getJumpList", Method.GET);
                         if (mCookies != null)
                         {
@@ -1021,7 +1017,7 @@ namespace BRIROVIA.JALVIRA
                         jumpListRequest.AddParameter("user_id", login_token);
                         jumpListRequest.AddParameter("device_id", GlobalSettings.clientID);
 
-                        response = client2.Execute(jumpListRequest);
+                        response = jumpListClient.Execute(jumpListRequest);
                         if (response == null || string.IsNullOrEmpty(response.Content))
                         {
                             lb_hint.Visible = true;
@@ -1050,30 +1046,30 @@ namespace BRIROVIA.JALVIRA
                             btnLoginEnable();
                             return;
                         }
-                        JObject result2 = (JObject)JsonConvert.DeserializeObject(response.Content);
-                        if (result2["success"].ToString().ToLower().Equals("false"))
+                        JObject jumpListResult = (JObject)JsonConvert.DeserializeObject(response.Content);
+                        if (jumpListResult["success"].ToString().ToLower().Equals("false"))
                         {
                             lb_hint.Visible = true;
-                            if (string.IsNullOrEmpty(result2["message"].ToString()))
+                            if (string.IsNullOrEmpty(jumpListResult["message"].ToString()))
                             {
                                 lb_hint.Text = "服务端返回登录失败，请稍后重试！";
                             }
                             else
                             {
-                                lb_hint.Text = result2["message"].ToString();
+                                lb_hint.Text = jumpListResult["message"].ToString();
                             }
 
                         }
                         else
                         {
-                            var arrayList2 = (JArray)JsonConvert.DeserializeObject(result2["list"].ToString());
-                            if (arrayList2.Count >= 1)
+                            var jumpListArray = (JArray)JsonConvert.DeserializeObject(jumpListResult["list"].ToString());
+                            if (jumpListArray.Count >= 1)
                             {
                                 // Builds the jump list in reverse server order, as AutoLogin does.
-                                for (int i = arrayList2.Count - 1; i >= 0; i--)
+                                for (int i = jumpListArray.Count - 1; i >= 0; i--)
                                 {
-                                    JObject jumpObj2 = (JObject)arrayList2[i];
-                                    string jump_num = "";
+                                    JObject jumpObj = (JObject)jumpListArray[i];
+                                    string jump_name = "";
                                     string jump_url = "";
                                     string home_flag = "";
 
@@ -1081,15 +1077,15 @@ namespace BRIROVIA.JALVIRA
 
                                     try
                                     {
-                                        jump_num = jumpObj2["name"].ToString();
-                                        jump_url = jumpObj2["url"].ToString();
-                                        home_flag = jumpObj2["home_flag"].ToString();
+                                        jump_name = jumpObj["name"].ToString();
+                                        jump_url = jumpObj["url"].ToString();
+                                        home_flag = jumpObj["home_flag"].ToString();
                                     }
                                     catch (Exception ex) { }
 
-                                    if (!string.IsNullOrEmpty(jump_num) && !string.IsNullOrEmpty(jump_url))
+                                    if (!string.IsNullOrEmpty(jump_name) && !string.IsNullOrEmpty(jump_url))
                                     {
-                                        jumpAddr.Name = jump_num;
+                                        jumpAddr.Name = jump_name;
                                         jumpAddr.Url = jump_url;
                                         jumpAddr.HomeFlag = home_flag;
                                         GlobalSettings.JumpList.Add(jumpAddr);
@@ -1098,27 +1094,27 @@ namespace BRIROVIA.JALVIRA
                             }
 
 
-                            if (arrayList2.Count >= 1)
+                            if (jumpListArray.Count >= 1)
                             {
                                 // Chooses the home page with the same rule as AutoLogin: stop at
                                 // the first home_flag "1" scanning from the end, otherwise take
                                 // the first valid entry.
-                                for (int i = arrayList2.Count - 1; i >= 0; i--)
+                                for (int i = jumpListArray.Count - 1; i >= 0; i--)
                                 {
-                                    JObject jumpObj2 = (JObject)arrayList2[i];
-                                    string jump_num = "";
+                                    JObject jumpObj = (JObject)jumpListArray[i];
+                                    string jump_name = "";
                                     string jump_url = "";
                                     string home_flag = "";
                                     try
                                     {
-                                        jump_num = jumpObj2["name"].ToString();
-                                        jump_url = jumpObj2["url"].ToString();
-                                        home_flag = jumpObj2["home_flag"].ToString();
+                                        jump_name = jumpObj["name"].ToString();
+                                        jump_url = jumpObj["url"].ToString();
+                                        home_flag = jumpObj["home_flag"].ToString();
                                     }
                                     catch (Exception ex) { }
-                                    if (!string.IsNullOrEmpty(jump_num) && !string.IsNullOrEmpty(jump_url))
+                                    if (!string.IsNullOrEmpty(jump_name) && !string.IsNullOrEmpty(jump_url))
                                     {
-                                        home_name = jump_num;
+                                        home_name = jump_name;
                                         home_url = jump_url;
                                         if (!string.IsNullOrEmpty(home_flag) && home_flag.Equals("1"))
                                         {
@@ -1249,10 +1245,10 @@ namespace BRIROVIA.JALVIRA
 
             List<LoginUser> userList;
 
-            LoginUser currentLoginUesr = new LoginUser();
-            currentLoginUesr.LoginName = mLastUser;
-            currentLoginUesr.UserName = mLastUserName;
-            currentLoginUesr.Password = pwd;
+            LoginUser currentLoginUser = new LoginUser();
+            currentLoginUser.LoginName = mLastUser;
+            currentLoginUser.UserName = mLastUserName;
+            currentLoginUser.Password = pwd;
 
             if (!string.IsNullOrEmpty(RegistryHelper.GetAppSetting("UserList")))
             {
@@ -1264,7 +1260,7 @@ namespace BRIROVIA.JALVIRA
                 if (string.IsNullOrEmpty(strUserList))
                 {
                     userList = new List<LoginUser>();
-                    userList.Add(currentLoginUesr);
+                    userList.Add(currentLoginUser);
                 }
                 else
                 {
@@ -1288,7 +1284,7 @@ namespace BRIROVIA.JALVIRA
                         userList.RemoveAt(4);
                     }
 
-                    userList.Insert(0, currentLoginUesr);
+                    userList.Insert(0, currentLoginUser);
                 }
 
                 // Null fields are left out of the JSON, so the stored list stays small.
