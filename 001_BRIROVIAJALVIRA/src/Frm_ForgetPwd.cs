@@ -126,7 +126,7 @@ namespace BRIROVIA.JALVIRA
         private void initView()
         {
             adjustFontSize();
-            swtichUI(0);
+            switchUI(0);
             timer_重新获取.Interval = 1000;
             timer_重新获取.Tick += Timer_Tick;
         }
@@ -194,7 +194,7 @@ namespace BRIROVIA.JALVIRA
         /// flag 0 is the phone and captcha step, and flag 1 is the new-password step. Any other
         /// value changes nothing.
         /// </summary>
-        private void swtichUI(int flag)
+        private void switchUI(int flag)
         {
             if (flag == 0)
             {
@@ -289,9 +289,9 @@ namespace BRIROVIA.JALVIRA
             this.lb_hint.Visible = false;
             // Stop the countdown when leaving the phone step, and only then: a refused step keeps
             // it running. Otherwise a tick reaching zero would show btn_获取验证码 again on the
-            // password page, which swtichUI(1) has hidden.
+            // password page, which switchUI(1) has hidden.
             timer_重新获取.Stop();
-            swtichUI(1);
+            switchUI(1);
         }
 
         private void refreshYZM()
