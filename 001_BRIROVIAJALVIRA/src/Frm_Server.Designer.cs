@@ -184,7 +184,7 @@ namespace BRIROVIA.JALVIRA
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void btn_确认_Click(object sender, System.EventArgs e)
+        private void btn_应用_Click(object sender, System.EventArgs e)
         {
             // 服务地址
             string serverUrl = te_serverUrl.Text;
@@ -810,7 +810,7 @@ namespace BRIROVIA.JALVIRA
             this.btn_应用.Size = new System.Drawing.Size(90, 33);
             this.btn_应用.TabIndex = 2;
             this.btn_应用.Text = "应用";
-            this.btn_应用.Click += new System.EventHandler(this.btn_确认_Click);
+            this.btn_应用.Click += new System.EventHandler(this.btn_应用_Click);
             // 
             // Frm_Server
             // 
