@@ -290,11 +290,11 @@ namespace BRIROVIA.JALVIRA
                 // one wins.
                 for (int i = 0; i < prescriptionPrinterCount; i++)
                 {
-                    var prinerName = printList[i];
+                    var printerName = printList[i];
                     string savedName = RegistryHelper.GetAppSetting("PrescriptionPrinterName");
-                    if (prinerName.Equals(savedName))
+                    if (printerName.Equals(savedName))
                     {
-                        cb_打印机.Text = prinerName;
+                        cb_打印机.Text = printerName;
                     }
                 }
                 // When the saved name is not among the installed printers, the first printer is
@@ -302,8 +302,8 @@ namespace BRIROVIA.JALVIRA
                 // chooses.
                 if (string.IsNullOrEmpty(cb_打印机.Text))
                 {
-                    var prinerName = printList[0];
-                    RegistryHelper.SaveAppSetting("PrescriptionPrinterName", prinerName);
+                    var printerName = printList[0];
+                    RegistryHelper.SaveAppSetting("PrescriptionPrinterName", printerName);
                 }
 
             }
