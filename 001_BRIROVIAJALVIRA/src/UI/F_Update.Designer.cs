@@ -33,7 +33,7 @@ namespace BRIROVIA.JALVIRA.UI
             this.lb_versionCode = new System.Windows.Forms.Label();
             this.lb_versionNumber = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
-            this.sp_titel = new DevExpress.XtraEditors.SidePanel();
+            this.sp_title = new DevExpress.XtraEditors.SidePanel();
             this.pb_min = new System.Windows.Forms.PictureBox();
             this.pb_close = new System.Windows.Forms.PictureBox();
             this.lb_title = new System.Windows.Forms.Label();
@@ -44,7 +44,7 @@ namespace BRIROVIA.JALVIRA.UI
             this.btn_取消 = new DevExpress.XtraEditors.SimpleButton();
             this.btn_confirm = new DevExpress.XtraEditors.SimpleButton();
             this.sp_main.SuspendLayout();
-            this.sp_titel.SuspendLayout();
+            this.sp_title.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pb_min)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.pb_close)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.pb_logo)).BeginInit();
@@ -58,7 +58,7 @@ namespace BRIROVIA.JALVIRA.UI
             this.sp_main.Controls.Add(this.lb_versionCode);
             this.sp_main.Controls.Add(this.lb_versionNumber);
             this.sp_main.Controls.Add(this.label2);
-            this.sp_main.Controls.Add(this.sp_titel);
+            this.sp_main.Controls.Add(this.sp_title);
             this.sp_main.Controls.Add(this.pb_logo);
             this.sp_main.Controls.Add(this.panel_updateInfo);
             this.sp_main.Controls.Add(this.lb_hint);
@@ -108,25 +108,25 @@ namespace BRIROVIA.JALVIRA.UI
             this.label2.TabIndex = 44;
             this.label2.Text = "更新说明";
             // 
-            // sp_titel
+            // sp_title
             // 
-            this.sp_titel.AllowResize = false;
-            this.sp_titel.Appearance.BorderColor = System.Drawing.Color.Transparent;
-            this.sp_titel.Appearance.Options.UseBorderColor = true;
-            this.sp_titel.Controls.Add(this.pb_min);
-            this.sp_titel.Controls.Add(this.pb_close);
-            this.sp_titel.Controls.Add(this.lb_title);
-            this.sp_titel.Dock = System.Windows.Forms.DockStyle.Top;
-            this.sp_titel.Location = new System.Drawing.Point(0, 0);
-            this.sp_titel.MaximumSize = new System.Drawing.Size(580, 32);
-            this.sp_titel.MinimumSize = new System.Drawing.Size(580, 32);
-            this.sp_titel.Name = "sp_titel";
-            this.sp_titel.Size = new System.Drawing.Size(580, 32);
-            this.sp_titel.TabIndex = 43;
-            this.sp_titel.Text = "sidePanel1";
-            this.sp_titel.MouseDown += new System.Windows.Forms.MouseEventHandler(this.sp_titel_MouseDown);
-            this.sp_titel.MouseMove += new System.Windows.Forms.MouseEventHandler(this.sp_titel_MouseMove);
-            this.sp_titel.MouseUp += new System.Windows.Forms.MouseEventHandler(this.sp_titel_MouseUp);
+            this.sp_title.AllowResize = false;
+            this.sp_title.Appearance.BorderColor = System.Drawing.Color.Transparent;
+            this.sp_title.Appearance.Options.UseBorderColor = true;
+            this.sp_title.Controls.Add(this.pb_min);
+            this.sp_title.Controls.Add(this.pb_close);
+            this.sp_title.Controls.Add(this.lb_title);
+            this.sp_title.Dock = System.Windows.Forms.DockStyle.Top;
+            this.sp_title.Location = new System.Drawing.Point(0, 0);
+            this.sp_title.MaximumSize = new System.Drawing.Size(580, 32);
+            this.sp_title.MinimumSize = new System.Drawing.Size(580, 32);
+            this.sp_title.Name = "sp_title";
+            this.sp_title.Size = new System.Drawing.Size(580, 32);
+            this.sp_title.TabIndex = 43;
+            this.sp_title.Text = "sidePanel1";
+            this.sp_title.MouseDown += new System.Windows.Forms.MouseEventHandler(this.sp_title_MouseDown);
+            this.sp_title.MouseMove += new System.Windows.Forms.MouseEventHandler(this.sp_title_MouseMove);
+            this.sp_title.MouseUp += new System.Windows.Forms.MouseEventHandler(this.sp_title_MouseUp);
             // 
             // pb_min
             // 
@@ -281,7 +281,7 @@ namespace BRIROVIA.JALVIRA.UI
             this.Load += new System.EventHandler(this.F_Update_Load);
             this.sp_main.ResumeLayout(false);
             this.sp_main.PerformLayout();
-            this.sp_titel.ResumeLayout(false);
+            this.sp_title.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.pb_min)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.pb_close)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.pb_logo)).EndInit();
@@ -299,7 +299,7 @@ namespace BRIROVIA.JALVIRA.UI
         private System.Windows.Forms.RichTextBox rtb_updateInfo;
         private System.Windows.Forms.Panel panel_updateInfo;
         private System.Windows.Forms.PictureBox pb_logo;
-        private DevExpress.XtraEditors.SidePanel sp_titel;
+        private DevExpress.XtraEditors.SidePanel sp_title;
         private System.Windows.Forms.Label lb_title;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.Label lb_versionCode;

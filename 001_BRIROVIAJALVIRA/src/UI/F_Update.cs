@@ -22,8 +22,8 @@ namespace BRIROVIA.JALVIRA.UI
         public string strDownloadFileName;//下载的文件名
         public string strServerVersionCode;//服务端的版本号
         public string strLocalVersionCode;//本地客户端的版本码
-        private bool isDownloding = false;//是否正在下载
-        bool cancelDownloding = false;//是否取消下载
+        private bool isDownloading = false;//是否正在下载
+        bool cancelDownloading = false;//是否取消下载
         private Point mouseOff;//鼠标按下时的偏移
         private bool leftFlag;//是否按下鼠标左键拖动窗体
         public F_Update()
@@ -37,7 +37,7 @@ namespace BRIROVIA.JALVIRA.UI
         }
 
         //拖动标题栏移动窗体
-        private void sp_titel_MouseDown(object sender, MouseEventArgs e)
+        private void sp_title_MouseDown(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Left)
             {
@@ -46,7 +46,7 @@ namespace BRIROVIA.JALVIRA.UI
             }
         }
 
-        private void sp_titel_MouseMove(object sender, MouseEventArgs e)
+        private void sp_title_MouseMove(object sender, MouseEventArgs e)
         {
             if (leftFlag)
             {
@@ -56,7 +56,7 @@ namespace BRIROVIA.JALVIRA.UI
             }
         }
 
-        private void sp_titel_MouseUp(object sender, MouseEventArgs e)
+        private void sp_title_MouseUp(object sender, MouseEventArgs e)
         {
             if (leftFlag)
             {
@@ -209,7 +209,7 @@ namespace BRIROVIA.JALVIRA.UI
                                         downloadUrl = serverNasDownloadUrl;
                                     }
                                     UpdateManager.Instance.DownLoadUpdateExEFile(downloadUrl, strDownloadFileName);
-                                    isDownloding = true;
+                                    isDownloading = true;
 
                                     lb_hint.Text = "正在下载中... 0%";
                                     lb_hint.ForeColor = Color.Black;
@@ -328,15 +328,11 @@ namespace BRIROVIA.JALVIRA.UI
         {
             if (PrimaryScreen.ScaleX >= 1.75)
             {
-                Font new_font_01 = new Font("微软雅黑",
-                                    6.2F);
-                lb_title.Font = new_font_01;
+                lb_title.Font = new Font("微软雅黑", 6.2F);
             }
             else if (PrimaryScreen.ScaleX >= 1.5 && PrimaryScreen.ScaleX < 1.75)
             {
-                Font new_font_01 = new Font("微软雅黑",
-                                   7.2F);
-                lb_title.Font = new_font_01;
+                lb_title.Font = new Font("微软雅黑", 7.2F);
             }
         }
 
@@ -359,13 +355,13 @@ namespace BRIROVIA.JALVIRA.UI
             lb_hint.Visible = true;
             lb_hint.Text = "正在下载中... " + progress + "%";
             lb_hint.ForeColor = Color.Black;
-            isDownloding = true;
+            isDownloading = true;
         }
 
         //下载更新包完成后，提示安装
         private void OnDownloadFileCompleted(object sender, bool success)
         {
-            isDownloding = false;
+            isDownloading = false;
             if ((success) && File.Exists(UpdatePackagePath))
             {
                 lb_hint.Visible = true;
@@ -376,7 +372,7 @@ namespace BRIROVIA.JALVIRA.UI
             }
             else
             {
-                if (!cancelDownloding)
+                if (!cancelDownloading)
                 {
                     this.WindowState = FormWindowState.Normal;
                     lb_hint.Visible = true;
@@ -416,7 +412,7 @@ namespace BRIROVIA.JALVIRA.UI
             }
             UpdateManager.Instance.DownLoadUpdateExEFile(downloadUrl, strDownloadFileName);
             // Downloading from the start, so closing before the first progress asks and cancels too.
-            isDownloding = true;
+            isDownloading = true;
             lb_hint.Text = "正在下载中... 0%";
             lb_hint.ForeColor = Color.Black;
             btn_confirm.Enabled = false;
@@ -433,7 +429,7 @@ namespace BRIROVIA.JALVIRA.UI
             }
             if (btn_confirm.Text.Equals("立即安装"))
             {
-                InsatllUpdatePackage();
+                InstallUpdatePackage();
             }
         }
 
@@ -442,7 +438,7 @@ namespace BRIROVIA.JALVIRA.UI
             this.Close();
         }
 
-        private void InsatllUpdatePackage()
+        private void InstallUpdatePackage()
         {
             //直接进行安装，然后关闭进程
             Process.Start(UpdatePackagePath);
@@ -480,7 +476,7 @@ namespace BRIROVIA.JALVIRA.UI
         private void F_Update_FormClosing(object sender, FormClosingEventArgs e)
         {
 
-            if (isDownloding)
+            if (isDownloading)
             {
                 Frm_MessageBox msgBox = new Frm_MessageBox("操作提示", "您正在下载更新，是否确认退出？", MessageBoxButtons.OKCancel);
 
@@ -488,7 +484,7 @@ namespace BRIROVIA.JALVIRA.UI
                 {
                     e.Cancel = false;
                     UpdateManager.Instance.CancelDownLoadUpdateExEFile();
-                    cancelDownloding = true;
+                    cancelDownloading = true;
 
                 }
                 else
