@@ -174,7 +174,7 @@ namespace BRIROVIA.JALVIRA
             this.lb_support.TabIndex = 8;
             this.lb_support.Text = "技术支持© 云帆软件有限公司";
             this.lb_support.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            this.lb_support.Click += new System.EventHandler(this.label3_Click);
+            this.lb_support.Click += new System.EventHandler(this.lb_support_Click);
             // 
             // lb_version
             // 

@@ -58,10 +58,10 @@ namespace BRIROVIA.JALVIRA
 
         private void adjustFontSize()
         {
-            double position = PrimaryScreen.ScaleX;
+            double scale = PrimaryScreen.ScaleX;
 
             //高分屏，字体遇此调整
-            if (position >= 1.75)
+            if (scale >= 1.75)
             {
                 // At 175% scaling or above the labels get a smaller font; the form uses
                 // AutoScaleMode.None, so its fixed 350x420 layout would otherwise clip the text.
@@ -77,7 +77,7 @@ namespace BRIROVIA.JALVIRA
                 lb_v.Font = new Font("微软雅黑", 7.5f);
                 lb_v.Font = new Font("微软雅黑", 7.5f);
                 lb_version.Font = new Font("微软雅黑", 7.5f);
-            } else if (position >= 1.5 && position < 1.75)
+            } else if (scale >= 1.5 && scale < 1.75)
             {
                 linklb_copyright.Font = new Font("微软雅黑", 7f);
                 lb_support.Font = new Font("微软雅黑", 7f);
@@ -178,7 +178,7 @@ namespace BRIROVIA.JALVIRA
             }
         }
 
-        private void label3_Click(object sender, EventArgs e)
+        private void lb_support_Click(object sender, EventArgs e)
         {
 
         }
