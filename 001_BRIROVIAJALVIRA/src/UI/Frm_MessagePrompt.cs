@@ -31,14 +31,14 @@ namespace BRIROVIA.JALVIRA.UI
 
             this.TopMost = true;
             //获取第一个屏幕
-            Screen s1 = Screen.AllScreens[0];
+            Screen firstScreen = Screen.AllScreens[0];
             // Manual is required; otherwise the Location set below is ignored when the form is
             // shown.
             this.StartPosition = FormStartPosition.Manual;
             // Places the form at the bottom-right of the first screen's working area, inset 5 px.
             // A 1920x1040 area at (0, 0) and a 386x288 form give (1529, 747); a taskbar at the top
             // or left moves the area, and the form with it.
-            this.Location = new System.Drawing.Point((s1.WorkingArea.Right - this.Width) - 5, (s1.WorkingArea.Bottom - this.Height) - 5);
+            this.Location = new System.Drawing.Point((firstScreen.WorkingArea.Right - this.Width) - 5, (firstScreen.WorkingArea.Bottom - this.Height) - 5);
         }
 
         private void Frm_MessagePrompt_Load(object sender, EventArgs e)
