@@ -1,233 +1,73 @@
-using System;
-using System.Drawing;
-using System.Windows.Forms;
-using DevExpress.XtraEditors;
-using BRIROVIA.JALVIRA.UI;
-
 namespace BRIROVIA.JALVIRA
 {
-    public class Frm_MessageBoxEx : DevExpress.XtraEditors.XtraForm
+    using DevExpress.XtraEditors;
+    using System;
+    using System.ComponentModel;
+    using System.Drawing;
+    using System.Windows.Forms;
+
+    /// <summary>
+    /// Borderless pop-up that returns OK or Cancel through DialogResult; the body drags the window.
+    /// </summary>
+    public class Frm_MessageBox : XtraForm
     {
-
-        private System.ComponentModel.IContainer components;
-
+        private Point mouseOff;
+        private bool leftFlag;
+        private IContainer components;
+        private SidePanel sp_main;
+        private Label lb_content;
+        private Label lb_title;
+        private SimpleButton btn_ok;
+        private PictureBox pb_close;
+        private SimpleButton btn_cancel;
         private DevExpress.XtraEditors.SidePanel sidePanel1;
-        private System.Windows.Forms.Label lb_msg;
-        private System.Windows.Forms.Timer closeTimer;
-        /// <summary>
-        /// Set this before showing the form so the message is drawn with it.
-        /// </summary>
-        public Font MessageFont
-        {
-            get { return this.lb_msg.Font; }
-            set { this.lb_msg.Font = value; }
-        }
-
-        public Frm_MessageBoxEx()
-        {
-            InitializeComponent();
-        }
-
-        public Frm_MessageBoxEx(string msg)
-        {
-            InitializeComponent();
-            this.lb_msg.Text = msg;
-            // Fires once after 2000 ms. The timer belongs to components, so it is disposed with
-            // the form. The parameterless constructor never starts it.
-            this.closeTimer.Interval = 2000;
-            this.closeTimer.Tick += new EventHandler(this.CloseTimer_Tick);
-            this.closeTimer.Start();
-        }
-
-        private void CloseTimer_Tick(object sender, EventArgs e)
-        {
-            // Stopping first keeps a further tick from calling Close again.
-            this.closeTimer.Stop();
-            this.Close();
-        }
-
-        /// <summary> 
-        /// 清理所有正在使用的资源。
-        /// </summary>
-        /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
-        #region Windows 窗体设计器生成的代码
 
         /// <summary>
-        /// 设计器支持所需的方法 - 不要修改
-        /// 使用代码编辑器修改此方法的内容。
+        /// This constructor keeps the placeholder texts and does not set TopMost.
         /// </summary>
-        private void InitializeComponent()
+        public Frm_MessageBox()
         {
-            this.components = new System.ComponentModel.Container();
-            this.sidePanel1 = new SidePanel();
-            this.lb_msg = new Label();
-            this.closeTimer = new Timer(this.components);
-            sidePanel1.SuspendLayout();
-            base.SuspendLayout();
-
-            // 
-            // sidePanel1
-            // 
-            this.sidePanel1.Appearance.BackColor = Color.White;
-            this.sidePanel1.Appearance.Options.UseBackColor = true;
-            this.sidePanel1.Controls.Add(this.lb_msg);
-            this.sidePanel1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.sidePanel1.Location = new System.Drawing.Point(0, 0);
-            this.sidePanel1.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
-            this.sidePanel1.Name = "sidePanel1";
-            this.sidePanel1.Size = new System.Drawing.Size(338, 122);
-            this.sidePanel1.TabIndex = 0;
-            this.sidePanel1.Text = "sidePanel1";
-            // 
-            // lb_msg
-            // 
-            this.lb_msg.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.lb_msg.Location = new System.Drawing.Point(0, 0);
-            this.lb_msg.Name = "lb_msg";
-            this.lb_msg.Size = new System.Drawing.Size(338, 122);
-            this.lb_msg.TabIndex = 0;
-            this.lb_msg.Text = "消息";
-            this.lb_msg.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-
-            // Frm_MessageBoxEx
-            this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 18F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(338, 122);
-            this.Controls.Add(this.sidePanel1);
-            this.FormBorderEffect = DevExpress.XtraEditors.FormBorderEffect.Shadow;
-            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
-            this.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
-            this.MaximumSize = new System.Drawing.Size(338, 122);
-            this.MinimumSize = new System.Drawing.Size(338, 122);
-            this.Name = "Frm_MessageBoxEx";
-            this.ShowInTaskbar = false;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.Text = "Frm_MessageBoxEx";
-            sidePanel1.ResumeLayout(false);
-            base.ResumeLayout(false);
+            this.InitializeComponent();
         }
 
-        #endregion
-    }
-
-    public class Frm_MessageBoxLogout : DevExpress.XtraEditors.XtraForm
-    {
-
-        #region 窗体拖动
-
-        private Point mouseOff;//鼠标移动位置变量
-        private bool leftFlag;//鼠标是否按下左键
-        #endregion 窗体拖动
-
-        private System.ComponentModel.IContainer components;
-
-        private DevExpress.XtraEditors.SidePanel sp_main;
-        private System.Windows.Forms.Label lb_content;
-        private System.Windows.Forms.Label lb_title;
-        private DevExpress.XtraEditors.SimpleButton btn_ok;
-        private System.Windows.Forms.PictureBox pb_close;
-        private DevExpress.XtraEditors.SimpleButton btn_cancel;
-        private DevExpress.XtraEditors.SidePanel sidePanel1;
-        private DevExpress.XtraEditors.SimpleButton btn_清除登录痕迹;
-        private System.Windows.Forms.Label lb_清除登录痕迹;
-
-        public Frm_MessageBoxLogout()
-        {
-            InitializeComponent();
-        }
-
-        /// <summary> 
-        /// 窗体鼠标按下事件
-        /// </summary>
-        /// <param name="sender"></param>
-        /// <param name="e"></param>
         private void sp_main_MouseDown(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Left)
             {
-                // Stores the negated click point inside sp_main. Because sp_main fills a
-                // borderless form at (0,0), this is also the offset from the form's top-left. For
-                // example, a click at (30,10) with the cursor later at screen (500,300) puts the
-                // form at (470,290), keeping the grabbed point under the cursor.
-                mouseOff = new Point(-e.X, -e.Y); //得到变量的值
-                leftFlag = true;                  //点击左键按下时标注为true;
+                // Stores the negated grab point. sp_main fills the borderless form from (0,0), so
+                // panel coordinates match window coordinates. Grabbing at (50,20) with the cursor
+                // at screen (650,420) puts the form at (600,400).
+                this.mouseOff = new Point(-e.X, -e.Y);
+                this.leftFlag = true;
             }
         }
 
-        /// <summary>
-        /// 窗体鼠标移动事件
-        /// </summary>
-        /// <param name="sender"></param>
-        /// <param name="e"></param>
         private void sp_main_MouseMove(object sender, MouseEventArgs e)
         {
-            // Moves only while the left button is held after pressing on sp_main. Presses on child
-            // controls go to those controls, so dragging starts only from bare panel area.
-            if (leftFlag)
+            if (this.leftFlag)
             {
-                Point mouseSet = Control.MousePosition;
-                mouseSet.Offset(mouseOff.X, mouseOff.Y);  //设置移动后的位置
-                Location = mouseSet;
+                Point mousePosition = Control.MousePosition;
+                mousePosition.Offset(this.mouseOff.X, this.mouseOff.Y);
+                // Moves the form so the grabbed point stays under the cursor.
+                this.Location = mousePosition;
             }
         }
 
-        /// <summary>
-        /// 窗体鼠标弹起事件
-        /// </summary>
-        /// <param name="sender"></param>
-        /// <param name="e"></param>
         private void sp_main_MouseUp(object sender, MouseEventArgs e)
         {
-            if (leftFlag)
+            if (this.leftFlag)
             {
-                leftFlag = false;//释放鼠标后标注为false;
+                this.leftFlag = false;
             }
         }
 
-        /// <summary>
-        /// 根据分辨率动态调整字体大小
-        /// </summary>
-        private void adjustFontSize()
+        public Frm_MessageBox(string title, string content, MessageBoxButtons mode)
         {
-            // At 1.75 or more the font is 7pt, from 1.5 up to 1.75 it is 8pt, and below 1.5 the
-            // designer's 9pt bold stays. The new fonts are not bold. The label is fixed at 115×50
-            // and the form does not auto-scale.
-            if(PrimaryScreen.ScaleX >= 1.75)
-            {
-                Font font1 = new Font("微软雅黑", 7);
-                lb_清除登录痕迹.Font = font1;           
-            }
-            else if(PrimaryScreen.ScaleX >= 1.5 && PrimaryScreen.ScaleX < 1.75)
-            {
-                Font font2 = new Font("微软雅黑", 8);
-                lb_清除登录痕迹.Font = font2;
-            }
-        }
-
-
-        public Frm_MessageBoxLogout(string title, string content , MessageBoxButtons mode)
-        {
-            InitializeComponent();
-
-            // Each opening resets the clear-login-traces choice to off, so the check further down
-            // always shows the unchecked image.
-            GlobalSettings.bIsClearLoginInfo = false;
-
-            this.TopMost = true;
-            lb_title.Text = title;
-            lb_content.Text = content;
-
-            // Any other button mode leaves both buttons at their designer default, which is
-            // visible.
+            this.InitializeComponent();
+            base.TopMost = true;
+            this.lb_title.Text = title;
+            this.lb_content.Text = content;
+            // Any other mode leaves both buttons at their default visibility.
             if (mode == MessageBoxButtons.OK)
             {
                 this.btn_ok.Visible = true;
@@ -238,133 +78,61 @@ namespace BRIROVIA.JALVIRA
                 this.btn_ok.Visible = true;
                 this.btn_cancel.Visible = true;
             }
-
-            if(GlobalSettings.bIsClearLoginInfo)
-            {
-                //选中
-                this.btn_清除登录痕迹.BackgroundImage = global::BRIROVIA.JALVIRA.Properties.Resources.check_select;
-            }
-            else
-            {
-                //未选中
-                this.btn_清除登录痕迹.BackgroundImage = global::BRIROVIA.JALVIRA.Properties.Resources.check;
-            }
-            
         }
 
         private void pb_close_Click(object sender, EventArgs e)
         {
-            // The close icon returns Cancel, the same as the Cancel button.
-            this.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.Close();
+            // Closing by the icon returns Cancel, the same as the Cancel button.
+            base.DialogResult = DialogResult.Cancel;
+            base.Close();
         }
 
         private void btn_cancel_Click(object sender, EventArgs e)
         {
-            this.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.Close();
+            base.DialogResult = DialogResult.Cancel;
+            base.Close();
         }
 
         private void btn_ok_Click(object sender, EventArgs e)
         {
-            this.DialogResult = System.Windows.Forms.DialogResult.OK;
-            this.Close();
+            base.DialogResult = DialogResult.OK;
+            base.Close();
         }
 
         private void pb_close_MouseEnter(object sender, EventArgs e)
         {
-            (sender as PictureBox).BackgroundImage = global::BRIROVIA.JALVIRA.Properties.Resources.close_hover;
+            (sender as PictureBox).BackgroundImage = Properties.Resources.close_hover;
         }
 
         private void pb_close_MouseLeave(object sender, EventArgs e)
         {
-            (sender as PictureBox).BackgroundImage = global::BRIROVIA.JALVIRA.Properties.Resources.close;
+            (sender as PictureBox).BackgroundImage = Properties.Resources.close;
         }
 
-        private void lb_清除登录痕迹_Click(object sender, EventArgs e)
-        {
-            if(GlobalSettings.bIsClearLoginInfo)
-            {
-                this.btn_清除登录痕迹.BackgroundImage = global::BRIROVIA.JALVIRA.Properties.Resources.check;
-                GlobalSettings.bIsClearLoginInfo = false;
-
-            }
-            else
-            {
-                this.btn_清除登录痕迹.BackgroundImage = global::BRIROVIA.JALVIRA.Properties.Resources.check_select;
-                GlobalSettings.bIsClearLoginInfo = true;
-
-            }
-        }
-
-        /// <summary>
-        /// Toggles the same global flag as the label click, so the box and its text act as one
-        /// checkbox. The flag, not the form, keeps the choice after closing.
-        /// </summary>
-        private void btn_清除登录痕迹_Click(object sender, EventArgs e)
-        {
-            if (GlobalSettings.bIsClearLoginInfo)
-            {
-                this.btn_清除登录痕迹.BackgroundImage = global::BRIROVIA.JALVIRA.Properties.Resources.check;
-                GlobalSettings.bIsClearLoginInfo = false;
-
-            }
-            else
-            {
-                this.btn_清除登录痕迹.BackgroundImage = global::BRIROVIA.JALVIRA.Properties.Resources.check_select;
-                GlobalSettings.bIsClearLoginInfo = true;
-
-            }
-        }
-
-        private void Frm_MessageBoxLogout_Load(object sender, EventArgs e)
-        {
-            // Runs on Load, after InitializeComponent has set the 9pt font, so the smaller font is
-            // not overwritten.
-            adjustFontSize();
-        }
-
-        /// <summary> 
-        /// 清理所有正在使用的资源。
-        /// </summary>
-        /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
         protected override void Dispose(bool disposing)
         {
-            if (disposing && (components != null))
+            if (disposing && (this.components != null))
             {
-                components.Dispose();
+                this.components.Dispose();
             }
             base.Dispose(disposing);
         }
 
-        #region Windows 窗体设计器生成的代码
-
-        /// <summary>
-        /// 设计器支持所需的方法 - 不要修改
-        /// 使用代码编辑器修改此方法的内容。
-        /// </summary>
         private void InitializeComponent()
         {
             this.sp_main = new SidePanel();
-            this.btn_清除登录痕迹 = new SimpleButton();
-            this.lb_清除登录痕迹 = new Label();
             this.sidePanel1 = new SidePanel();
             this.lb_content = new Label();
             this.btn_cancel = new SimpleButton();
             this.pb_close = new PictureBox();
             this.btn_ok = new SimpleButton();
             this.lb_title = new Label();
-            sp_main.SuspendLayout();
-            sidePanel1.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.pb_close)).BeginInit();
-            this.SuspendLayout();
-            //
-            // sp_main
-            // 
+            this.sp_main.SuspendLayout();
+            this.sidePanel1.SuspendLayout();
+            ((ISupportInitialize) this.pb_close).BeginInit();
+            base.SuspendLayout();
             this.sp_main.Appearance.BackColor = Color.White;
             this.sp_main.Appearance.Options.UseBackColor = true;
-            this.sp_main.Controls.Add(this.btn_清除登录痕迹);
-            this.sp_main.Controls.Add(this.lb_清除登录痕迹);
             this.sp_main.Controls.Add(this.sidePanel1);
             this.sp_main.Controls.Add(this.btn_cancel);
             this.sp_main.Controls.Add(this.pb_close);
@@ -373,70 +141,29 @@ namespace BRIROVIA.JALVIRA
             this.sp_main.Dock = DockStyle.Fill;
             this.sp_main.Location = new Point(0, 0);
             this.sp_main.Name = "sp_main";
-            this.sp_main.Size = new Size(390, 210);
+            this.sp_main.Size = new Size(390, 240);
             this.sp_main.TabIndex = 0;
             this.sp_main.Text = "sidePanel1";
             this.sp_main.MouseDown += new MouseEventHandler(this.sp_main_MouseDown);
             this.sp_main.MouseMove += new MouseEventHandler(this.sp_main_MouseMove);
             this.sp_main.MouseUp += new MouseEventHandler(this.sp_main_MouseUp);
-            // 
-            // btn_清除登录痕迹
-            // 
-            this.btn_清除登录痕迹.Appearance.Font = new Font("微软雅黑", 9F, FontStyle.Bold);
-            this.btn_清除登录痕迹.Appearance.ForeColor = Color.White;
-            this.btn_清除登录痕迹.Appearance.Options.UseFont = true;
-            this.btn_清除登录痕迹.Appearance.Options.UseForeColor = true;
-            this.btn_清除登录痕迹.BackgroundImage = global::BRIROVIA.JALVIRA.Properties.Resources.check;
-            this.btn_清除登录痕迹.BackgroundImageLayout = ImageLayout.Stretch;
-            this.btn_清除登录痕迹.ButtonStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
-            this.btn_清除登录痕迹.Location = new Point(13, 166);
-            this.btn_清除登录痕迹.MaximumSize = new Size(20, 20);
-            this.btn_清除登录痕迹.MinimumSize = new Size(20, 20);
-            this.btn_清除登录痕迹.Name = "btn_清除登录痕迹";
-            this.btn_清除登录痕迹.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.False;
-            this.btn_清除登录痕迹.Size = new Size(20, 20);
-            this.btn_清除登录痕迹.TabIndex = 51;
-            this.btn_清除登录痕迹.Click += new EventHandler(this.btn_清除登录痕迹_Click);
-            //
-            // lb_清除登录痕迹
-            // 
-            this.lb_清除登录痕迹.Font = new Font("微软雅黑", 9F, FontStyle.Bold);
-            this.lb_清除登录痕迹.ForeColor = Color.FromArgb(80, 80, 80);
-            this.lb_清除登录痕迹.Location = new Point(31, 151);
-            this.lb_清除登录痕迹.MaximumSize = new Size(115, 50);
-            this.lb_清除登录痕迹.MinimumSize = new Size(115, 50);
-            this.lb_清除登录痕迹.Name = "lb_清除登录痕迹";
-            this.lb_清除登录痕迹.Size = new Size(115, 50);
-            this.lb_清除登录痕迹.TabIndex = 52;
-            this.lb_清除登录痕迹.Text = "清除登录痕迹";
-            this.lb_清除登录痕迹.TextAlign = ContentAlignment.MiddleLeft;
-            this.lb_清除登录痕迹.Click += new EventHandler(this.lb_清除登录痕迹_Click);
-            // 
-            // sidePanel1
-            // 
             this.sidePanel1.Controls.Add(this.lb_content);
             this.sidePanel1.Location = new Point(9, 78);
             this.sidePanel1.Name = "sidePanel1";
-            this.sidePanel1.Size = new Size(369, 70);
+            this.sidePanel1.Size = new Size(361, 99);
             this.sidePanel1.TabIndex = 45;
             this.sidePanel1.Text = "sidePanel1";
-            // 
-            // lb_content
-            // 
             this.lb_content.BackColor = Color.White;
             this.lb_content.Dock = DockStyle.Fill;
-            this.lb_content.Font = new Font("微软雅黑", 10F);
+            this.lb_content.Font = new Font("微软雅黑", 10f);
             this.lb_content.ForeColor = Color.Black;
             this.lb_content.Location = new Point(0, 0);
             this.lb_content.Name = "lb_content";
-            this.lb_content.Size = new Size(369, 70);
+            this.lb_content.Size = new Size(361, 99);
             this.lb_content.TabIndex = 1;
             this.lb_content.Text = "内容";
-            // 
-            // btn_cancel
-            // 
             this.btn_cancel.Appearance.BackColor = Color.Silver;
-            this.btn_cancel.Appearance.Font = new Font("微软雅黑", 9F, FontStyle.Bold);
+            this.btn_cancel.Appearance.Font = new Font("微软雅黑", 9f, FontStyle.Bold);
             this.btn_cancel.Appearance.ForeColor = SystemColors.InactiveCaptionText;
             this.btn_cancel.Appearance.Options.UseBackColor = true;
             this.btn_cancel.Appearance.Options.UseFont = true;
@@ -447,7 +174,7 @@ namespace BRIROVIA.JALVIRA
             this.btn_cancel.AppearancePressed.Options.UseBackColor = true;
             this.btn_cancel.BackgroundImageLayout = ImageLayout.Stretch;
             this.btn_cancel.ButtonStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
-            this.btn_cancel.Location = new Point(179, 160);
+            this.btn_cancel.Location = new Point(179, 191);
             this.btn_cancel.MaximumSize = new Size(90, 33);
             this.btn_cancel.MinimumSize = new Size(90, 33);
             this.btn_cancel.Name = "btn_cancel";
@@ -456,10 +183,7 @@ namespace BRIROVIA.JALVIRA
             this.btn_cancel.TabIndex = 44;
             this.btn_cancel.Text = "取消";
             this.btn_cancel.Click += new EventHandler(this.btn_cancel_Click);
-            // 
-            // pb_close
-            // 
-            this.pb_close.BackgroundImage = global::BRIROVIA.JALVIRA.Properties.Resources.close;
+            this.pb_close.BackgroundImage = Properties.Resources.close;
             this.pb_close.BackgroundImageLayout = ImageLayout.Stretch;
             this.pb_close.Location = new Point(364, 6);
             this.pb_close.MaximumSize = new Size(20, 20);
@@ -471,11 +195,8 @@ namespace BRIROVIA.JALVIRA
             this.pb_close.Click += new EventHandler(this.pb_close_Click);
             this.pb_close.MouseEnter += new EventHandler(this.pb_close_MouseEnter);
             this.pb_close.MouseLeave += new EventHandler(this.pb_close_MouseLeave);
-            // 
-            // btn_ok
-            // 
             this.btn_ok.Appearance.BackColor = Color.FromArgb(0, 101, 248);
-            this.btn_ok.Appearance.Font = new Font("微软雅黑", 9F, FontStyle.Bold);
+            this.btn_ok.Appearance.Font = new Font("微软雅黑", 9f, FontStyle.Bold);
             this.btn_ok.Appearance.ForeColor = Color.White;
             this.btn_ok.Appearance.Options.UseBackColor = true;
             this.btn_ok.Appearance.Options.UseFont = true;
@@ -486,7 +207,7 @@ namespace BRIROVIA.JALVIRA
             this.btn_ok.AppearancePressed.Options.UseBackColor = true;
             this.btn_ok.BackgroundImageLayout = ImageLayout.Stretch;
             this.btn_ok.ButtonStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
-            this.btn_ok.Location = new Point(284, 160);
+            this.btn_ok.Location = new Point(284, 191);
             this.btn_ok.MaximumSize = new Size(90, 33);
             this.btn_ok.MinimumSize = new Size(90, 33);
             this.btn_ok.Name = "btn_ok";
@@ -495,38 +216,29 @@ namespace BRIROVIA.JALVIRA
             this.btn_ok.TabIndex = 2;
             this.btn_ok.Text = "确定";
             this.btn_ok.Click += new EventHandler(this.btn_ok_Click);
-            // 
-            // lb_title
-            // 
             this.lb_title.AutoSize = true;
-            this.lb_title.Font = new Font("微软雅黑", 11F);
+            this.lb_title.Font = new Font("微软雅黑", 11f);
             this.lb_title.ForeColor = Color.FromArgb(80, 80, 80);
             this.lb_title.Location = new Point(10, 18);
             this.lb_title.Name = "lb_title";
             this.lb_title.Size = new Size(50, 25);
             this.lb_title.TabIndex = 0;
             this.lb_title.Text = "标题";
-            // 
-            // Frm_MessageBoxLogout
-            // 
-            this.AutoScaleMode = AutoScaleMode.None;
+            base.AutoScaleMode = AutoScaleMode.None;
             this.AutoSize = true;
-            this.ClientSize = new Size(390, 210);
-            this.Controls.Add(this.sp_main);
-            this.FormBorderEffect = DevExpress.XtraEditors.FormBorderEffect.Shadow;
-            this.FormBorderStyle = FormBorderStyle.None;
-            this.Name = "Frm_MessageBoxLogout";
-            this.ShowInTaskbar = false;
-            this.StartPosition = FormStartPosition.CenterScreen;
+            base.ClientSize = new Size(390, 240);
+            base.Controls.Add(this.sp_main);
+            base.FormBorderEffect = FormBorderEffect.Shadow;
+            base.FormBorderStyle = FormBorderStyle.None;
+            base.Name = "Frm_MessageBox";
+            base.ShowInTaskbar = false;
+            base.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "Frm_MessageBox";
-            this.Load += new EventHandler(this.Frm_MessageBoxLogout_Load);
-            sp_main.ResumeLayout(false);
-            sp_main.PerformLayout();
-            sidePanel1.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.pb_close)).EndInit();
-            this.ResumeLayout(false);
+            this.sp_main.ResumeLayout(false);
+            this.sp_main.PerformLayout();
+            this.sidePanel1.ResumeLayout(false);
+            ((ISupportInitialize) this.pb_close).EndInit();
+            base.ResumeLayout(false);
         }
-
-        #endregion
     }
 }
