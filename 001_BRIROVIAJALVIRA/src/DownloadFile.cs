@@ -168,9 +168,9 @@ namespace BRIROVIA.JALVIRA
                 // request with an empty container, and a failure partway through also drops every
                 // cookie already added.
                 // The browser's cookie visitor fills the dictionary on a CEF thread: read under its lock.
-                lock (GlobalSettings.cokiesDominDic)
+                lock (GlobalSettings.cookiesDomainDic)
                 {
-                    Dictionary<string, string> _current_cookieDic = GlobalSettings.cokiesDominDic[mDomain];
+                    Dictionary<string, string> _current_cookieDic = GlobalSettings.cookiesDomainDic[mDomain];
                     if (_current_cookieDic != null)
                     {
                         foreach (KeyValuePair<string, string> item in _current_cookieDic)

@@ -153,11 +153,11 @@ namespace BRIROVIA.JALVIRA
                 string strOrgDomain = obj.Domain.TrimStart(new char[] { '.' });
                 // The visitor runs on a CEF thread while downloads read the dictionary on others, so
                 // each use of it takes its lock.
-                lock (GlobalSettings.cokiesDominDic)
+                lock (GlobalSettings.cookiesDomainDic)
                 {
-                    if (GlobalSettings.cokiesDominDic.ContainsKey(strOrgDomain))
+                    if (GlobalSettings.cookiesDomainDic.ContainsKey(strOrgDomain))
                     {
-                        Dictionary<string, string> tmpIdx1 = GlobalSettings.cokiesDominDic[strOrgDomain];
+                        Dictionary<string, string> tmpIdx1 = GlobalSettings.cookiesDomainDic[strOrgDomain];
                         if (tmpIdx1.ContainsKey(obj.Name))
                         {
                             tmpIdx1[obj.Name] = obj.Value;
@@ -171,7 +171,7 @@ namespace BRIROVIA.JALVIRA
                     {
                         Dictionary<string, string> tmpIdx1 = new Dictionary<string, string>();
                         tmpIdx1.Add(obj.Name,obj.Value);
-                        GlobalSettings.cokiesDominDic.Add(strOrgDomain, tmpIdx1);
+                        GlobalSettings.cookiesDomainDic.Add(strOrgDomain, tmpIdx1);
                     }
                 }
             }
@@ -619,9 +619,9 @@ namespace BRIROVIA.JALVIRA
                     string strFile = downloadItem.Url;
                     try
                     {
-                        lock (GlobalSettings.cokiesDominDic)
+                        lock (GlobalSettings.cookiesDomainDic)
                         {
-                            Dictionary<string, string> indexDic = GlobalSettings.cokiesDominDic[GlobalSettings.strDomain];
+                            Dictionary<string, string> indexDic = GlobalSettings.cookiesDomainDic[GlobalSettings.strDomain];
                             if (indexDic != null)
                             {
                                 foreach (KeyValuePair<string, string> item in indexDic)

@@ -417,7 +417,7 @@ namespace BRIROVIA.JALVIRA
                 RegistryHelper.SaveAppSetting("loginUserName", "");
             }
             GlobalSettings.login_token = "";
-            lock (GlobalSettings.cokiesDominDic) GlobalSettings.cokiesDominDic.Clear();
+            lock (GlobalSettings.cookiesDomainDic) GlobalSettings.cookiesDomainDic.Clear();
             this.DialogResult = DialogResult.Retry;
             this.Close();
         }

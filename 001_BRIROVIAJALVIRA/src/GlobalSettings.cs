@@ -21,7 +21,7 @@ namespace BRIROVIA.JALVIRA
         public static string strHomeUrlTitle = "";
         public static List<JumpAddr> JumpList = new List<JumpAddr>();
         //域名 -> (cookie名 -> 值)
-        public static Dictionary<string, Dictionary<string, string>> cokiesDominDic = new Dictionary<string, Dictionary<string, string>>();
+        public static Dictionary<string, Dictionary<string, string>> cookiesDomainDic = new Dictionary<string, Dictionary<string, string>>();
         public static string strDomain = "";
         public static bool bIsDownloading = false;
         public static bool bHasStartRefresh = false;
