@@ -95,7 +95,7 @@ namespace BRIROVIA.JALVIRA
 
         }
 
-        public string getFlieName()
+        public string getFileName()
         {
             return mFileName;
         }
@@ -127,8 +127,8 @@ namespace BRIROVIA.JALVIRA
             //添加日期目录
             bool isAutoArchByTime = false;
             // Unset or "0" turns the dated subfolder off; any other value turns it on.
-            string _isAutoArchByTime = RegistryHelper.GetAppSetting("AutoArchByTime");
-            if (String.IsNullOrEmpty(_isAutoArchByTime) || _isAutoArchByTime.Equals("0"))
+            string autoArchByTime = RegistryHelper.GetAppSetting("AutoArchByTime");
+            if (String.IsNullOrEmpty(autoArchByTime) || autoArchByTime.Equals("0"))
             {
                 isAutoArchByTime = false;
             }
@@ -160,7 +160,7 @@ namespace BRIROVIA.JALVIRA
             CookieContainer httpWebRequest_CookieContainer = new CookieContainer(); // 只含公用的cookies
 
             Uri uri = new Uri(mUrl);
-            string mDomain = uri.Host;
+            string domain = uri.Host;
 
             try
             {
@@ -170,14 +170,14 @@ namespace BRIROVIA.JALVIRA
                 // The browser's cookie visitor fills the dictionary on a CEF thread: read under its lock.
                 lock (GlobalSettings.cookiesDomainDic)
                 {
-                    Dictionary<string, string> _current_cookieDic = GlobalSettings.cookiesDomainDic[mDomain];
-                    if (_current_cookieDic != null)
+                    Dictionary<string, string> domainCookies = GlobalSettings.cookiesDomainDic[domain];
+                    if (domainCookies != null)
                     {
-                        foreach (KeyValuePair<string, string> item in _current_cookieDic)
+                        foreach (KeyValuePair<string, string> item in domainCookies)
                         {
                             Cookie httpWebRequest_Cookie = new Cookie(item.Key, item.Value);
                             // Cookies are scoped to the exact request host.
-                            httpWebRequest_Cookie.Domain = mDomain;
+                            httpWebRequest_Cookie.Domain = domain;
                             httpWebRequest_CookieContainer.Add(httpWebRequest_Cookie);
                         }
                     }
