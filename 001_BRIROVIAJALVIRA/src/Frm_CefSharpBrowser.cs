@@ -65,7 +65,7 @@ namespace BRIROVIA.JALVIRA
             chromeBrowser = new ChromiumWebBrowser(url);
             mainPanel.Controls.Add(chromeBrowser);
             chromeBrowser.Dock = DockStyle.Fill;
-            chromeBrowser.KeyboardHandler = new CEFKeyBoardHander();
+            chromeBrowser.KeyboardHandler = new CEFKeyBoardHandler();
             chromeBrowser.DownloadHandler = new CEFDownLoadFile();
             chromeBrowser.RequestHandler = new CEFRequestHandler();
             chromeBrowser.LifeSpanHandler = new CEFLifeSpanHandler();
@@ -157,21 +157,21 @@ namespace BRIROVIA.JALVIRA
                 {
                     if (GlobalSettings.cookiesDomainDic.ContainsKey(strOrgDomain))
                     {
-                        Dictionary<string, string> tmpIdx1 = GlobalSettings.cookiesDomainDic[strOrgDomain];
-                        if (tmpIdx1.ContainsKey(obj.Name))
+                        Dictionary<string, string> domainCookies = GlobalSettings.cookiesDomainDic[strOrgDomain];
+                        if (domainCookies.ContainsKey(obj.Name))
                         {
-                            tmpIdx1[obj.Name] = obj.Value;
+                            domainCookies[obj.Name] = obj.Value;
                         }
                         else
                         {
-                            tmpIdx1.Add(obj.Name, obj.Value);
+                            domainCookies.Add(obj.Name, obj.Value);
                         }
                     }
                     else
                     {
-                        Dictionary<string, string> tmpIdx1 = new Dictionary<string, string>();
-                        tmpIdx1.Add(obj.Name,obj.Value);
-                        GlobalSettings.cookiesDomainDic.Add(strOrgDomain, tmpIdx1);
+                        Dictionary<string, string> domainCookies = new Dictionary<string, string>();
+                        domainCookies.Add(obj.Name,obj.Value);
+                        GlobalSettings.cookiesDomainDic.Add(strOrgDomain, domainCookies);
                     }
                 }
             }
@@ -185,13 +185,13 @@ namespace BRIROVIA.JALVIRA
             GlobalSettings.bHasStartRefresh = true;
             if (UI.PrimaryScreen.ScaleX >= 1.25)
             {
-                string SContent = RegistryHelper.GetAppSetting("ZoomName");
-                if (string.IsNullOrEmpty(SContent) || SContent.Contains(GlobalSettings.strRecommendPageZoom))
+                string zoomName = RegistryHelper.GetAppSetting("ZoomName");
+                if (string.IsNullOrEmpty(zoomName) || zoomName.Contains(GlobalSettings.strRecommendPageZoom))
                 {
 
                     chromeBrowser.SetZoomLevel(GlobalSettings.doubleRecommendPageValue);
                 }
-                else if (SContent.Contains(GlobalSettings.strNormalPageZoom))
+                else if (zoomName.Contains(GlobalSettings.strNormalPageZoom))
                 {
                     chromeBrowser.SetZoomLevel(GlobalSettings.doubleNormalPageValue);
                 }
@@ -200,11 +200,11 @@ namespace BRIROVIA.JALVIRA
 
         private void browser_FrameLoadEnd(object sender, FrameLoadEndEventArgs e)
         {
-            ICookieManager Global = Cef.GetGlobalCookieManager();
+            ICookieManager cookieManager = Cef.GetGlobalCookieManager();
             CookieVisitor visitor = new CookieVisitor();
             visitor.SendCookie += visitor_SendCookie;
 
-            Global.VisitAllCookies(visitor);
+            cookieManager.VisitAllCookies(visitor);
 
             {
                 // Only the main frame's source is kept: an iframe's would replace the page's.
@@ -228,9 +228,7 @@ namespace BRIROVIA.JALVIRA
         }
         private void CEFLoadingStateChanged(object sender, LoadingStateChangedEventArgs e)
         {
-            bool isLoading = e.IsLoading;
-
-            ShowLoading(isLoading);
+            ShowLoading(e.IsLoading);
 
             if (GlobalSettings.showConsole == 1)
             {
@@ -418,9 +416,7 @@ namespace BRIROVIA.JALVIRA
                     {
                         // A Bitmap read from a stream needs that stream for as long as it lives, so
                         // the icon is copied into one of its own before the stream is closed.
-                        Bitmap img;
-                        using (Bitmap loaded = new Bitmap(ms)) img = new Bitmap(loaded);
-                        faviconBmp = img;
+                        using (Bitmap loaded = new Bitmap(ms)) faviconBmp = new Bitmap(loaded);
                         if (faviconBmp != null && GlobalSettings.mainForm != null)
                         {
                             GlobalSettings.mainForm.faviconReady(mStrBaseTitle, mStrBaseUrl, faviconBmp);
@@ -454,7 +450,7 @@ namespace BRIROVIA.JALVIRA
             chromeBrowser.Load(url);
         }
 
-        public class CEFKeyBoardHander : IKeyboardHandler
+        public class CEFKeyBoardHandler : IKeyboardHandler
         {
             public bool OnKeyEvent(IWebBrowser browserControl, IBrowser browser, KeyType type, int windowsKeyCode, int nativeKeyCode, CefEventFlags modifiers, bool isSystemKey)
             {
@@ -728,7 +724,7 @@ namespace BRIROVIA.JALVIRA
             protected override IResourceRequestHandler GetResourceRequestHandler(
            IWebBrowser chromiumWebBrowser, IBrowser browser,
            IFrame frame, IRequest request,
-           bool isNavigation, bool isoaoad,
+           bool isNavigation, bool isDownload,
            string requestInitiator, ref bool disableDefaultHandling)
             {
 
