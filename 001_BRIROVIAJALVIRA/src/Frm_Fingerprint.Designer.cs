@@ -37,27 +37,27 @@ namespace BRIROVIA.JALVIRA
             this.waitTimer = new System.Windows.Forms.Timer(this.components);
             this.waitCloseTimer = new System.Windows.Forms.Timer(this.components);
             this.activeTimer = new System.Windows.Forms.Timer(this.components);
-            ((System.Windows.Forms.Control)(this.sp_main)).SuspendLayout();
+            this.sp_main.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pb_close)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.picFPImg)).BeginInit();
             this.SuspendLayout();
             // 
             // sp_main
             // 
-            ((System.Windows.Forms.Control)(this.sp_main)).Controls.Add(this.lb_title);
-            ((System.Windows.Forms.Control)(this.sp_main)).Controls.Add(this.pb_close);
-            ((System.Windows.Forms.Control)(this.sp_main)).Controls.Add(this.lb_hint);
-            ((System.Windows.Forms.Control)(this.sp_main)).Controls.Add(this.picFPImg);
-            ((System.Windows.Forms.Control)(this.sp_main)).Dock = System.Windows.Forms.DockStyle.Fill;
-            ((System.Windows.Forms.Control)(this.sp_main)).Location = new System.Drawing.Point(0, 0);
-            ((System.Windows.Forms.Control)(this.sp_main)).Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
-            ((System.Windows.Forms.Control)(this.sp_main)).Name = "sp_main";
-            ((System.Windows.Forms.Control)(this.sp_main)).Size = new System.Drawing.Size(464, 392);
-            ((System.Windows.Forms.Control)(this.sp_main)).TabIndex = 0;
-            ((System.Windows.Forms.Control)(this.sp_main)).Text = "sidePanel1";
-            ((System.Windows.Forms.Control)(this.sp_main)).MouseDown += new System.Windows.Forms.MouseEventHandler(this.sp_main_MouseDown);
-            ((System.Windows.Forms.Control)(this.sp_main)).MouseMove += new System.Windows.Forms.MouseEventHandler(this.sp_main_MouseMove);
-            ((System.Windows.Forms.Control)(this.sp_main)).MouseUp += new System.Windows.Forms.MouseEventHandler(this.sp_main_MouseUp);
+            this.sp_main.Controls.Add(this.lb_title);
+            this.sp_main.Controls.Add(this.pb_close);
+            this.sp_main.Controls.Add(this.lb_hint);
+            this.sp_main.Controls.Add(this.picFPImg);
+            this.sp_main.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.sp_main.Location = new System.Drawing.Point(0, 0);
+            this.sp_main.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
+            this.sp_main.Name = "sp_main";
+            this.sp_main.Size = new System.Drawing.Size(464, 392);
+            this.sp_main.TabIndex = 0;
+            this.sp_main.Text = "sidePanel1";
+            this.sp_main.MouseDown += new System.Windows.Forms.MouseEventHandler(this.sp_main_MouseDown);
+            this.sp_main.MouseMove += new System.Windows.Forms.MouseEventHandler(this.sp_main_MouseMove);
+            this.sp_main.MouseUp += new System.Windows.Forms.MouseEventHandler(this.sp_main_MouseUp);
             // 
             // lb_title
             // 
@@ -131,7 +131,7 @@ namespace BRIROVIA.JALVIRA
             this.Text = "指纹注册";
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.Frm_Fingerprint_FormClosed);
             this.Load += new System.EventHandler(this.Frm_Fingerprint_Load);
-            ((System.Windows.Forms.Control)(this.sp_main)).ResumeLayout(false);
+            this.sp_main.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.pb_close)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.picFPImg)).EndInit();
             this.ResumeLayout(false);

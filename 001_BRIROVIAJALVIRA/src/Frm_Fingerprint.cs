@@ -17,14 +17,14 @@ namespace BRIROVIA.JALVIRA
         public int iTypeFlag = -1;
 
         int RegisterCount = 0;
-        byte[][] RegTmps = new byte[3][];
-        int[] cbRegTmps = new int[3];
+        byte[][] RegTmps = new byte[REGISTER_FINGER_COUNT][];
+        int[] cbRegTmps = new int[REGISTER_FINGER_COUNT];
         byte[] RegTmp = new byte[2048];
         int iFid = 1;
         const int REGISTER_FINGER_COUNT = 3;
         int cbRegTmp = 0;
 
-        Bitmap[] bmps = new Bitmap[3];
+        Bitmap[] bmps = new Bitmap[REGISTER_FINGER_COUNT];
 
         const int MESSAGE_CAPTURED_OK = 0x0400 + 6;
 
@@ -53,21 +53,21 @@ namespace BRIROVIA.JALVIRA
             RegisterCount = 0;
             cbRegTmp = 0;
             iFid = 1;
-            for (int i = 0; i < 3; i++)
+            for (int i = 0; i < REGISTER_FINGER_COUNT; i++)
             {
                 RegTmps[i] = new byte[2048];
             }
             // Initialisation is deferred by 500 ms so the form can show its "initialising" hint
             // before the device calls run on the UI thread.
             waitTimer.Interval = 500;
-            waitTimer.Tick += new EventHandler(Timer_Tick);
+            waitTimer.Tick += new EventHandler(waitTimer_Tick);
             waitTimer.Start();
             activeTimer.Interval = 1000;
             activeTimer.Tick += new EventHandler(activeTimer_Tick);
             activeTimer.Start();
         }
 
-        private void Timer_Tick(object sender, EventArgs e)
+        private void waitTimer_Tick(object sender, EventArgs e)
         {
             // The timer is stopped first so initialisation runs only once, even if it throws.
             waitTimer.Stop();
@@ -81,18 +81,18 @@ namespace BRIROVIA.JALVIRA
                 if (!FingerprintManager.Instance.mHasInitDevice)
                     ret = FingerprintManager.Instance.InitDevice();
             }
-            catch (Exception e1)
+            catch (Exception ex)
             {
                 // An exception that mentions libzkfp.dll is taken to mean the SDK driver is
                 // missing. Any other exception shows its own message.
-                if (e1.Message.Contains("libzkfp.dll"))
+                if (ex.Message.Contains("libzkfp.dll"))
                 {
                     lb_hint.Text = "您还未安装指纹仪驱动程序！";
                     lb_hint.ForeColor = Color.Red;
                 }
                 else
                 {
-                    lb_hint.Text = e1.Message;
+                    lb_hint.Text = ex.Message;
                     lb_hint.ForeColor = Color.Red;
                 }
                 return;
@@ -101,8 +101,7 @@ namespace BRIROVIA.JALVIRA
             //初始化成功
             if (ret == 0)
             {
-                int nRet = 0;
-                nRet = FingerprintManager.Instance.openDevice();
+                int nRet = FingerprintManager.Instance.openDevice();
 
                 //打开指纹仪成功
                 if (nRet == 0)
@@ -153,7 +152,7 @@ namespace BRIROVIA.JALVIRA
             }
         }
 
-        private void CloseTimer_Tick(object sender, EventArgs e)
+        private void waitCloseTimer_Tick(object sender, EventArgs e)
         {
             waitCloseTimer.Stop();
 
@@ -277,7 +276,7 @@ namespace BRIROVIA.JALVIRA
                                     // The Tick handler is attached each time this runs. That is
                                     // harmless here only because the flag reset above lets this
                                     // branch run once per form instance.
-                                    waitCloseTimer.Tick += new EventHandler(CloseTimer_Tick);
+                                    waitCloseTimer.Tick += new EventHandler(waitCloseTimer_Tick);
                                     waitCloseTimer.Start();
                                 }
                                 else
@@ -290,7 +289,7 @@ namespace BRIROVIA.JALVIRA
                             {
                                 // The remaining count is 3 minus the scans taken, so after one
                                 // good scan this reads 2.
-                                lb_hint.Text = "指纹注册还需要连续" + (3 - RegisterCount) + "次采集同一手指，请将手指再次放置于采集窗。";
+                                lb_hint.Text = "指纹注册还需要连续" + (REGISTER_FINGER_COUNT - RegisterCount) + "次采集同一手指，请将手指再次放置于采集窗。";
                                 lb_hint.ForeColor = SystemColors.ControlText;
                             }
 
@@ -313,7 +312,7 @@ namespace BRIROVIA.JALVIRA
 
                             //成功之后退出当前窗口
                             waitCloseTimer.Interval = 500;
-                            waitCloseTimer.Tick += new EventHandler(CloseTimer_Tick);
+                            waitCloseTimer.Tick += new EventHandler(waitCloseTimer_Tick);
                             waitCloseTimer.Start();
                         }
                         #endregion
