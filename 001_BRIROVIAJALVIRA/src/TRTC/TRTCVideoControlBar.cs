@@ -22,10 +22,10 @@ namespace BRIROVIA.JALVIRA.TRTC
         /// Must run before any button click, because mTRTCCloud and the button Tags are set only
         /// here or in the syn methods.
         /// </summary>
-        public void uiInit(string tilte)
+        public void uiInit(string title)
         {
             this.mTRTCCloud = DataManager.GetInstance().trtcCloud;
-            this.lb_title.Text = tilte;
+            this.lb_title.Text = title;
             this.btn_voice.Tag = "静音";
             this.btn_voice.Text = "静音";
             this.btn_video.Tag = "关闭视频";
@@ -62,10 +62,10 @@ namespace BRIROVIA.JALVIRA.TRTC
             {
                 int width = this.fatherPanel.Size.Width;
                 int height = this.fatherPanel.Size.Height;
-                int num3 = this.Size.Width;
-                int num4 = this.Size.Height;
-                this.Location = new Point(width - num3, 0);
-                this.Size = new Size(num3, num4);
+                int barWidth = this.Size.Width;
+                int barHeight = this.Size.Height;
+                this.Location = new Point(width - barWidth, 0);
+                this.Size = new Size(barWidth, barHeight);
             }
         }
 
