@@ -60,10 +60,10 @@ namespace BRIROVIA.JALVIRA.TRTC
                 // parent puts it at (1470, 0). Full mode fills the parent.
                 if (iScreenflag == 1)
                 {
-                    int width1 = 450;
-                    int height1 = 320;
-                    this.Location = new Point(width - width1, 0);
-                    this.Size = new Size(width1, height1);
+                    int cornerWidth = 450;
+                    int cornerHeight = 320;
+                    this.Location = new Point(width - cornerWidth, 0);
+                    this.Size = new Size(cornerWidth, cornerHeight);
                 }
                 else if (iScreenflag == 2)
                 {
@@ -582,24 +582,24 @@ namespace BRIROVIA.JALVIRA.TRTC
             if(BRIROVIA.JALVIRA.UI.PrimaryScreen.ScaleX >= 1.75)
             {
                 //175%
-                System.Drawing.Font NEW_FONT = new System.Drawing.Font("微软雅黑", 6.2f, System.Drawing.FontStyle.Bold);
-                btn_voice.Font = NEW_FONT;
-                btn_video.Font = NEW_FONT;
-                btn_setting.Font = NEW_FONT;
-                btn_close.Font = NEW_FONT;
-                btn_switchScreen.Font = NEW_FONT;
-                btn_exit.Font = NEW_FONT;
+                System.Drawing.Font font = new System.Drawing.Font("微软雅黑", 6.2f, System.Drawing.FontStyle.Bold);
+                btn_voice.Font = font;
+                btn_video.Font = font;
+                btn_setting.Font = font;
+                btn_close.Font = font;
+                btn_switchScreen.Font = font;
+                btn_exit.Font = font;
             }
             else if(BRIROVIA.JALVIRA.UI.PrimaryScreen.ScaleX >= 1.5 && BRIROVIA.JALVIRA.UI.PrimaryScreen.ScaleX < 1.75)
             {
                 //150%
-                System.Drawing.Font NEW_FONT = new System.Drawing.Font("微软雅黑", 7.2f, System.Drawing.FontStyle.Bold);
-                btn_voice.Font = NEW_FONT;
-                btn_video.Font = NEW_FONT;
-                btn_setting.Font = NEW_FONT;
-                btn_close.Font = NEW_FONT;
-                btn_switchScreen.Font = NEW_FONT;
-                btn_exit.Font = NEW_FONT;
+                System.Drawing.Font font = new System.Drawing.Font("微软雅黑", 7.2f, System.Drawing.FontStyle.Bold);
+                btn_voice.Font = font;
+                btn_video.Font = font;
+                btn_setting.Font = font;
+                btn_close.Font = font;
+                btn_switchScreen.Font = font;
+                btn_exit.Font = font;
             }
         }
 
