@@ -285,8 +285,8 @@ namespace BRIROVIA.JALVIRA.TRTC
                 // The small stream is 320x240 at 15 fps and 100 kbps, sent alongside the main
                 // stream.
                 TRTCVideoEncParam smallParam = new TRTCVideoEncParam();
-                smallParam.videoFps = (uint)15;
-                smallParam.videoBitrate = (uint)100;    // 这里只是示例值，正式使用需要根据画面分辨率自己设置合适的值
+                smallParam.videoFps = 15;
+                smallParam.videoBitrate = 100;    // 这里只是示例值，正式使用需要根据画面分辨率自己设置合适的值
                 smallParam.videoResolution = TRTCVideoResolution.TRTCVideoResolution_320_240;
 
                 mTRTCCloud.enableSmallVideoStream(true, ref smallParam);
@@ -1080,13 +1080,13 @@ namespace BRIROVIA.JALVIRA.TRTC
         /// </summary>
         private void NoVideoHintChange()
         {
-            bool pb_smallVisible=false;
-            bool pb_bigsVisible=false;
-            if (!pb_small.Visible) pb_smallVisible = true; else pb_smallVisible = false;
-            if (!pb_big.Visible) pb_bigsVisible = true; else pb_bigsVisible = false;
+            bool pb_smallHidden=false;
+            bool pb_bigHidden=false;
+            if (!pb_small.Visible) pb_smallHidden = true; else pb_smallHidden = false;
+            if (!pb_big.Visible) pb_bigHidden = true; else pb_bigHidden = false;
 
-            if (pb_smallVisible == false) pb_big.Visible = true; else pb_big.Visible = false;
-            if (pb_bigsVisible == false) pb_small.Visible = true; else pb_small.Visible = false;
+            if (pb_smallHidden == false) pb_big.Visible = true; else pb_big.Visible = false;
+            if (pb_bigHidden == false) pb_small.Visible = true; else pb_small.Visible = false;
 
         }
 
@@ -1226,8 +1226,8 @@ namespace BRIROVIA.JALVIRA.TRTC
 
         private void btn_setting_Click(object sender, EventArgs e)
         {
-            TRTCDeviceTestForm v_TRTCSettingForm = new TRTCDeviceTestForm();
-            v_TRTCSettingForm.ShowDialog();
+            TRTCDeviceTestForm deviceTestForm = new TRTCDeviceTestForm();
+            deviceTestForm.ShowDialog();
             // 设备窗口关闭时停止了本地预览，通话中恢复本地画面
             StartLocalVideo();
         }
