@@ -383,8 +383,8 @@ namespace BRIROVIA.JALVIRA
                     failed += (failed.Length > 0 ? "," : "失败序号：") + (i + 1);
                 }
             }
-            string hint1 = "下载完成，成功(" + success + ")，失败(" + (files.Count - success) + ")！耗时:" + (int)(DateTime.Now - start).TotalSeconds + "秒";
-            new Frm_CompleteMessageBox(hint1, "保存路径:" + realFolder, failed).ShowDialog(this);
+            string hint = "下载完成，成功(" + success + ")，失败(" + (files.Count - success) + ")！耗时:" + (int)(DateTime.Now - start).TotalSeconds + "秒";
+            new Frm_CompleteMessageBox(hint, "保存路径:" + realFolder, failed).ShowDialog(this);
         }
 
         /// <summary>
