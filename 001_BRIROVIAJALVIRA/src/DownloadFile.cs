@@ -209,7 +209,7 @@ namespace BRIROVIA.JALVIRA
                 }
 
      
-                WebHeaderCollection _headers = webResponse.Headers;
+                WebHeaderCollection headers = webResponse.Headers;
 
                 //先获取文件名
                 string fileName = "";
@@ -217,7 +217,7 @@ namespace BRIROVIA.JALVIRA
                 {
 
                     //attachment;filename=17级《教育学原理》试题.pdf
-                    string contentDisposition = _headers["Content-Disposition"];
+                    string contentDisposition = headers["Content-Disposition"];
                     // A missing header, or one without "filename=" (a plain "attachment" or
                     // "inline"), makes this throw, and the catch falls back to the name taken from
                     // the URL.
@@ -363,8 +363,8 @@ namespace BRIROVIA.JALVIRA
                     {
                         // The folder the user picked is remembered before any dated subfolder is
                         // added, so the stored setting never includes the date.
-                        string _tmpFileSaveFolder = System.IO.Path.GetDirectoryName(saveFileDialog1.FileName);
-                        RegistryHelper.SaveAppSetting("FileSavePath", _tmpFileSaveFolder);
+                        string pickedFolder = System.IO.Path.GetDirectoryName(saveFileDialog1.FileName);
+                        RegistryHelper.SaveAppSetting("FileSavePath", pickedFolder);
                         // The file takes the name the user typed in the dialog.
                         fileName = System.IO.Path.GetFileName(saveFileDialog1.FileName);
 
@@ -374,11 +374,11 @@ namespace BRIROVIA.JALVIRA
                         string nowDate = DateTime.Now.ToString("yyyy-MM-dd");
                         if (isAutoArchByTime)
                         {
-                            saveFileFolder = _tmpFileSaveFolder + "\\" + nowDate;
+                            saveFileFolder = pickedFolder + "\\" + nowDate;
                         }
                         else
                         {
-                            saveFileFolder = _tmpFileSaveFolder;
+                            saveFileFolder = pickedFolder;
                         }
 
                         //文件夹不存在就新建
