@@ -95,7 +95,7 @@ namespace BRIROVIA.JALVIRA
 
         }
 
-        public string getFlieName()
+        public string getFileName()
         {
             return mFileName;
         }
@@ -127,8 +127,8 @@ namespace BRIROVIA.JALVIRA
             //添加日期目录
             bool isAutoArchByTime = false;
             // Unset or "0" turns the dated subfolder off; any other value turns it on.
-            string _isAutoArchByTime = RegistryHelper.GetAppSetting("AutoArchByTime");
-            if (String.IsNullOrEmpty(_isAutoArchByTime) || _isAutoArchByTime.Equals("0"))
+            string autoArchByTime = RegistryHelper.GetAppSetting("AutoArchByTime");
+            if (String.IsNullOrEmpty(autoArchByTime) || autoArchByTime.Equals("0"))
             {
                 isAutoArchByTime = false;
             }
@@ -160,7 +160,7 @@ namespace BRIROVIA.JALVIRA
             CookieContainer httpWebRequest_CookieContainer = new CookieContainer(); // 只含公用的cookies
 
             Uri uri = new Uri(mUrl);
-            string mDomain = uri.Host;
+            string domain = uri.Host;
 
             try
             {
@@ -170,14 +170,14 @@ namespace BRIROVIA.JALVIRA
                 // The browser's cookie visitor fills the dictionary on a CEF thread: read under its lock.
                 lock (GlobalSettings.cookiesDomainDic)
                 {
-                    Dictionary<string, string> _current_cookieDic = GlobalSettings.cookiesDomainDic[mDomain];
-                    if (_current_cookieDic != null)
+                    Dictionary<string, string> domainCookies = GlobalSettings.cookiesDomainDic[domain];
+                    if (domainCookies != null)
                     {
-                        foreach (KeyValuePair<string, string> item in _current_cookieDic)
+                        foreach (KeyValuePair<string, string> item in domainCookies)
                         {
                             Cookie httpWebRequest_Cookie = new Cookie(item.Key, item.Value);
                             // Cookies are scoped to the exact request host.
-                            httpWebRequest_Cookie.Domain = mDomain;
+                            httpWebRequest_Cookie.Domain = domain;
                             httpWebRequest_CookieContainer.Add(httpWebRequest_Cookie);
                         }
                     }
@@ -209,7 +209,7 @@ namespace BRIROVIA.JALVIRA
                 }
 
      
-                WebHeaderCollection _headers = webResponse.Headers;
+                WebHeaderCollection headers = webResponse.Headers;
 
                 //先获取文件名
                 string fileName = "";
@@ -217,7 +217,7 @@ namespace BRIROVIA.JALVIRA
                 {
 
                     //attachment;filename=17级《教育学原理》试题.pdf
-                    string contentDisposition = _headers["Content-Disposition"];
+                    string contentDisposition = headers["Content-Disposition"];
                     // A missing header, or one without "filename=" (a plain "attachment" or
                     // "inline"), makes this throw, and the catch falls back to the name taken from
                     // the URL.
@@ -363,8 +363,8 @@ namespace BRIROVIA.JALVIRA
                     {
                         // The folder the user picked is remembered before any dated subfolder is
                         // added, so the stored setting never includes the date.
-                        string _tmpFileSaveFolder = System.IO.Path.GetDirectoryName(saveFileDialog1.FileName);
-                        RegistryHelper.SaveAppSetting("FileSavePath", _tmpFileSaveFolder);
+                        string pickedFolder = System.IO.Path.GetDirectoryName(saveFileDialog1.FileName);
+                        RegistryHelper.SaveAppSetting("FileSavePath", pickedFolder);
                         // The file takes the name the user typed in the dialog.
                         fileName = System.IO.Path.GetFileName(saveFileDialog1.FileName);
 
@@ -374,11 +374,11 @@ namespace BRIROVIA.JALVIRA
                         string nowDate = DateTime.Now.ToString("yyyy-MM-dd");
                         if (isAutoArchByTime)
                         {
-                            saveFileFolder = _tmpFileSaveFolder + "\\" + nowDate;
+                            saveFileFolder = pickedFolder + "\\" + nowDate;
                         }
                         else
                         {
-                            saveFileFolder = _tmpFileSaveFolder;
+                            saveFileFolder = pickedFolder;
                         }
 
                         //文件夹不存在就新建
