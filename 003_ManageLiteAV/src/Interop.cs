@@ -136,8 +136,7 @@ namespace msclr.interop
 		{
 			// A null source string yields IntPtr.Zero, so the caller receives a null char pointer
 			// and cleanup skips the free.
-			IntPtr intPtr = Marshal.StringToHGlobalUni(_from_object);
-			_ip = intPtr;
+			_ip = Marshal.StringToHGlobalUni(_from_object);
 			*_to_object = (char*)_ip.ToPointer();
 		}
 
