@@ -1061,8 +1061,8 @@ namespace ManageLiteAV
 	    {
 	        if (null != m_LiteAVLocalRecordCallback)
 	        {
-	            string szMsg = Marshal.PtrToStringAnsi ((IntPtr)path);
-	            m_LiteAVLocalRecordCallback.OnRecordComplete (szMsg);
+	            string szPath = Marshal.PtrToStringAnsi ((IntPtr)path);
+	            m_LiteAVLocalRecordCallback.OnRecordComplete (szPath);
 	        }
 	    }
 
