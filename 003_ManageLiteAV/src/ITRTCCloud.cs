@@ -2220,7 +2220,7 @@ namespace ManageLiteAV
         private unsafe delegate void CapturedAudioFrameDelegate(liteav.TRTCAudioFrame* frame);
         private unsafe delegate void PlayAudioFrameDelegate(liteav.TRTCAudioFrame* frame, sbyte* userId);
         private unsafe delegate void MixedPlayAudioFrameDelegate(liteav.TRTCAudioFrame* frame);
-        private unsafe delegate void LocalProcessedAudioFrame(liteav.TRTCAudioFrame* frame);
+        private unsafe delegate void LocalProcessedAudioFrameDelegate(liteav.TRTCAudioFrame* frame);
         private unsafe delegate void LogDelegate(sbyte* log, liteav.TRTCLogLevel level, sbyte* module);
     }
 }
