@@ -34,8 +34,6 @@ namespace BRIROVIA.JALVIRA.TRTC
         private const int ERR_SUB_VIDEO_OTHER_USER_PUSHING = -102016;
         private const int ERR_SUB_VIDEO_NO_PRIVILEGE = -102015;
         private const int ERR_SUB_VIDEO_FAILED = -102012;
-        private const int ERR_MIC_START_FAIL = -1302;
-        private const int ERR_CAMERA_START_FAIL = -1301;
 
         private ITRTCCloud mTRTCCloud;
         private IntPtr mCameraVideoHandle;
@@ -83,12 +81,12 @@ namespace BRIROVIA.JALVIRA.TRTC
                     {
                         for (var i = 0; i < screens.Count; i++)
                         {
-                            var m = screens[i];
-                            if (!m.IsPrimary)
+                            var screen = screens[i];
+                            if (!screen.IsPrimary)
                             {
                                 this.FormBorderStyle = FormBorderStyle.None;
                                 this.WindowState = FormWindowState.Normal;
-                                this.DesktopBounds = m.Bounds;
+                                this.DesktopBounds = screen.Bounds;
                                 this.sp_toolbar.Visible = false;
                                 break;
                             }
@@ -96,17 +94,17 @@ namespace BRIROVIA.JALVIRA.TRTC
                     }
                     else
                     {
-                        var screen = Screen.AllScreens;
-                        for (int i = 0; i < screen.Length; i++)
+                        var allScreens = Screen.AllScreens;
+                        for (int i = 0; i < allScreens.Length; i++)
                         {
                             // The screen whose bounds start at (0, 0) is the primary screen in the
                             // Windows virtual-screen coordinates. With one screen the form returns
                             // there maximized, with its border and toolbar.
-                            if (screen[i].Bounds.X == 0 && screen[i].Bounds.Y == 0)
+                            if (allScreens[i].Bounds.X == 0 && allScreens[i].Bounds.Y == 0)
                             {
                                 this.WindowState = FormWindowState.Maximized;
                                 this.FormBorderStyle = FormBorderStyle.Sizable;
-                                this.DesktopBounds = screen[i].Bounds;
+                                this.DesktopBounds = allScreens[i].Bounds;
                                 this.sp_toolbar.Visible = true;
                                 break;
                             }
@@ -601,11 +599,11 @@ namespace BRIROVIA.JALVIRA.TRTC
             {
                 ShowMessage("Error: 屏幕分享发起失败，是否当前已经有人发起了共享！");
             }
-            else if (code == ERR_MIC_START_FAIL)
+            else if (errCode == TXLiteAVError.ERR_MIC_START_FAIL)
             {
                 ShowMessage("Error: 未检出到麦克风，请检查本地电脑设备。");
             }
-            else if (code == ERR_CAMERA_START_FAIL)
+            else if (errCode == TXLiteAVError.ERR_CAMERA_START_FAIL)
             {
                 ShowMessage("Error: 未检出到摄像头，请检查本地电脑设备。");
             }
@@ -1042,13 +1040,13 @@ namespace BRIROVIA.JALVIRA.TRTC
             var screens = Program.ActualScreens;
             if (screens.Count > 1)
             {
-                var screen = Screen.AllScreens;
-                for (int i = 0; i < screen.Length; i++)
+                var allScreens = Screen.AllScreens;
+                for (int i = 0; i < allScreens.Length; i++)
                 {
                     // There is no break here, so with three or more screens the last one not at
                     // the origin wins. The screen count comes from Program.ActualScreens, while
                     // the bounds come from Screen.AllScreens.
-                    if (!(screen[i].Bounds.X == 0 && screen[i].Bounds.Y == 0))
+                    if (!(allScreens[i].Bounds.X == 0 && allScreens[i].Bounds.Y == 0))
                     {
                         this.FormBorderStyle = FormBorderStyle.None;
                         this.DesktopBounds = Screen.AllScreens[i].Bounds;
