@@ -20,7 +20,7 @@ namespace BRIROVIA.JALVIRA
         /// Win32 class-style drop-shadow flag and the GetClassLong/SetClassLong index for class
         /// styles.
         /// </summary>
-        private const int CS_DropSHADOW = 131072;
+        private const int CS_DROPSHADOW = 131072;
         private const int GCL_STYLE = -26;
 
         [System.Runtime.InteropServices.DllImport("user32.dll", CharSet = System.Runtime.InteropServices.CharSet.Auto)]
