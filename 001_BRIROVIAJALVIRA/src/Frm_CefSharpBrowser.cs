@@ -133,15 +133,15 @@ namespace BRIROVIA.JALVIRA
             }
         }
 
-        private void visitor_SendCookie(Cookie obj)
+        private void visitor_SendCookie(Cookie cookie)
         {
             try
             {
-                if (string.IsNullOrEmpty(obj.Domain) || string.IsNullOrEmpty(obj.Name) || string.IsNullOrEmpty(obj.Value))
+                if (string.IsNullOrEmpty(cookie.Domain) || string.IsNullOrEmpty(cookie.Name) || string.IsNullOrEmpty(cookie.Value))
                 {
                     return;
                 }
-                cookies += obj.Domain.TrimStart(new char[] { '.' }) + "^" + obj.Name + "^" + obj.Value +  "$";
+                cookies += cookie.Domain.TrimStart(new char[] { '.' }) + "^" + cookie.Name + "^" + cookie.Value +  "$";
             }
             catch (System.Exception)
             {
@@ -150,7 +150,7 @@ namespace BRIROVIA.JALVIRA
             }
             try
             {
-                string strOrgDomain = obj.Domain.TrimStart(new char[] { '.' });
+                string strOrgDomain = cookie.Domain.TrimStart(new char[] { '.' });
                 // The visitor runs on a CEF thread while downloads read the dictionary on others, so
                 // each use of it takes its lock.
                 lock (GlobalSettings.cookiesDomainDic)
@@ -158,19 +158,19 @@ namespace BRIROVIA.JALVIRA
                     if (GlobalSettings.cookiesDomainDic.ContainsKey(strOrgDomain))
                     {
                         Dictionary<string, string> domainCookies = GlobalSettings.cookiesDomainDic[strOrgDomain];
-                        if (domainCookies.ContainsKey(obj.Name))
+                        if (domainCookies.ContainsKey(cookie.Name))
                         {
-                            domainCookies[obj.Name] = obj.Value;
+                            domainCookies[cookie.Name] = cookie.Value;
                         }
                         else
                         {
-                            domainCookies.Add(obj.Name, obj.Value);
+                            domainCookies.Add(cookie.Name, cookie.Value);
                         }
                     }
                     else
                     {
                         Dictionary<string, string> domainCookies = new Dictionary<string, string>();
-                        domainCookies.Add(obj.Name,obj.Value);
+                        domainCookies.Add(cookie.Name,cookie.Value);
                         GlobalSettings.cookiesDomainDic.Add(strOrgDomain, domainCookies);
                     }
                 }
@@ -617,10 +617,10 @@ namespace BRIROVIA.JALVIRA
                     {
                         lock (GlobalSettings.cookiesDomainDic)
                         {
-                            Dictionary<string, string> indexDic = GlobalSettings.cookiesDomainDic[GlobalSettings.strDomain];
-                            if (indexDic != null)
+                            Dictionary<string, string> domainCookies = GlobalSettings.cookiesDomainDic[GlobalSettings.strDomain];
+                            if (domainCookies != null)
                             {
-                                foreach (KeyValuePair<string, string> item in indexDic)
+                                foreach (KeyValuePair<string, string> item in domainCookies)
                                 {
                                     InternetSetCookie(strFile, item.Key, item.Value);
                                 }
