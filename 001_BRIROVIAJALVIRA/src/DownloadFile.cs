@@ -453,7 +453,7 @@ namespace BRIROVIA.JALVIRA
                 }
                 return;
             }
-            catch (System.Exception ee)
+            catch (System.Exception ex)
             {
                 // In batch mode the error is only recorded in msg. Otherwise the splash is closed
                 // and a message box is shown. The state stays empty either way.
@@ -464,10 +464,10 @@ namespace BRIROVIA.JALVIRA
                         DevExpress.XtraSplashScreen.SplashScreenManager.CloseForm();
                     }
                 }
-                msg = ee.Message;
+                msg = ex.Message;
                 if (!mIsBatch)
                 {
-                    MessageBox.Show(ee.Message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(ex.Message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 return;
             }
