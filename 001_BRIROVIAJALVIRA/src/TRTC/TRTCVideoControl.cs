@@ -569,8 +569,8 @@ namespace BRIROVIA.JALVIRA.TRTC
 
         private void btn_setting_Click(object sender, EventArgs e)
         {
-            TRTCDeviceTestForm m = new TRTCDeviceTestForm();
-            m.ShowDialog();
+            TRTCDeviceTestForm deviceTestForm = new TRTCDeviceTestForm();
+            deviceTestForm.ShowDialog();
             // 设备窗口关闭时停止了本地预览，通话中恢复本地画面
             StartLocalVideo();
         }
