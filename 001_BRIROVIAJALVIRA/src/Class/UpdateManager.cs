@@ -46,7 +46,7 @@ namespace BRIROVIA.JALVIRA.Class
 
         public int iFlag;
 
-        public void DownLoadUpdateExEFile(string strUrl, string fileName)
+        public void DownloadUpdateExeFile(string strUrl, string fileName)
         {
             try
             {
@@ -87,7 +87,7 @@ namespace BRIROVIA.JALVIRA.Class
             }
         }
 
-        public void CancelDownLoadUpdateExEFile()
+        public void CancelDownloadUpdateExeFile()
         {
             if (wc != null && wc.IsBusy)
             {

@@ -208,7 +208,7 @@ namespace BRIROVIA.JALVIRA.UI
                                     {
                                         downloadUrl = serverNasDownloadUrl;
                                     }
-                                    UpdateManager.Instance.DownLoadUpdateExEFile(downloadUrl, strDownloadFileName);
+                                    UpdateManager.Instance.DownloadUpdateExeFile(downloadUrl, strDownloadFileName);
                                     isDownloading = true;
 
                                     lb_hint.Text = "正在下载中... 0%";
@@ -303,7 +303,7 @@ namespace BRIROVIA.JALVIRA.UI
                             {
                                 downloadUrl = serverNasDownloadUrl;
                             }
-                            UpdateManager.Instance.DownLoadUpdateExEFile(downloadUrl, strDownloadFileName);
+                            UpdateManager.Instance.DownloadUpdateExeFile(downloadUrl, strDownloadFileName);
 
                             lb_hint.Text = "正在下载中... 0%";
                             lb_hint.ForeColor = Color.Black;
@@ -410,7 +410,7 @@ namespace BRIROVIA.JALVIRA.UI
             {
                 downloadUrl = serverNasDownloadUrl;
             }
-            UpdateManager.Instance.DownLoadUpdateExEFile(downloadUrl, strDownloadFileName);
+            UpdateManager.Instance.DownloadUpdateExeFile(downloadUrl, strDownloadFileName);
             // Downloading from the start, so closing before the first progress asks and cancels too.
             isDownloading = true;
             lb_hint.Text = "正在下载中... 0%";
@@ -483,7 +483,7 @@ namespace BRIROVIA.JALVIRA.UI
                 if (msgBox.ShowDialog() == DialogResult.OK)
                 {
                     e.Cancel = false;
-                    UpdateManager.Instance.CancelDownLoadUpdateExEFile();
+                    UpdateManager.Instance.CancelDownloadUpdateExeFile();
                     cancelDownloading = true;
 
                 }
