@@ -90,13 +90,11 @@ namespace BRIROVIA.JALVIRA
             // and the form does not auto-scale.
             if(PrimaryScreen.ScaleX >= 1.75)
             {
-                Font font1 = new Font("微软雅黑", 7);
-                lb_清除登录痕迹.Font = font1;           
+                lb_清除登录痕迹.Font = new Font("微软雅黑", 7);           
             }
             else if(PrimaryScreen.ScaleX >= 1.5 && PrimaryScreen.ScaleX < 1.75)
             {
-                Font font2 = new Font("微软雅黑", 8);
-                lb_清除登录痕迹.Font = font2;
+                lb_清除登录痕迹.Font = new Font("微软雅黑", 8);
             }
         }
 
