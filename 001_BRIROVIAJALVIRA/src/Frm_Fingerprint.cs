@@ -219,8 +219,8 @@ namespace BRIROVIA.JALVIRA
                             cbRegTmps[RegisterCount] = FingerprintManager.Instance.cbCapTmp;
                             bmps[RegisterCount] = bmp;
 
-                            string tmp1 = zkfp2.BlobToBase64(FingerprintManager.Instance.CapTmp, FingerprintManager.Instance.cbCapTmp);
-                            byte[] bb = zkfp2.Base64ToBlob(tmp1);
+                            string capTmpBase64 = zkfp2.BlobToBase64(FingerprintManager.Instance.CapTmp, FingerprintManager.Instance.cbCapTmp);
+                            byte[] capTmpBlob = zkfp2.Base64ToBlob(capTmpBase64);
 
 
 
